@@ -1,0 +1,1 @@
+// Stand-in for the NGUI widget kit: grows with the members the game calls.
