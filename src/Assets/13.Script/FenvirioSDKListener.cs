@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using LitJson;
 using System;
 
-using Fenvirio.FenvirioSDK;
+using static Fenvirio.FenvirioSDK;
 using NETWORK;
 using NETWORK.Protocol;
 
@@ -123,7 +123,7 @@ public class FenvirioSDKListener : MonoBehaviour, FenvirioSDKInterface
 
             USER_ACCOUNT_CHANGE_REQ_C_TO_S send = new USER_ACCOUNT_CHANGE_REQ_C_TO_S(true);
             send.byUserType = Convert.ToByte(userType.ToString());
-            Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER.USER_ACCOUNT_CHANGE_REQ_C_TO_S, send);
+            Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER_MSG.ACCOUNT_CHANGE_REQ, send);
         }
         else
         {
@@ -249,7 +249,7 @@ public class FenvirioSDKListener : MonoBehaviour, FenvirioSDKInterface
     public IEnumerator LogOut()
     {
         LOGOUT_REQ_C_TO_S send = new LOGOUT_REQ_C_TO_S(true);
-        Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER.LOGOUT_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER_MSG.LOGOUT_REQ, send);
 
         yield return new WaitForSeconds(1.0f);
 
@@ -326,7 +326,7 @@ public class FenvirioSDKListener : MonoBehaviour, FenvirioSDKInterface
         CpDebug.Log("send.byEndIdx : " + send.byEndIdx);
         CpDebug.Log("send.szReceipt 00 : " + send.szReceipt.Length);
 		
-        Net.Send(LINE.GAME, MSGT.STORE, (UInt16)STORE.PAY_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.STORE, (UInt16)STORE_MSG.PAY_REQ, send);
 
     }
 
@@ -395,7 +395,7 @@ public class FenvirioSDKListener : MonoBehaviour, FenvirioSDKInterface
         CpDebug.Log("send.byEndIdx : " + send.byEndIdx);
         CpDebug.Log("send.szReceipt 00 : " + send.szReceipt.Length);
 		
-        Net.Send(LINE.GAME, MSGT.STORE, (UInt16)STORE.PAY_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.STORE, (UInt16)STORE_MSG.PAY_REQ, send);
     }
 
     public void onPayFailed(string error)
@@ -517,7 +517,7 @@ public class FenvirioSDKListener : MonoBehaviour, FenvirioSDKInterface
         UPDATE_REGISTRATIONID_REQ_C_TO_S send = new UPDATE_REGISTRATIONID_REQ_C_TO_S(true);
         send.szRegistrationId = FenvirioSDKListener.pushToken;
         CpDebug.Log("send.szRegistrationId::::::" + send.szRegistrationId);
-        Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER.UPDATE_REGISTRATIONID_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.USER, (UInt16)USER_MSG.REGISTRATION_ID_REQ, send);
     }
 
     public void onPushReceived(string data)

@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using NETWORK;
 using NETWORK.Protocol;
+using USER_PROTOCOL = NETWORK.Protocol.USER_MSG;
+using BATTLEARENA_PROTOCOL = NETWORK.Protocol.BATTLEARENA_MSG;
 
 
 public class BattleArena

@@ -13,8 +13,8 @@ public enum eLanguage
 {
 	KR,		// 한국어
 	EN,		// 영어
-	HK,		// 중국어 번체(홍콩)
-	CN,		// 중국어 간체
+	TW,		// 중국어 번체(홍콩)
+	CH,		// 중국어 간체
 	JP,		// 일본어
 	TH,		// 태국어
 	ID,		// 인도네시아어
@@ -23,7 +23,7 @@ public enum eLanguage
 	FR,		// 프랑스어
 	IT,		// 이탈리아어
 	PT,		// 포르투갈어
-	VN,		// 베트남어
+	VI,		// 베트남어
 	CNT
 }
 
@@ -101,7 +101,7 @@ public class Main : MonoBehaviour
 				FenvirioLanguage = "en";
 				break;
 			case SystemLanguage.Chinese:
-				m_eStartLanguage = m_eLanguage	= eLanguage.CN;
+				m_eStartLanguage = m_eLanguage	= eLanguage.CH;
 				FenvirioLanguage = "zh_CN";
 				break;
 			case SystemLanguage.Japanese:
@@ -137,7 +137,7 @@ public class Main : MonoBehaviour
 				FenvirioLanguage = "pt";
 				break;
 			case SystemLanguage.Vietnamese:
-				m_eStartLanguage = m_eLanguage = eLanguage.VN;
+				m_eStartLanguage = m_eLanguage = eLanguage.VI;
 				FenvirioLanguage = "en";		// 베트남어 추가 X, 영어로
 				break;
 			case SystemLanguage.Russian:
@@ -307,7 +307,7 @@ public class Main : MonoBehaviour
 		while(true)
 		{
 			var send = new SERVER_TIME_REQ_C_TO_S( true );
-			NETWORK.Net.Send( LINE.GAME, MSGT.USER, (int)P._SERVER_TIME_REQ_C_TO_S, send );
+			NETWORK.Net.Send( LINE.GAME, MSGT.USER, (int)USER_MSG.SERVER_TIME_REQ, send );
 
 			yield return new WaitForSeconds(60f);
 		}
@@ -333,10 +333,10 @@ public class Main : MonoBehaviour
 					var send = new SPEEDHACK_CHECK_REQ_C_TO_S( true );
 					send.nClientTime = (long)Time.realtimeSinceStartup;
 					send.szMsg = null;
-					NETWORK.Net.Send( LINE.GAME, MSGT.USER, (int)P._SPEEDHACK_CHECK_REQ_C_TO_S, send );
+					NETWORK.Net.Send( LINE.GAME, MSGT.USER, (int)USER_MSG.SPEEDHACK_CHECK_REQ, send );
 					if( NETWORK.Net.m_Net[(int)LINE.BATTLE].hSocket != null &&
 						NETWORK.Net.m_Net[(int)LINE.BATTLE].hSocket.Connected )
-					NETWORK.Net.Send( LINE.BATTLE, MSGT.USER, (int)P._SPEEDHACK_CHECK_REQ_C_TO_S, send );
+					NETWORK.Net.Send( LINE.BATTLE, MSGT.USER, (int)USER_MSG.SPEEDHACK_CHECK_REQ, send );
 				}
 			}
 

@@ -217,6 +217,8 @@ public enum eChatWndMode
 
 	Multi,
 
+	Total,
+
 	CNT
 }
 
@@ -257,7 +259,11 @@ public enum eClassType
 
 	Etc,
 
-	CNT
+	Balance,
+
+	CNT,
+
+	None = -1
 }
 
 //
@@ -1758,6 +1764,8 @@ public enum eContEff
 	FirstTarget,
 
 	FixedDotHeal,
+
+	BarrierAbsorbDmg,
 
 	CNT
 }

@@ -3,9 +3,9 @@ using UnityEngine;
 using LitJson;
 using NETWORK;
 using System.Text.RegularExpressions;
-using Fenvirio.FenvirioSDK;
+using static Fenvirio.FenvirioSDK;
 using GooglePlayGames;
-using FenvirioCommon;
+using static FenvirioCommon;
 
 public partial class CpCmd : IgnoreTimeScale
 {
@@ -646,7 +646,7 @@ public partial class CpCmd : IgnoreTimeScale
 			case GameMarketId.ONE_STORE:
 				Application.OpenURL("http://tsto.re/YOUR_ONE_STORE_APP_ID");
 				break;
-			case GameMarketId.APP_STORE:
+			case GameMarketId.AppStore:
 				break;
 			default:
 				break;

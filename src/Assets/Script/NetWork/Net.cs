@@ -73,9 +73,9 @@ namespace NETWORK
 			m_Net[(int)l].Disconnect(); 
 		}
 		
-		public static bool Send( LINE l, MSGT mtype, byte msg, object data  )
+		public static bool Send( LINE l, MSGT mtype, int msg, object data  )
 		{
-			return m_Net[(int)l].Send(mtype, msg, data);
+			return m_Net[(int)l].Send(mtype, (byte)msg, data);
 		}
 		
 		public static void Update()
@@ -705,7 +705,7 @@ namespace NETWORK
 			case (int)NET_RESULT.RES_SUCCESS:
 				break;
 			case (int)NET_RESULT.RES_FAILED:
-				if(Main.m_eLanguage == Language.KOREAN)
+				if(Main.m_eLanguage == eLanguage.KR)
 					MsgBox.Open(eMsgBoxType.OneButton, "새로운 업데이트가 있습니다.업데이트를 받기 위해 스토어로 이동합니다.", null, eCmd.GoogleStore, eCmd.CloseMsgBox, "확인");
 				else
 					MsgBox.Open(eMsgBoxType.OneButton, "Outdated Version, Directly Connecting to The Playstore", null, eCmd.GoogleStore, eCmd.CloseMsgBox, "OK");

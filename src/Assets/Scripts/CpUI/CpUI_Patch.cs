@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Fenvirio.MA.Data;
+// using Fenvirio.MA.Data;
 using LitJson;
 
 public class CpUI_Patch : MonoBehaviour

@@ -188,7 +188,7 @@ public	class	PatchManager :	MonoBehaviour
 							
 							if ( nVersion >= PlayerPrefs.GetInt( "Patch" + nVersion.ToString() ) )
 							{
-								MsgBox.Open( eMsgBoxType.TwoButton, KWStoreUpdate(), "default", eCmd.Store, eCmd.CloseMsgBox, "Store", "OK" );
+								MsgBox.Open( eMsgBoxType.TwoButton, KWStoreUpdate(), "default", eCmd.GoogleStore, eCmd.CloseMsgBox, "Store", "OK" );
 								
 								break;
 							}

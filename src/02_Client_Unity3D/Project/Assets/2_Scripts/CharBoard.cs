@@ -101,7 +101,7 @@ public class CharBoard
 			send.nRecommend = m_ContentsList[ m_ContentsList.Count - 2 ].nRecommend;
 			send.tLogTime = m_ContentsList[ m_ContentsList.Count - 2 ].tLogTime;
 		}
-		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CB.INFO_REQ, send);
+		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CHARBOARD_MSG.CHARBOARD_INFO_REQ, send);
 	}
 	
 	public static void RecvCharBoardInfoRes( ref CHARBOARD_INFO_RES_S_TO_C recv )
@@ -179,7 +179,7 @@ public class CharBoard
 		{
 			send.byLoadType = (byte)eCharBoardLoadType.eCL_Recommend;
 		}
-		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CB.WRITE_REQ, send);
+		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CHARBOARD_MSG.CHARBOARD_WRITE_REQ, send);
 	}
 	
 	public static void RecvCharBoardWriteRes( ref CHARBOARD_WRITE_RES_S_TO_C recv )
@@ -255,7 +255,7 @@ public class CharBoard
 		{
 			send.byLoadType = (byte)eCharBoardLoadType.eCL_Recommend;
 		}
-		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CB.RECOMMEND_REQ, send);
+		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CHARBOARD_MSG.CHARBOARD_RECOMMEND_REQ, send);
 	}
 	
 	public static void RecvCharBoardRecommendRes( ref CHARBOARD_RECOMMEND_RES_S_TO_C recv )
@@ -329,7 +329,7 @@ public class CharBoard
 		{
 			send.byLoadType = (byte)eCharBoardLoadType.eCL_Recommend;
 		}
-		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CB.DELETE_REQ, send);
+		Net.Send (LINE.GAME, MSGT.CHARBOARD, (ushort)CHARBOARD_MSG.CHARBOARD_DELETE_REQ, send);
 	}
 	
 	public static void RecvCharBoardDeleteRes( ref CHARBOARD_DELETE_RES_S_TO_C recv )

@@ -26,7 +26,7 @@ public class ConnectReward
 		}
 
 		CONNECTREWARD_TAKE_REQ_C_TO_S send = new CONNECTREWARD_TAKE_REQ_C_TO_S( true );
-        Net.Send(LINE.GAME, MSGT.USER, (ushort)USER.CONNECTREWARD_TAKE_REQ, send);
+        Net.Send(LINE.GAME, MSGT.USER, (ushort)USER_MSG.CONNECTREWARD_TAKE_REQ, send);
     }
 
     public static void RecvConnectRewardTakeRes( ref CONNECTREWARD_TAKE_RES_S_TO_C recv )

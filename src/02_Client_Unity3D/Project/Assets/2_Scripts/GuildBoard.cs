@@ -61,7 +61,7 @@ public class GuildBoard : MonoBehaviour
             Connecting.Show(true, 10);
 			GUILD_BOARD_NOTICE_REQ_C_TO_S send = new GUILD_BOARD_NOTICE_REQ_C_TO_S( true );
 			send.szNotice = MsgBox.Input.text;
-			Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD.CB_NOTICE_REQ, send);
+			Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD_MSG.GUILD_BOARD_NOTICE_REQ, send);
 		}
 		else
 		{
@@ -97,7 +97,7 @@ public class GuildBoard : MonoBehaviour
 	{
 		Connecting.Show( true, 10);
 		GUILD_BOARD_INFO_REQ_C_TO_S send = new GUILD_BOARD_INFO_REQ_C_TO_S( true );
-		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD.CB_INFO_REQ, send);
+		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD_MSG.GUILD_BOARD_INFO_REQ, send);
 	}
 
 	public static void RecvGuildBoardInfoRes( ref GUILD_BOARD_INFO_RES_S_TO_C recv )
@@ -162,7 +162,7 @@ public class GuildBoard : MonoBehaviour
 		Connecting.Show( true, 10);
 		GUILD_BOARD_WRITE_REQ_C_TO_S send = new GUILD_BOARD_WRITE_REQ_C_TO_S( true );
 		send.szContents = m_CpUI_GuildBoard.m_InputContents.text;
-		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD.CB_WRITE_REQ, send);
+		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD_MSG.GUILD_BOARD_WRITE_REQ, send);
 	}
 	
 	public static void RecvGuildBoardWriteRes( ref GUILD_BOARD_WRITE_RES_S_TO_C recv )
@@ -214,7 +214,7 @@ public class GuildBoard : MonoBehaviour
 		GUILD_BOARD_DELETE_REQ_C_TO_S send = new GUILD_BOARD_DELETE_REQ_C_TO_S( true );
 		send.szName = CpUI_GuildBoard.m_This.m_aGuildBoardItem[m_nDeleteIdx].m_ulWriter.text;
 		send.tLogTime = CpUI_GuildBoard.m_This.m_aGuildBoardItem[m_nDeleteIdx].tLogTime;
-		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD.CB_DELETE_REQ, send);
+		Net.Send (LINE.GAME, MSGT.GUILD, (ushort)GUILD_MSG.GUILD_BOARD_DELETE_REQ, send);
 	}
 
 	public static void RecvGuildBoardDeleteRes( ref GUILD_BOARD_DELETE_RES_S_TO_C recv )

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NETWORK;
+using Protocol = NETWORK.Protocol;
 using UnityEngine;
 
 //상점
@@ -204,7 +205,7 @@ public class Store
 	{
 		FenvirioCommon.GameMarketId id = FenvirioSDKAndroidManager.instance.MarketId;
 
-		if (id == Fenvirio.FenvirioCommon.GameMarketId.ONE_STORE)
+		if (id == FenvirioCommon.GameMarketId.ONE_STORE)
         {
 	        switch (StorePid)
 	        {
@@ -484,7 +485,7 @@ public class Store
 					packet.nRefreshStoreItemIdx = RefreshStore.m_nBuyIdx;
 				}
 
-				Net.Send(LINE.GAME, Protocol.MSGT.STORE, (byte)Protocol.STORE.USE_STORE_REQ, packet);
+				Net.Send(LINE.GAME, Protocol.MSGT.STORE, (byte)Protocol.STORE_MSG.USE_STORE_REQ, packet);
 			}
 		}
 		else
@@ -1430,7 +1431,7 @@ public class Store
 
 		Protocol.CHECK_SUBSCRIBE_REQ_C_TO_S packet = new Protocol.CHECK_SUBSCRIBE_REQ_C_TO_S(true);
 
-		Net.Send(LINE.GAME, Protocol.MSGT.STORE, (byte)Protocol.STORE.CHECK_SUBSCRIBE_REQ, packet);
+		Net.Send(LINE.GAME, Protocol.MSGT.STORE, (byte)Protocol.STORE_MSG.CHECK_SUBSCRIBE_REQ, packet);
 	}
 
 	public static void RecvCheckSubscribeRes(ref Protocol.CHECK_SUBSCRIBE_RES_S_TO_C recv)
@@ -1918,7 +1919,7 @@ public class Store
 		else
 		{
 			Protocol.MILEAGE_GIFT_REQ_C_TO_S packet = new Protocol.MILEAGE_GIFT_REQ_C_TO_S(true);
-			Net.Send(LINE.GAME, Protocol.MSGT.USER, (byte)Protocol.USER.GET_MILEAGE_GIFT_REQ, packet);
+			Net.Send(LINE.GAME, Protocol.MSGT.USER, (byte)Protocol.USER_MSG.MILEAGE_GIFT_REQ, packet);
 		}
 	}
 

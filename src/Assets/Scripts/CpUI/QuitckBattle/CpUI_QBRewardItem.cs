@@ -1,6 +1,6 @@
 using UnityEngine;
-using Fenvirio.MA.Data;
-using Fenvirio.MA.Text;
+// using Fenvirio.MA.Data;
+// using Fenvirio.MA.Text;
 
 public class CpUI_QBRewardItem : MonoBehaviour {
 

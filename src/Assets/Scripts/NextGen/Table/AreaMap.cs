@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NETWORK;
 using NETWORK.Protocol;
 using UnityEngine;
-using Fenvirio.Table;
+// using Fenvirio.Table;
 
 
 public class AreaMap
@@ -173,7 +173,7 @@ public class AreaMap
 
         RECEIVE_RAID_REWARD_REQ_C_TO_S send = new RECEIVE_RAID_REWARD_REQ_C_TO_S(true);
         send.byType = (byte) eRaid;
-        Net.Send(LINE.GAME, MSGT.RAID, (int) RAID.RECEIVE_REWARD_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.RAID, (int) RAID_MSG.RECEIVE_RAID_REWARD_REQ, send);
     }
 
     public static void RecvReceiveRaidRewardRes(ref RECEIVE_RAID_REWARD_RES_S_TO_C recv)
@@ -220,7 +220,7 @@ public class AreaMap
     {
         RECEIVE_KINGDOM_WAR_REWARD_REQ_C_TO_S send = new RECEIVE_KINGDOM_WAR_REWARD_REQ_C_TO_S(true);
 
-        Net.Send(LINE.GAME, MSGT.KINGDOM_WAR, (int)KINGDOM_WAR.REWARD_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.KINGDOM_WAR, (int)KINGDOM_WAR_MSG.RECEIVE_KINGDOM_WAR_REWARD_REQ, send);
     }
 
     public static void RecvReceiveKingdomWarRewardRes(ref RECEIVE_KINGDOM_WAR_REWARD_RES_S_TO_C recv)
@@ -250,7 +250,7 @@ public class AreaMap
 
         KINGDOM_WAR_AREA_INFO_REQ_C_TO_S send = new KINGDOM_WAR_AREA_INFO_REQ_C_TO_S(true);
 
-        Net.Send(LINE.GAME, MSGT.KINGDOM_WAR, (int)NETWORK.Protocol.KINGDOM_WAR.AREA_INFO_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.KINGDOM_WAR, (int)NETWORK.Protocol.KINGDOM_WAR_MSG.KINGDOM_WAR_AREA_INFO_REQ, send);
     }
 
     public static void RecvKingdomWarAreaInfoRes(ref KINGDOM_WAR_AREA_INFO_RES_S_TO_C recv)

@@ -1,7 +1,7 @@
 #region
 
 using System.Collections.Generic;
-using Fenvirio.Table;
+// using Fenvirio.Table;
 using LitJson;
 using NETWORK;
 using NETWORK.Protocol;
@@ -479,7 +479,7 @@ public class Option
         send.byBoss = User.option.byAlarm_BattleRoom;
         send.byNote = User.option.byAlarm_Note;
         send.byWanted = User.option.byAlarm_Wanted;
-        Net.Send(LINE.GAME, MSGT.USER, (int) USER.EVENTALRAM_REQ_C_TO_S, send);
+        Net.Send(LINE.GAME, MSGT.USER, (int) USER_MSG.USER_EVENTALRAM_REQ, send);
     }
 
     public static int GetFrameRate()

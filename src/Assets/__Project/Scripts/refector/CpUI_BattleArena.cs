@@ -91,8 +91,8 @@ public class CpUI_BattleArena : MonoBehaviour {
                 goTarget.transform.parent = m_This.m_upTargetList.transform;
                 goTarget.name = i.ToString();
                 m_This.m_cpTarget[i] = goTarget.GetComponent<CpUI_BattleArena_PartyInfo>();
-                m_This.m_cpTarget[i].m_goBattleBtn.GetComponent<CpCmd>().Value[0] = (long)i;
-                m_This.m_cpTarget[i].transform.FindChild("bg").FindChild("sprite_bg").GetComponent<CpCmd>().Value[0] = (long)i;
+                m_This.m_cpTarget[i].m_goBattleBtn.GetComponent<CpCmd>().Value[0] = i;
+                m_This.m_cpTarget[i].transform.FindChild("bg").FindChild("sprite_bg").GetComponent<CpCmd>().Value[0] = i;
                 goTarget.transform.localPosition = new Vector3(nTargetStartPosX, nTargetStartPosY, 0.0f);
                 nTargetStartPosY += -90;
             }

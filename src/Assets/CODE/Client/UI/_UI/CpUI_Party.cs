@@ -232,7 +232,7 @@ public class CpUI_PartyEx : MonoBehaviour {
             goUnit.transform.parent = m_This.m_CpUIList_Unit.transform;
             goUnit.name = nUnit.ToString();
             m_This.m_aUnit[nUnit] = goUnit.GetComponent<CpUI_UnitSlot>();
-            m_This.m_aUnit[nUnit].GetComponent<CpCmd>().Value[0] = (float)nUnit;
+            m_This.m_aUnit[nUnit].GetComponent<CpCmd>().Value[0] = nUnit;
         }
         m_This.m_CpUIList_Unit.Init();
         m_This.m_CpUIList_Unit.onUpdateList = m_This.UpdateUI_Slot_Unit;

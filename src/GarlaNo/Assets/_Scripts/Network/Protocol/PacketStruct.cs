@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using NETWORK.Debuging;
 using NETWORK.Protocol;
 using NETWORK.Util;
-using CBT.Protocol;
 using UnityEngine;
 
 namespace NETWORK.Protocol

@@ -82,7 +82,7 @@ public class VirtualServer
     }
 
     // 클라이언트가 패킷 보냄.
-    static public bool Send(NETWORK.LINE l, NETWORK.Protocol.MSGT mtype, byte msg, object data)
+    static public bool Send(NETWORK.LINE l, NETWORK.Protocol.MSGT mtype, int msg, object data)
     {
         PACKET p = new PACKET();
         p.head.H.m_byType = (byte)mtype;

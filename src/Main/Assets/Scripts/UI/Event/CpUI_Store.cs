@@ -1,5 +1,5 @@
 using UnityEngine;
-using Fenvirio.FenvirioSDK;
+using static Fenvirio.FenvirioSDK;
 
 using System;
 using System.Text;
@@ -1352,7 +1352,7 @@ public class CpUI_Store : MonoBehaviour
 
     public string SubscribeCost(float cost)
     {
-        if (Main.m_eLanguage == eLanguageType.KOREAN)
+        if (Main.m_eLanguage == eLanguage.KR)
         {
             return "\\ " + cost.ToString("n0");
         }

@@ -70,12 +70,12 @@ public struct _MSG_HEADER_EX
         {
             if(bSendThreadAlive)
             {
-                hSendThread.Abort();
+                bSendThread = false;
             }
 
             if(bRecvThreadAlive)
             {
-                hRecvThread.Abort();
+                bRecvThread = false;
             }
         }
 

@@ -1,0 +1,73 @@
+using UnityEngine;
+using NETWORK;
+using NETWORK.Protocol;
+// 아이템 제작 팝업 (제작 트리, 재료 유닛)
+public class CpUI_ItemMake_Popup : MonoBehaviour
+{
+	public static CpUI_ItemMake_Popup m_This;
+	public CUnitInfo	m_UnitInfo;		// 재료로 선택한 유닛
+	public UILabel		m_ulTree;
+
+	public static bool IsShow()
+	{
+		return m_This != null;
+	}
+
+	public static void Show(bool bShow)
+	{
+		if (!bShow)
+		{
+			if (m_This != null)
+				Destroy(m_This.gameObject);
+			m_This = null;
+			return;
+		}
+
+		if (m_This == null)
+		{
+			Object obj = Resources.Load("Prefabs/UI/ItemMake_Popup");
+			if (obj == null)
+			{
+				CpDebug.Log("리소스 없음 Prefabs/UI/ItemMake_Popup");
+				return;
+			}
+			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
+			m_This = goInstance.GetComponent<CpUI_ItemMake_Popup>();
+			goInstance.transform.parent = UIMgr.UIClipping.transform;
+			goInstance.transform.localPosition = Vector3.zero;
+			goInstance.transform.localScale = Vector3.one;
+			UIMgr.AdjustUISize(goInstance);
+		}
+
+		m_This.UpdateUI();
+	}
+
+	public void UpdateUI()
+	{
+		Utility.SetTextWithFont(m_ulTree, ItemMake.m_nTree.ToString());
+	}
+
+	public static void SelectTreeList(int nValue)
+	{
+		ItemMake.m_nTree = nValue;
+		ItemMake.m_nSelect = -1;
+		if (m_This != null)
+			m_This.UpdateUI();
+	}
+
+	public static void RecvItemMake(ref ITEM_MAKE_RES_S_TO_C recv)
+	{
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+			return;
+		User.AddItem(new ITEM_DATA(recv.Item));
+		if (m_This != null && m_This.m_UnitInfo != null)
+			User.RemoveUnit(m_This.m_UnitInfo.data.Serial);
+		User.data.nMoney = recv.nMoney;
+		CpUI_TrayUserInfo.UpdateUI_UserInfo();
+		if (m_This != null)
+		{
+			m_This.m_UnitInfo = null;
+			m_This.UpdateUI();
+		}
+	}
+}

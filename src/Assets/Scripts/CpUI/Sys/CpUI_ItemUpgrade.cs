@@ -1,0 +1,51 @@
+using UnityEngine;
+
+// 아이템 강화 화면 (ItemUpgrade.m_aSlot)
+public class CpUI_ItemUpgrade : MonoBehaviour
+{
+	public static CpUI_ItemUpgrade m_This;
+	public UILabel[] m_aSlotName = new UILabel[(int)eIUSlot.CNT];
+
+	public static bool IsShow()
+	{
+		return m_This != null;
+	}
+
+	public static void Show(bool bShow)
+	{
+		if (!bShow)
+		{
+			if (m_This != null)
+				Destroy(m_This.gameObject);
+			m_This = null;
+			return;
+		}
+
+		if (m_This == null)
+		{
+			Object obj = Resources.Load("Prefabs/UI/ItemUpgrade");
+			if (obj == null)
+			{
+				CpDebug.Log("리소스 없음 Prefabs/UI/ItemUpgrade");
+				return;
+			}
+			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
+			m_This = goInstance.GetComponent<CpUI_ItemUpgrade>();
+			goInstance.transform.parent = UIMgr.UIClipping.transform;
+			goInstance.transform.localPosition = Vector3.zero;
+			goInstance.transform.localScale = Vector3.one;
+			UIMgr.AdjustUISize(goInstance);
+		}
+
+		m_This.UpdateUI();
+	}
+
+	public void UpdateUI()
+	{
+		for (int i = 0; i < m_aSlotName.Length; ++i)
+		{
+			CItem item = ItemUpgrade.m_aSlot[i];
+			Utility.SetTextWithFont(m_aSlotName[i], item != null && item.IsValid() ? item.m_Tbl.Code : string.Empty);
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+
+// 로비 팝업 메뉴
+public class CpUI_LobbyPopupMenu : MonoBehaviour
+{
+	public static CpUI_LobbyPopupMenu m_This;
+	public GameObject m_goMenu;
+
+	public static bool IsShow()
+	{
+		return m_This != null;
+	}
+
+	public static CpUI_LobbyPopupMenu Show(bool bShow)
+	{
+		if (!bShow)
+		{
+			if (m_This != null)
+				Destroy(m_This.gameObject);
+			m_This = null;
+			return null;
+		}
+
+		if (m_This == null)
+		{
+			Object obj = Resources.Load("Prefabs/UI/LobbyPopupMenu");
+			if (obj == null)
+			{
+				CpDebug.Log("리소스 없음 Prefabs/UI/LobbyPopupMenu");
+				return null;
+			}
+			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
+			m_This = goInstance.GetComponent<CpUI_LobbyPopupMenu>();
+			goInstance.transform.parent = UIMgr.UIClipping.transform;
+			goInstance.transform.localPosition = Vector3.zero;
+			goInstance.transform.localScale = Vector3.one;
+			UIMgr.AdjustUISize(goInstance);
+		}
+
+		m_This.UpdateUI();
+		return m_This;
+	}
+
+	public void UpdateUI()
+	{
+
+	}
+
+	public static void OpenPopupMenu()
+	{
+		Show(true);
+		m_This.m_goMenu.SetActive(true);
+	}
+
+	public static void ClosePopupMenu()
+	{
+		if (m_This != null)
+			m_This.m_goMenu.SetActive(false);
+	}
+}

@@ -1,0 +1,103 @@
+using NETWORK;
+using NETWORK.Protocol;
+
+// 도감 (유닛/펫/아이템/카드).
+public class Book
+{
+	public enum eUIState
+	{
+		Unit,
+		Pet,
+		Item,
+		Card,
+		SoulStone,
+		CNT,
+	}
+
+	public static eUIState	m_eUIState = eUIState.Unit;
+	public static int		m_nSort;
+	public static int		m_nSelect = -1;		// 선택한 목록 인덱스
+	public static int		m_nGrade;			// 보고 있는 등급(진화 단계)
+	public static int		m_nLevel = 1;		// 보고 있는 레벨
+	public static int[]		m_aSkillLevel = new int[7];
+	public static bool		m_bCanBuy;
+
+	public static void Init()
+	{
+		m_eUIState = eUIState.Unit;
+		m_nSort = 0;
+		m_nSelect = -1;
+		m_nGrade = 0;
+		m_nLevel = 1;
+		m_bCanBuy = false;
+	}
+
+	public static void SetUIState(int nState)
+	{
+		m_eUIState = (eUIState)nState;
+		m_nSelect = -1;
+		UIMgr.Show(eUI.Book, nState);
+	}
+
+	public static void SortList(int nState)		{ m_nSort = nState; }
+
+	static void Select(eUIState state, int nValue)
+	{
+		m_eUIState = state;
+		m_nSelect = nValue;
+		m_nGrade = 0;
+		m_nLevel = 1;
+		for (int i = 0; i < m_aSkillLevel.Length; ++i)
+			m_aSkillLevel[i] = 1;
+	}
+
+	public static void ClickUnit(int nValue)	{ Select(eUIState.Unit, nValue); }
+	public static void ClickPet(int nValue)		{ Select(eUIState.Pet, nValue); }
+	public static void ClickItem(int nValue)	{ Select(eUIState.Item, nValue); }
+	public static void ClickCard(int nValue)	{ Select(eUIState.Card, nValue); }
+	public static void ClickClose_Unit()		{ m_nSelect = -1; }
+
+	public static void ClickUpGrade(int nValue)				{ m_nGrade = nValue; }
+	public static void ClickUpGrade_Card(int nValue)		{ m_nGrade = nValue; }
+	public static void ClickUpGrade_SoulStone(int nValue)	{ m_eUIState = eUIState.SoulStone; m_nGrade = nValue; }
+	public static void ClickUpLevel(int nValue)				{ m_nLevel = nValue; }
+	public static void ClickNext(int nValue)				{ m_nSelect += nValue; }
+	public static void ClickNext_Card(int nValue)			{ m_nSelect += nValue; }
+
+	public static void ClickSkillLevel(int nSkill, int nLevel)
+	{
+		if (nSkill >= 0 && nSkill < m_aSkillLevel.Length)
+			m_aSkillLevel[nSkill] = nLevel;
+	}
+
+	public static void SendCanBuyUnit()
+	{
+		BUY_UNIT_CAN_REQ_C_TO_S send = new BUY_UNIT_CAN_REQ_C_TO_S(true);
+		send.nIdx = m_nSelect;
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.BUY_UNIT_CAN_REQ, send);
+	}
+
+	public static void SendBuyUnit()
+	{
+		if (m_bCanBuy == false)
+			return;
+		BUY_UNIT_REQ_C_TO_S send = new BUY_UNIT_REQ_C_TO_S(true);
+		send.nIdx = m_nSelect;
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.BUY_UNIT_REQ, send);
+	}
+
+	public static void RecvCanBuyUnit(ref BUY_UNIT_CAN_RES_S_TO_C recv)
+	{
+		m_bCanBuy = recv.nResult == (int)NET_RESULT.RES_SUCCESS;
+	}
+
+	public static void RecvBuyUnit(ref BUY_UNIT_RES_S_TO_C recv)
+	{
+		m_bCanBuy = false;
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+			return;
+		User.AddUnit(new UNIT_DATA(recv.Unit));
+		User.data.nGem = recv.nGem;
+		CpUI_TrayUserInfo.UpdateUI_UserInfo();
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using NETWORK;
+using NETWORK.Protocol;
+
+// 무한 던전 : 순위, 보상, 포기.
+public class EndlessDungeon
+{
+	public static List<string> m_lRank = new List<string>();
+
+	public static void SendReceiveEndlessDungeonRewardReq()
+	{
+		RECEIVE_ENDLESS_DUNGEON_REWARD_REQ_C_TO_S send = new RECEIVE_ENDLESS_DUNGEON_REWARD_REQ_C_TO_S(true);
+		Net.Send(LINE.GAME, MSGT.ENDLESS_DUNGEON, ENDLESS_DUNGEON_MSG.RECEIVE_ENDLESS_DUNGEON_REWARD_REQ, send);
+	}
+
+	// 포기 : 스테이지를 나가 무한던전 정보로
+	public static void GiveUpEndlessDungeon()
+	{
+		User.bAutoReplay = false;
+		Party.StopReEnter();
+		if (Stage.ProcOption_ToWorld() == false)
+			UIMgr.Show(eUI.EndlessDungeon, 0, true);
+	}
+
+	static void FillRank(int nCount, ENDLESS_DUNGEON_RANK_DATA[] aRank)
+	{
+		m_lRank.Clear();
+		for (int i = 0; i < nCount; ++i)
+			m_lRank.Add((i + 1) + ". " + aRank[i].szUserName + " " + aRank[i].nFloor);
+		CpUI_Area_EndlessDungeon.UpdateUI();
+	}
+
+	public static void RecvTotalEndlessDungeonRankInfoRes(ref TOTAL_ENDLESS_DUNGEON_RANK_INFO_RES_S_TO_C recv)
+	{
+		FillRank(recv.wCount, recv.aRank);
+	}
+
+	public static void RecvFriendEndlessDungeonRankInfoRes(ref FRIEND_ENDLESS_DUNGEON_RANK_INFO_RES_S_TO_C recv)
+	{
+		FillRank(recv.wCount, recv.aRank);
+	}
+
+	public static void RecvReceiveEndlessDungeonRewardRes(ref RECEIVE_ENDLESS_DUNGEON_REWARD_RES_S_TO_C recv)
+	{
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+			return;
+		User.data.nMoney = recv.nMoney;
+		User.data.nGem = recv.nGem;
+		CpUI_TrayUserInfo.UpdateUI_UserInfo();
+		CpUI_Area_EndlessDungeon.UpdateUI();
+	}
+}

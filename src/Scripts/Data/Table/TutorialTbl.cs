@@ -1,0 +1,7 @@
+//
+// TutorialTbl
+// 튜토리얼 테이블: Resources/Table/Tutorial.txt
+//
+public class TutorialTbl : RowTbl<TutorialTbl>
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// 디버그 로그
+public class CpDebug
+{
+	public static void Log(string str)
+	{
+		Debug.Log(str);
+	}
+}

@@ -1,1 +1,0 @@
-// Stand-in for the NGUI widget kit: grows with the members the game calls.

@@ -1,0 +1,14 @@
+// Stand-in for the Unity player's part: the settings a run starts with.
+using UnityEngine;
+
+namespace Player
+{
+	public class PlayerSettings
+	{
+		public string PatchServer;                  // sets PatchManager.STR_CDN_URL (null keeps the built-in one)
+		public string ResourcesFolder;              // null: src/Assets/Resources of this checkout
+		public string DataFolder;                   // persistentDataPath, PlayerPrefs, bundle cache (null: a temp folder)
+		public SystemLanguage Language = SystemLanguage.English;
+		public int FramesPerSecond = 30;
+	}
+}
