@@ -11,7 +11,7 @@ namespace Tests
 			GameObject go = new GameObject("Button");
 			CpCmd cpCmd = go.AddComponent<CpCmd>();
 			cpCmd.UICmd = strUICmd;
-			go.SendMessage("OnClick");
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			Object.DestroyImmediate(go);
 		}
 

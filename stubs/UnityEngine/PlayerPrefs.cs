@@ -41,6 +41,12 @@ namespace UnityEngine
 			return Prefs().TryGetValue(key, out s) && int.TryParse(s, out v) ? v : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Prefs()[key] = value.ToString(); Save(); }
+		public static string GetString(string key, string defaultValue)
+		{
+			string s;
+			return Prefs().TryGetValue(key, out s) ? s : defaultValue;
+		}
+		public static void SetString(string key, string value) { Prefs()[key] = value; Save(); }
 		public static void DeleteKey(string key) { Prefs().Remove(key); Save(); }
 	}
 }

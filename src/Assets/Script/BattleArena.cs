@@ -9,6 +9,8 @@ using BATTLEARENA_PROTOCOL = NETWORK.Protocol.BATTLEARENA_MSG;
 
 public class BattleArena
 {
+    public const int                         MAX_TARGETCNT = Def.BA_MATCH_LIST_CNT;
+    public const int                         MAX_PARTYCNT = Def.BA_PARTY_MAX;
     public static eBA_Class                  testType = eBA_Class.GRADE_BRONZE_1;
     public static CBAUserInfo                m_BAUserInfo = new CBAUserInfo();
     public static List<CBAUserInfo>          m_aEnemy = new List<CBAUserInfo>();

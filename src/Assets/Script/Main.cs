@@ -1,11 +1,11 @@
 using UnityEngine;
 using System.Collections;
-using ProWorks_System;
+//using ProWorks_System;
 using LitJson;
 using NETWORK;
 using NETWORK.Protocol;
-using Epic.IO.Compression.Tar;
-using COMMON_CONSTANT;
+//using Epic.IO.Compression.Tar;
+//using COMMON_CONSTANT;
 using Fenvirio;
 using FenvirioSDKEmbedded;
 

@@ -1,4 +1,4 @@
-using BLADE;
+//using BLADE;
 using UnityEngine;
 using LitJson;
 using NETWORK;

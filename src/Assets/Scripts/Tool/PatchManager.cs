@@ -177,7 +177,7 @@ public	class	PatchManager :	MonoBehaviour
 					
 					while ( null != strTextLine )
 					{
-						string strProductID	=	iPhoneSetting.ProductID;
+						string strProductID	=	string.Empty;
 						strProductID		=	"111";	//	임시 코드
 						
 						string[] strLineParser	=	strTextLine.Split(':');

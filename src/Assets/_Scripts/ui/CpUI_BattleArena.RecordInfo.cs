@@ -1,5 +1,5 @@
 using UnityEngine;
-using KWrapper;
+//using KWrapper;
 using NETWORK.Protocol;
 using System;
 

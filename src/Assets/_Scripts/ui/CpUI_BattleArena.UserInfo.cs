@@ -1,5 +1,5 @@
 using UnityEngine;
-using KWrapper;
+//using KWrapper;
 using NETWORK.Protocol;
 
 public class CpUI_BattleArena_UserInfo : MonoBehaviour

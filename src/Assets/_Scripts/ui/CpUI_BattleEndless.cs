@@ -1,5 +1,5 @@
 using UnityEngine;
-using KWrapper;
+//using KWrapper;
 
 public class CpUI_BattleEndless : MonoBehaviour
 {

@@ -12,4 +12,9 @@ public class S_KW
 	{
 		KW.Load("S_KW", m_mapData);
 	}
+
+	public static string Get(string strKey)
+	{
+		return KW.Get(m_mapData, Main.m_eLanguage, strKey);
+	}
 }

@@ -82,7 +82,7 @@ public class MsgBox : MonoBehaviour
 	}
 
 	// nValue0: 아이템 수량(없으면 -1), strIcon: 아이콘 텍스처 이름, grade: 아이템 등급
-	public static MsgBox Open(eMsgBoxType type, string strMsg, string strTitle,
+	public static MsgBox Open(eMsgBoxType type, string strMsg, string strTitle = "default",
 		eCmd cmdLeft = eCmd.CloseMsgBox, eCmd cmdRight = eCmd.CloseMsgBox,
 		string strBtnLeft = "default", string strBtnRight = "default", string strBtnMiddle = "default",
 		int nValue0 = -1, int nValue1 = -1, string strIcon = "default", eGrade grade = eGrade.CNT)

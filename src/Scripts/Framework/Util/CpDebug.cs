@@ -3,7 +3,7 @@ using UnityEngine;
 // 디버그 로그
 public class CpDebug
 {
-	public static void Log(string str)
+	public static void Log(object str)
 	{
 		Debug.Log(str);
 	}

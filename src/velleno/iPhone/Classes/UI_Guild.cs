@@ -1,5 +1,5 @@
 using UnityEngine;
-using DRIVE;
+//using DRIVE;
 using NETWORK.Protocol;
 
 public class CpUI_Guild_Item : MonoBehaviour

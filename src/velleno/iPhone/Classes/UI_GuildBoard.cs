@@ -4,7 +4,7 @@
 
 using System;
 using UnityEngine;
-using DRIVE;
+//using DRIVE;
 using NETWORK.Protocol;
 
 public class CpUI_GuildBoard : MonoBehaviour

@@ -2,7 +2,7 @@
 
 using System;
 using UnityEngine;
-using DRIVE;
+//using DRIVE;
 using NETWORK.Protocol;
 
 public class CpUI_GuildStore_Slot : MonoBehaviour

@@ -1,7 +1,7 @@
 #define NEW_LOGTIME
 
 using UnityEngine;
-using DRIVE;
+//using DRIVE;
 using NETWORK.Protocol;
 
 // Info ///////////////////////////////////////

@@ -48,7 +48,7 @@ public class CpUI_Reward_ExtractUnit : MonoBehaviour
 		for (int i = 0; i < m_lEssence.Count; ++i)
 		{
 			CItemData tbl = ItemTbl.GetData(m_lEssence[i].wIdx);
-			sb.AppendLine((tbl != null ? tbl.Code : m_lEssence[i].wIdx.ToString()) + " x" + m_lEssence[i].nCount);
+			sb.AppendLine((tbl != null ? tbl.aName[(int)Main.m_eLanguage] : m_lEssence[i].wIdx.ToString()) + " x" + m_lEssence[i].nCount);
 		}
 		Utility.SetTextWithFont(m_ulEssence, sb.ToString());
 	}

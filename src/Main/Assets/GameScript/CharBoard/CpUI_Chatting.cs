@@ -85,7 +85,7 @@ public class CpUI_Chatting : MonoBehaviour
 			go.name = i.ToString();
 			aRow[i] = go.GetComponent<CpUI_ChatList>();
 			CpCmd cpCmd = go.GetComponent<CpCmd>();
-			cpCmd.UICmd = cmd;
+			cpCmd.UICmd = cmd.ToString();
 			cpCmd.Value[0] = i;
 		}
 		list.Init();

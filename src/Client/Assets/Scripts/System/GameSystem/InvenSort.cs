@@ -55,7 +55,7 @@ public class InvenSort
 		bool bA = a != null && a.IsValid(), bB = b != null && b.IsValid();
 		if (bA != bB) return bA ? -1 : 1;
 		if (!bA) return 0;
-		int n = m_Sort_Item == eSortItem.Date ? a.m_Data.Serial.CompareTo(b.m_Data.Serial) : a.m_Tbl.grade.CompareTo(b.m_Tbl.grade);
+		int n = m_Sort_Item == eSortItem.Date ? a.m_Data.Serial.CompareTo(b.m_Data.Serial) : a.m_Tbl.nGrade.CompareTo(b.m_Tbl.nGrade);
 		return Order(n, m_Sort_Item_HighLow);
 	}
 

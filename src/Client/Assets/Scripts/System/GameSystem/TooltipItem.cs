@@ -71,7 +71,7 @@ public class TooltipItem
 			m_aUI[n].transform.localScale = Vector3.one;
 			UIMgr.AdjustUISize(m_aUI[n]);
 		}
-		Utility.SetTextWithFont(m_aUI[n].transform.Find("Name").GetComponent<UILabel>(), item.m_Tbl.Code);
+		Utility.SetTextWithFont(m_aUI[n].transform.Find("Name").GetComponent<UILabel>(), item.m_Tbl.aName[(int)Main.m_eLanguage]);
 		Utility.SetTextWithFont(m_aUI[n].transform.Find("Count").GetComponent<UILabel>(), item.m_Data.nCount.ToString());
 		m_aUI[n].transform.Find("Btn_Unequip").gameObject.SetActive(state == eUIState.Default && item.m_Data.nUnitSerial != 0);
 	}

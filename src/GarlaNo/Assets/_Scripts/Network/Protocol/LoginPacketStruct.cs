@@ -34,11 +34,20 @@ namespace NETWORK.Protocol
         public CLIENT_PACKET c;
         public byte byDID;
         public int nChannel;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string szID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string szPassword;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string szSessionToken;
         public LOGIN_REQ_C_TO_S(bool b)
         {
             c = new CLIENT_PACKET( true );
             byDID = User.data.byDID;
             nChannel = 0;
+            szID = User.ID;
+            szPassword = User.Password;
+            szSessionToken = User.SessionToken;
         }
     }
     [Serializable]

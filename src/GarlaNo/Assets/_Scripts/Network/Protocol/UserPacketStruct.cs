@@ -722,9 +722,12 @@ namespace NETWORK.Protocol
     public struct ITEM_DISMANTLE_RES_S_TO_C
     {
         public int nResult;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Def.ITEM_DISMANTLE_SIZE)]
+        public long[] aItemSerial;
         public ITEM_DISMANTLE_RES_S_TO_C(bool b)
         {
             nResult = 0;
+            aItemSerial = new long[ Def.ITEM_DISMANTLE_SIZE ];
         }
     }
     [Serializable]
@@ -883,9 +886,16 @@ namespace NETWORK.Protocol
     public struct MEDAL_UPGRADE_RES_S_TO_C
     {
         public int nResult;
+        public ITEM_DATA_S Medal;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)eIUSlot.CNT - 1)]
+        public long[] aMatSerial;
+        public int nMoney;
         public MEDAL_UPGRADE_RES_S_TO_C(bool b)
         {
             nResult = 0;
+            Medal = new ITEM_DATA_S( true );
+            aMatSerial = new long[ (int)eIUSlot.CNT - 1 ];
+            nMoney = 0;
         }
     }
     [Serializable]
@@ -1354,9 +1364,14 @@ namespace NETWORK.Protocol
     public struct SOUL_STONE_MIX_RES_S_TO_C
     {
         public int nResult;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Def.SOUL_STONE_MIX_MATERIAL_CNT)]
+        public long[] aMaterialSerial;
+        public ITEM_DATA_S SoulStone;
         public SOUL_STONE_MIX_RES_S_TO_C(bool b)
         {
             nResult = 0;
+            aMaterialSerial = new long[ Def.SOUL_STONE_MIX_MATERIAL_CNT ];
+            SoulStone = new ITEM_DATA_S( true );
         }
     }
     [Serializable]
