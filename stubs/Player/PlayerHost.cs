@@ -40,7 +40,12 @@ namespace Player
 				{
 					Type t = game.GetType(name);
 					if (t == null) { Console.WriteLine(name + " isn't in Assembly-CSharp yet"); continue; }
-					new GameObject(name).AddComponent(t);
+					// The scene's values for an object (as its inspector holds them) stand in Scene/<name>.prefab.
+					string scene = Path.Combine(AppContext.BaseDirectory, "Scene", name + ".prefab");
+					if (File.Exists(scene))
+						((GameObject)UnityEngine.Object.Instantiate(Prefab.Parse(File.ReadAllText(scene), name))).name = name;
+					else
+						new GameObject(name).AddComponent(t);
 				}
 				Engine.SendToAllScripts("OnApplicationFocus", true);
 			});
