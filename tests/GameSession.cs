@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using GameServer;
+using Player;
+using Xunit;
+
+namespace Tests
+{
+	// One run of the game as a user starts it: the game server stand-in on loopback (the login line's 127.0.0.1:10000
+	// is ControlData's and the code's; the game and chat lines take free ports), the patch server over cdn/ on a free
+	// port, and the player, driven from the title to the lobby.
+	// Job tests share it and go back to the lobby when they end.
+	public class GameSession : IDisposable
+	{
+		public readonly GameServerHost Server = new GameServerHost();
+		public readonly PlayerHost Player = new PlayerHost();
+		readonly HttpListener m_Cdn = new HttpListener();
+		readonly string m_Temp = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+		public static string Root
+		{
+			get
+			{
+				string dir = AppContext.BaseDirectory;
+				while (!File.Exists(Path.Combine(dir, "Game.sln")))
+					dir = Path.GetDirectoryName(dir);
+				return dir;
+			}
+		}
+
+		public GameSession()
+		{
+			Server.Start("127.0.0.1");
+			Player.Start(new PlayerSettings { PatchServer = StartCdn(), DataFolder = Path.Combine(m_Temp, "data") });
+			ToLobby();
+		}
+
+		string StartCdn()
+		{
+			int port;
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			string prefix = "http://127.0.0.1:" + port + "/";
+			m_Cdn.Prefixes.Add(prefix);
+			m_Cdn.Start();
+			string root = Path.Combine(Root, "cdn");
+			new Thread(() =>
+			{
+				while (m_Cdn.IsListening)
+				{
+					HttpListenerContext ctx;
+					try { ctx = m_Cdn.GetContext(); } catch (Exception) { return; }
+					string file = Path.Combine(root, ctx.Request.Url.AbsolutePath.TrimStart('/'));
+					if (File.Exists(file))
+					{
+						byte[] body = File.ReadAllBytes(file);
+						ctx.Response.ContentLength64 = body.Length;
+						ctx.Response.OutputStream.Write(body, 0, body.Length);
+					}
+					else
+						ctx.Response.StatusCode = 404;
+					ctx.Response.Close();
+				}
+			}) { IsBackground = true }.Start();
+			return prefix;
+		}
+
+		// The title as a user goes through it: skip the notice and the logo, accept the download, touch, pick the
+		// language on a first run, then wait for the lobby.
+		void ToLobby()
+		{
+			string screen = WaitFor(s => s.Contains("Skip"), 30);
+			Click("UICamera/Notice(Clone)/Panel/Skip");
+			WaitFor(s => s.Contains("CoporateIdentity"), 30);
+			Click("UICamera/CoporateIdentity(Clone)/Panel/Skip");
+			WaitFor(s => s.Contains("BtnMiddle"), 60);
+			Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			WaitFor(s => s.Contains("TouchScreen"), 60);
+			Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");
+			WaitFor(s => s.Contains("Language"), 10);
+			Click("UICamera/UIClipping/Patch(Clone)/Language/Next");
+			WaitFor(s => s.Contains("TrayUserInfo"), 60);
+		}
+
+		public string Screen() { return Player.Screen(); }
+
+		public void Click(string path) { Assert.True(Player.Click(path), "no active object " + path); }
+
+		// Polls the screen until the condition holds; fails with the last screen after the time.
+		public string WaitFor(Func<string, bool> condition, float seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			string screen;
+			while (!condition(screen = Screen()))
+			{
+				Assert.True(DateTime.Now < end, "timed out; the screen:\n" + screen);
+				Player.Wait(0.2f);
+			}
+			return screen;
+		}
+
+		public void Dispose()
+		{
+			Player.Quit();
+			Server.Stop();
+			m_Cdn.Stop();
+			try { Directory.Delete(m_Temp, true); } catch (IOException) { }
+		}
+	}
+
+	[CollectionDefinition("Game")]
+	public class GameCollection : ICollectionFixture<GameSession> { }
+}

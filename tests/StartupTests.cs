@@ -1,0 +1,22 @@
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Game")]
+	public class StartupTests
+	{
+		readonly GameSession m_Game;
+
+		public StartupTests(GameSession game) { m_Game = game; }
+
+		// The game starts from the player and reaches the lobby; the tray shows the server's account.
+		[Fact]
+		public void StartReachesLobbyWithTheAccountOnTheTray()
+		{
+			string screen = m_Game.Screen();
+			Assert.Contains("LobbyEx", screen);
+			Assert.Contains("Name \"Aldric\"", screen);
+			Assert.Contains("Gold \"52300\"", screen);
+		}
+	}
+}
