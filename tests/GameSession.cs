@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using GameServer;
 using Player;
@@ -20,22 +21,36 @@ namespace Tests
 		readonly HttpListener m_Cdn = new HttpListener();
 		readonly string m_Temp = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-		public static string Root
-		{
-			get
-			{
-				string dir = AppContext.BaseDirectory;
-				while (!File.Exists(Path.Combine(dir, "Game.sln")))
-					dir = Path.GetDirectoryName(dir);
-				return dir;
-			}
-		}
+		// The checkout: this file's folder's parent (the tests may be built anywhere).
+		public static string Root { get { return Path.GetDirectoryName(Here()); } }
+
+		static string Here([CallerFilePath] string path = "") { return Path.GetDirectoryName(path); }
 
 		public GameSession()
 		{
-			Server.Start("127.0.0.1");
-			Player.Start(new PlayerSettings { PatchServer = StartCdn(), DataFolder = Path.Combine(m_Temp, "data") });
+			StartServer();
+			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
+				DataFolder = Path.Combine(m_Temp, "data") });
 			ToLobby();
+		}
+
+		// The login line's address is fixed, so runs on one machine take turns: wait while another run holds it.
+		void StartServer()
+		{
+			DateTime end = DateTime.Now.AddMinutes(15);
+			while (true)
+			{
+				try
+				{
+					Server.Start("127.0.0.1");
+					return;
+				}
+				catch (SocketException) when (DateTime.Now < end)
+				{
+					Server.Stop();
+					Thread.Sleep(1000);
+				}
+			}
 		}
 
 		string StartCdn()
