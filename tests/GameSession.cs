@@ -85,8 +85,12 @@ namespace Tests
 			return prefix;
 		}
 
+		// The screen as the lobby was reached, before what opened on top of it was closed.
+		public string LoginScreen { get; private set; }
+
 		// The title as a user goes through it: skip the notice and the logo, accept the download, touch, pick the
-		// language on a first run, then wait for the lobby.
+		// language on a first run, then wait for the lobby and close what the login opens on top of it: the attendance
+		// calendars (closing one may open the next) and the package offers (closing one shows the next).
 		void ToLobby()
 		{
 			string screen = WaitFor(s => s.Contains("Skip"), 30);
@@ -100,6 +104,13 @@ namespace Tests
 			WaitFor(s => s.Contains("Language"), 10);
 			Click("UICamera/UIClipping/Patch(Clone)/Language/Next");
 			WaitFor(s => s.Contains("TrayUserInfo"), 60);
+			Player.Wait(1);
+			LoginScreen = Screen();
+			while (Player.Click("UICamera/UINormal/Attendance/Normal/BtnClose") || Player.Click("UICamera/UINormal/Attendance/New/BtnClose")
+				|| Player.Click("UICamera/UINormal/Attendance/ComeBack/BtnClose"))
+				Player.Wait(1);
+			while (Player.Click("UICamera/UIClipping/Package/BtnClose"))
+				Player.Wait(0.5f);
 		}
 
 		public string Screen() { return Player.Screen(); }

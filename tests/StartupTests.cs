@@ -16,7 +16,7 @@ namespace Tests
 			string screen = m_Game.Screen();
 			Assert.Contains("LobbyEx", screen);
 			Assert.Contains("Name \"Aldric\"", screen);
-			Assert.Contains("Gold \"52300\"", screen);
+			Assert.Contains("Gold \"1052300\"", screen);
 		}
 	}
 }

@@ -32,6 +32,11 @@ namespace GameServer
 		public ulong Tutorial1;						// and of eTutorial_1
 		public byte AttendanceState;
 		public byte AttendanceCnt;
+		public byte NewAttendanceCnt;				// day of the new-player calendar (1..8; else none)
+		public byte ComeBackAttendanceCnt;			// of the come-back calendar
+		public byte EventAttendanceCnt;				// of the event calendar
+		public long LastConnectReward;				// when the hourly connect reward was last taken
+		public int ConnectRewardCnt;				// takes on that day
 		public string Nation = string.Empty;			// nation code (USERINFO chNationCode)
 		public string Guild = string.Empty;
 		public long LeaderUnit;						// serial of the leader unit
@@ -54,6 +59,12 @@ namespace GameServer
 		public Options Option = new Options();
 		public List<long> PeriodTime = new List<long>();	// end time per period-goods slot (eEventCode)
 		public List<RefreshStore> RefreshStores = new List<RefreshStore>();	// per eRefreshStore
+		public long StoreFreeUnit;					// next free store draw per free timer (unit, item, card)
+		public long StoreFreeItem;
+		public long StoreFreeCard;
+		public List<string> Receipts = new List<string>();	// the real-money receipts granted
+		public ArenaInfo Arena = new ArenaInfo();	// the battle arena
+		public List<PartySlot> Parties = new List<PartySlot>();
 	}
 
 	public class Unit
@@ -169,6 +180,21 @@ namespace GameServer
 		public string Introduce = string.Empty;
 		public string Notice = string.Empty;
 		public List<GuildMember> Members = new List<GuildMember>();
+		public List<GuildMember> Applicants = new List<GuildMember>();	// players waiting for the master's answer
+		public byte SkillPoint;
+		public List<byte> Skills = new List<byte>();	// level per guild skill
+		public string BoardNotice = string.Empty;
+		public List<GuildPost> Board = new List<GuildPost>();	// newest first
+		public string WarName = string.Empty;			// the guild matched for the guild war
+		public List<GuildWarLog> Logs = new List<GuildWarLog>();
+		public List<GuildChat> Chats = new List<GuildChat>();	// the guild channel's lines, oldest first
+	}
+
+	public class GuildChat
+	{
+		public string Name = string.Empty;
+		public string Message = string.Empty;
+		public long Time;
 	}
 
 	public class GuildMember
@@ -177,5 +203,31 @@ namespace GameServer
 		public byte Level = 1;
 		public byte Grade;								// eGuildGrade
 		public long LastLogin;
+		public int Point;								// the member's guild points (contribution, attendance)
+		public long AttendDay;							// the day (Unix days) of the last attendance
+		public byte Attend;
+		public byte AttendReward;
+		public byte Contribute;
+		public byte RaidCnt = 3;
+		public int RaidPoint;
+		public byte RaidReward;
+		public byte WarReward;
+	}
+
+	public class GuildPost
+	{
+		public string Name = string.Empty;
+		public byte Level;
+		public int Grade;
+		public string Contents = string.Empty;
+		public long Time;
+	}
+
+	public class GuildWarLog
+	{
+		public string Guild = string.Empty;
+		public int Level;
+		public int WarPoint;
+		public byte WinLose;
 	}
 }

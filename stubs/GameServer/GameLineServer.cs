@@ -97,10 +97,18 @@ namespace GameServer
 			d.bySoulStoneSlotCnt = a.SoulStoneSlots;
 			d.byAttendanceState = a.AttendanceState;
 			d.byAttendanceCnt = a.AttendanceCnt;
+			d.byNewAttendanceCnt = a.NewAttendanceCnt;
+			d.byComeBackAttendanceCnt = a.ComeBackAttendanceCnt;
+			d.byEventAttendanceCnt = a.EventAttendanceCnt;
+			d.tLastConnectReward = a.LastConnectReward;
+			d.nConnectRewardCnt = a.ConnectRewardCnt;
 			d.m_szGuildName = a.Guild;
 			d.m_nLeaderUnitSerial = a.LeaderUnit;
 			d.lTutorial_0 = a.Tutorial0;
 			d.lTutorial_1 = a.Tutorial1;
+			d.tLastStoreFreeUnit = a.StoreFreeUnit;
+			d.tLastStoreFreeItem = a.StoreFreeItem;
+			d.tLastStoreFreeCard = a.StoreFreeCard;
 			return d;
 		}
 
@@ -110,7 +118,7 @@ namespace GameServer
 				dst[i] = src[i];
 		}
 
-		static UNIT_DATA_S UnitData(Unit u, UNIT_DATA_S d)
+		internal static UNIT_DATA_S UnitData(Unit u, UNIT_DATA_S d)
 		{
 			d.Serial = u.Serial;
 			d.wIdx = u.Idx;
@@ -124,7 +132,7 @@ namespace GameServer
 			return d;
 		}
 
-		static ITEM_DATA_S ItemData(Item it, ITEM_DATA_S d)
+		internal static ITEM_DATA_S ItemData(Item it, ITEM_DATA_S d)
 		{
 			d.Serial = it.Serial;
 			d.wIdx = it.Idx;
@@ -166,7 +174,7 @@ namespace GameServer
 			return d;
 		}
 
-		static QUEST_DATA_S QuestData(Quest q, QUEST_DATA_S d)
+		internal static QUEST_DATA_S QuestData(Quest q, QUEST_DATA_S d)
 		{
 			d.byType = q.Type;
 			d.byStep = q.Step;
@@ -224,6 +232,8 @@ namespace GameServer
 				res.tCurSeverTime = Now();
 			}
 			s.Send(MSGT.USER, USER_MSG.USERINFO_RES, res);
+			if (s.Account != null)
+				s.Send(MSGT.USER, USER_MSG.PARTYINFO_RES, PartyServer.Info(s.Account));
 		}
 
 		void OnUnitInven(Session s, byte[] body)

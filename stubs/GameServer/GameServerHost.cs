@@ -40,7 +40,16 @@ namespace GameServer
 
 			new LoginServer(this, Login);
 			new GameLineServer(this, Game);
+			new StoreServer(this, Game);
+			new ArenaServer(this, Game);
 			new ChatServer(this, Chat);
+			new ChatRelayServer(this, Chat, Game);
+			new FriendServer(this, Game);
+			new GuildServer(this, Game);
+			new EvolutionServer(this, Game);
+			new SoulScrollServer(this, Game);
+			new ConnectRewardServer(this, Game);
+			new QuestServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

@@ -114,9 +114,19 @@ namespace GameServer
 
 		public int Port { get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; } }
 
+		// The clients connected now (a copy).
+		public List<Session> Sessions { get { lock (m_Sessions) return new List<Session>(m_Sessions); } }
+
 		public void On(MSGT type, byte msg, Handler h)
 		{
 			m_Handlers[(type, msg)] = h;
+		}
+
+		// The handler set for a message, or null.
+		public Handler Handler(MSGT type, byte msg)
+		{
+			Handler h;
+			return m_Handlers.TryGetValue((type, msg), out h) ? h : null;
 		}
 
 		public void Start()

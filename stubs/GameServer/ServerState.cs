@@ -13,7 +13,11 @@ namespace GameServer
 		public Account Account;					// the seeded player
 		public Account NewAccount;				// what an account made by REGIST_REQ starts with
 		public List<Guild> Guilds = new List<Guild>();
+		public List<GuildMember> GuildApplicants = new List<GuildMember>();	// players who apply to a guild the player makes
+		public List<GuildGood> GuildGoods = new List<GuildGood>();	// the guild store's goods (Store table, Guild rows)
 		public byte Event;						// hot-time event running (SERVER_TIME_RES byEvent)
+		public List<ArenaRival> ArenaRivals = new List<ArenaRival>();	// the other players in the battle arena
+		public List<ArenaReward> ArenaRewards = new List<ArenaReward>();	// the arena's daily reward per rank
 	}
 
 	public class ServerState
@@ -22,7 +26,11 @@ namespace GameServer
 
 		public readonly List<Account> Accounts = new List<Account>();
 		public readonly List<Guild> Guilds;
+		public readonly List<GuildMember> GuildApplicants;
+		public readonly List<GuildGood> GuildGoods;
 		public byte Event;
+		public readonly List<ArenaRival> ArenaRivals;
+		public readonly List<ArenaReward> ArenaRewards;
 		readonly Account m_NewAccount;
 		readonly Dictionary<ulong, Account> m_Sessions = new Dictionary<ulong, Account>();
 		readonly Random m_Random = new Random();
@@ -33,7 +41,11 @@ namespace GameServer
 			Accounts.Add(data.Account);
 			m_NewAccount = data.NewAccount;
 			Guilds = data.Guilds;
+			GuildApplicants = data.GuildApplicants;
+			GuildGoods = data.GuildGoods;
 			Event = data.Event;
+			ArenaRivals = data.ArenaRivals;
+			ArenaRewards = data.ArenaRewards;
 			m_nLastSerial = LastSerial(data.Account);
 		}
 

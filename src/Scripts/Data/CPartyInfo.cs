@@ -15,7 +15,7 @@ public class CPartyInfo
 	}
 
 	//
-	// CParty: 슬롯 (eSlot.UnitCnt) 의 멤버
+	// CParty: 슬롯 (eSlot.UnitCnt) 의 멤버와 펫
 	//
 	public class CParty
 	{
@@ -49,7 +49,7 @@ public class CPartyInfo
 			}
 		}
 
-		CMember[] m_aMember = new CMember[(int)eSlot.UnitCnt];
+		CMember[] m_aMember = new CMember[(int)eSlot.UnitCnt + 1];	// the units, then the pet (slot 5)
 
 		public CParty()
 		{

@@ -6,7 +6,7 @@ public class ConstDef
 {
 	public enum eConstDef
 	{
-		BATTLE_ARENA_MAX_ENEMY_CNT = 3,
+		BATTLE_ARENA_MAX_ENEMY_CNT = 5,
 
 		BATTLE_ARENA_MAX_PARTY_CNT = 5,
 

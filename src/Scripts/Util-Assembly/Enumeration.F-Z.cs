@@ -486,6 +486,8 @@ public enum eQuestState
 {
 	Progress = 0,
 
+	Complete,			// 목표 달성, 보상 대기 (이벤트 퀘스트 알림: byState 1)
+
 	Clear,
 }
 

@@ -511,6 +511,7 @@ namespace NETWORK
 			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_RAID_RANK_RES, Net_GuildRaidRankDataRes );
 			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_WAR_ENEMY_CHECK_RES, Net_GuildWarEnemyCheckRes );
 			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_WAR_REWARD_RES, Net_GuildWarRewardRes );
+			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_RAID_REWARD_RES, Net_GuildRaidRewardRes );
 
 			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_BOARD_INFO_RES, Net_GuildBoardInfoRes );
 			AddHandler( L_GAME, MSG_GUILD, GUILD_MSG.GUILD_BOARD_WRITE_RES, Net_GuildBoardWriteRes );

@@ -14,12 +14,16 @@ public class CpUI_TooltipUnitEvolution : MonoBehaviour
 	public GameObject	m_goPosRoot;
 	public UILabel		m_ulName;
 	public UILabel		m_ulLevel;
+	public UILabel		m_ulGrade;
+	public UILabel		m_ulStat;			// 공격, 방어, 체력 (그 레벨의 표 값)
 
 	public void Init()
 	{
 		m_EvUnitInfo = null;
 		Utility.SetTextWithFont(m_ulName, string.Empty);
 		Utility.SetTextWithFont(m_ulLevel, string.Empty);
+		Utility.SetTextWithFont(m_ulGrade, string.Empty);
+		Utility.SetTextWithFont(m_ulStat, string.Empty);
 	}
 
 	public void UpdateUI(CUnitInfo unit, eUnitUseType type)
@@ -33,5 +37,8 @@ public class CpUI_TooltipUnitEvolution : MonoBehaviour
 		}
 		Utility.SetTextWithFont(m_ulName, unit.tbl.Code);
 		Utility.SetTextWithFont(m_ulLevel, "Lv." + unit.data.byLevel);
+		Utility.SetTextWithFont(m_ulGrade, unit.tbl.grade.ToString());
+		int nLv = Mathf.Max(1, (int)unit.data.byLevel) - 1;
+		Utility.SetTextWithFont(m_ulStat, "ATK " + (int)(unit.tbl.nAtk + unit.tbl.fAtkLv * nLv) + " DEF " + (int)(unit.tbl.nDef + unit.tbl.fDefLv * nLv) + " HP " + (int)(unit.tbl.nHP + unit.tbl.fHPLv * nLv));
 	}
 }

@@ -80,7 +80,7 @@ public class ConnectReward
 				}
 				
 				System.DateTime rewardTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)(User.data.tLastConnectReward + 3600));
-                System.DateTime curTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)User.m_tCurServerTime);
+                System.DateTime curTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)(User.m_tLoginServerTime + ((long)Time.realtimeSinceStartup - User.m_tLoginClientTime)));
 		        System.TimeSpan differ = rewardTime - curTime;
                 string notstr = string.Empty;
                 if (differ.Minutes > 0)

@@ -10,6 +10,8 @@ public class CpUI_TrayUserInfo : MonoBehaviour
 	public UILabel		m_ulLevel;
 	public UILabel		m_ulGold;
 	public UILabel		m_ulGem;
+	public UILabel		m_ulAp;
+	public UILabel		m_ulSp;
 	public UILabel		m_ulConnectReward;
 	public GameObject	m_goEventIcon;
 	public GameObject	m_goQuickMenu;
@@ -57,13 +59,17 @@ public class CpUI_TrayUserInfo : MonoBehaviour
 		Utility.SetTextWithFont(m_ulLevel, "Lv." + User.data.byLevel.ToString());
 		Utility.SetTextWithFont(m_ulGold, User.data.nMoney.ToString());
 		Utility.SetTextWithFont(m_ulGem, User.data.nGem.ToString());
+		Utility.SetTextWithFont(m_ulAp, User.data.nAp.ToString());
+		Utility.SetTextWithFont(m_ulSp, User.data.nSp.ToString());
 		m_goEventIcon.SetActive(m_bShowEventIcon);
 		UpdateConnectReward();
 	}
 
+	// 접속 보상: 다음 보상까지 남은 시간 (마지막 수령 + 1시간 - 지금 서버 시간), 받을 수 있으면 보상 문구
 	void UpdateConnectReward()
 	{
-		long tRemain = ConnectReward.m_tFlowTime - (long)Time.realtimeSinceStartup;
+		long tNow = User.m_tLoginServerTime + ((long)Time.realtimeSinceStartup - User.m_tLoginClientTime);
+		long tRemain = User.data.tLastConnectReward + Def.CONNECTREWARD_TAKE_TIME - tNow;
 		Utility.SetTextWithFont(m_ulConnectReward, tRemain > 0 ? System.TimeSpan.FromSeconds(tRemain).ToString() : KW.Get("STR_CONNECT_REWARD"));
 	}
 

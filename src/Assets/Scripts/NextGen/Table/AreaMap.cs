@@ -64,6 +64,8 @@ public class AreaMap
             User.CurArea = null;
             WorldMap.Show(bShow, 0);
         }
+        else
+            WorldMap.Show(false, 0);
     }
 
     public static void ClickStage(int nIdx)

@@ -305,8 +305,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.BA_Show_UserInfo:	Cmd_BattleArena_Show_UserInfo(V(0));	break;
 		case eCmd.BA_Close_Ranking:	Cmd_BattleArena_Close_Ranking();	break;
 		case eCmd.BA_Close_UserInfo:	Cmd_BattleArena_Close_UserInfo();	break;
-		case eCmd.EQ_OpenEventQuest:	Cmd_QU_OpenEventQuest();	break;
-		case eCmd.EQ_CloseEventQuest:	Cmd_QU_CloseEventQuest();	break;
+		case eCmd.EQ_OpenEventQuest:	CpUI_EventQuest.Show(true);	break;
+		case eCmd.EQ_CloseEventQuest:	CpUI_EventQuest.Show(false);	break;
 		case eCmd.AU_Auction:	Cmd_AU_OpenAuction();	break;
 		case eCmd.FrostlandTutorial:	Cmd_FrostLandTutorial(V(0));	break;
 		case eCmd.Opt_ToArea:	Cmd_SC_Option_ToWorld();	break;
@@ -345,7 +345,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.OpenStoreFriendList:	Store.ShowFriendList(true);	break;
 		case eCmd.SelectFriendFromFriendList:	Store.SelectFriendFromFriendList(V(0));	break;
 		case eCmd.OpenGiftBox:	Store.ShowGiftBox(true, (eStoreUIState)V(0));	break;
-		case eCmd.SendUseStore:	Store.SendUseStore(V(0));	break;
+		case eCmd.SendUseStore:	Store.SendUseStoreReq(V(0), V(1));	break;
+		case eCmd.GI_SendGift:	Cmd_GI_SendGift();	break;
 		case eCmd.SelectStore:	Store.SelectStore(V(0), V(1));	break;
 		case eCmd.SkipStoreEffect:	Store.ProcSkipStoreResult();	break;
 		case eCmd.SelectGacha:	CpUI_Store_Gacha.Show(true, V(0));	break;
@@ -382,21 +383,27 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.BA_Req_SeasonGift:	BattleArena.SendBattleArenaSeasonGiftReq();	break;
 		case eCmd.BA_Help_Tab:	if (CpUI_HelpMsgBox.m_This != null) CpUI_HelpMsgBox.m_This.UpdatgeUI_BAHelpTab((CpUI_HelpMsgBox.eHelpBAState)V(0));	break;
 		case eCmd.AM_ClickMission:	AreaMap.ClickStage(V(0));	break;
+		case eCmd.AM_ToStageInfo:	CpUI_WorldMap.ShowStageInfo(V(0));	break;
+		case eCmd.AM_CloseStageInfo:	CpUI_WorldMap.m_This.m_goStageInfo.SetActive(false);	break;
 		case eCmd.AM_ClickKingdomWarArea:	AreaMap.ClickKingdomWarArea(strValue);	break;
 		case eCmd.AM_ClickKingdomWarAreaRaid:	AreaMap.ClickKingdomWarAreaRaid(V(0));	break;
 		case eCmd.KW_ReceiveReward:	AreaMap.SendReceiveKingdomWarRewardReq();	break;
 		case eCmd.ShowChatting:	Chatting.Show(!Chatting.IsShow());	break;
-		case eCmd.SendChangeChanel:	Chatting.Send_ChatChanel_Change(strValue);	break;
+		case eCmd.ShowChangeChanel:	MsgBox.Open(eMsgBoxType.Input, KW.Get("STR_SEVER_00"), "default", eCmd.SendChangeChanel);	break;
+		case eCmd.SendChangeChanel:	Chatting.Send_ChatChanel_Change(MsgBox.bShow ? MsgBox.Input.text : strValue);	break;
 		case eCmd.IUP_Open:	CpUI_InvenUnitPopUp.Show(true, (CpUI_InvenUnitPopUp.eUIState)V(0));	break;
 		case eCmd.IUP_Close:	CpUI_InvenUnitPopUp.Show(false);	break;
-		case eCmd.IUP_ClickUnitSlot:	CpUI_InvenUnitPopUp.ProcClickSlot(V(0));	break;
-		case eCmd.UE_OpenUnitEvolution:	UnitEvolution.Show(true, V(0));	break;
+		case eCmd.IUP_ClickUnitSlot:	UnitEvolution.ProcClickInvenUnitPopUpSlot(V(0));	break;
+		case eCmd.UE_OpenUnitEvolution:	UIMgr.Show(eUI.UnitEvolution, V(0));	break;
 		case eCmd.UE_ClickMaterialItem:	UnitEvolution.ProcSelectMaterialItem(V(0));	break;
 		case eCmd.UE_ClickResultUnit:	UnitEvolution.ProcClickResultUnit(V(0));	break;
 		case eCmd.UE_OpenUnitList:	UnitEvolution.ClickMaterial(V(0), V(1));	break;
 		case eCmd.UE_CheckEvol:	UnitEvolution.CheckEvol();	break;
 		case eCmd.SS_OpenSoulScroll:	SoulScroll.Show(true);	break;
 		case eCmd.SS_CloseSoulScroll:	SoulScroll.Show(false);	break;
+		case eCmd.TU_ClickSoulStoneEquipSlot:	CpUI_SoulScroll.ClickEquipSlot(V(0));	break;
+		case eCmd.TI_EquipSoulStone:	CpUI_SoulScroll.EquipSoulStone(V(0));	break;
+		case eCmd.TI_UnequipSoulStone:	CpUI_SoulScroll.UnequipSoulStone(V(0));	break;
 
 		default:
 			CpDebug.Log("CpCmd - no command for " + eRun.ToString());
@@ -416,6 +423,16 @@ public partial class CpCmd : IgnoreTimeScale
 	{
 		MsgBox.Close(false);
 		Store.SendUseStore(nValue);
+	}
+
+	// 선물 확인 박스의 보내기 버튼: 고른 상품(Store.m_StoreData)을 고른 친구에게
+	public static void Cmd_GI_SendGift()
+	{
+		MsgBox.Close(false);
+		NETWORK.Protocol.SEND_GIFT_REQ_C_TO_S packet = new NETWORK.Protocol.SEND_GIFT_REQ_C_TO_S(true);
+		packet.wStoreIdx = (ushort)Store.m_StoreData.nIdx;
+		packet.szFriendName = User.FriendList[Store.m_nFriendIndex].data.szFriendName;
+		NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.GIFT, NETWORK.Protocol.GIFT_MSG.SEND_GIFT_REQ, packet);
 	}
 
 	public static void Cmd_AM_CloseQuickBattleReward()

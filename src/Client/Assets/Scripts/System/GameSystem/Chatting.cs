@@ -79,7 +79,7 @@ public class Chatting
 			Net.Connect(LINE.CHAT, 
 				Net.m_ChatServer.szDomainName, 
 				Net.m_ChatServer.szAddr, 
-				Net.m_ChatServer.wPort, 
+				Net.m_ChatServer.wChatPort, 
 				Net.ConnectCallback );
 		}
 

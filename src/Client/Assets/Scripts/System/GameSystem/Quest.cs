@@ -13,6 +13,7 @@ public class Quest
 	public static CQuest	m_CurCompleteMentQuest = null;	// 완료 대사 중인 퀘스트
 	public static CQuest	m_StartQuest = null;			// 시작 대사 중인 퀘스트
 	public static int		m_nTab = 0;						// 퀘스트 창 탭 (eQuestType)
+	const eQuestType		SPECIAL_EVENT = (eQuestType)17;	// 특별 이벤트 퀘스트 목록 (CpUI_EventQuest)
 
 	public static void Show(bool bShow, eWinType type, int nState, bool bSound = true)
 	{
@@ -24,8 +25,11 @@ public class Quest
 			CpUI_Quest.Show(bShow, nState);
 	}
 
+	// 이벤트 퀘스트 창(CpUI_Quest.m_UIState SpecialEvent)은 특별 이벤트 퀘스트 목록
 	public static List<CQuest> GetTabList()
 	{
+		if (CpUI_Quest.m_UIState == CpUI_Quest.eUIState.SpecialEvent)
+			return User.QuestInfo[(int)SPECIAL_EVENT];
 		return User.QuestInfo[m_nTab];
 	}
 
@@ -49,7 +53,7 @@ public class Quest
 	public static void SendQuestRewardReq(int nIdx)
 	{
 		List<CQuest> list = GetTabList();
-		if (nIdx < 0 || nIdx >= list.Count || CanGetReward(list[nIdx]) == false)
+		if (nIdx < 0 || nIdx >= list.Count)
 			return;
 		SendQuestRewardReq(list[nIdx]);
 	}
@@ -140,6 +144,8 @@ public class Quest
 			CpUI_Quest.m_This.UpdateUI();
 		if (CpUI_Mission.IsShow())
 			CpUI_Mission.m_This.UpdateUI();
+		if (CpUI_EventQuest.m_This != null)
+			CpUI_EventQuest.m_This.UpdateUI();
 	}
 
 	public static void RecvQuestUpdateRes(ref QUEST_UPDATE_RES_S_TO_C recv)
@@ -158,6 +164,8 @@ public class Quest
 	public static void RecvQuestRewardRes(ref QUEST_REWARD_RES_S_TO_C recv)
 	{
 		Connecting.Show(false, 10.0f);
+		if (recv.nResult == (int)NET_RESULT.RES_ALREADY_RECEIVED_REWARD)
+			MsgBox.Open(eMsgBoxType.OneButton, KW.Get("STR_MSG_NOMOREGIFT00"), "default", eCmd.CloseMsgBox);
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
 			return;
 
@@ -174,5 +182,10 @@ public class Quest
 		UpdateQuest(new QUEST_DATA(recv.Quest));
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();
 		UpdateUI();
+
+		CItemData item = ItemTbl.GetData(recv.reward.wIdx);
+		if (recv.reward.byType == (byte)eRewardType.Item && item != null)
+			MsgBox.Open(eMsgBoxType.ConfirmItem, item.aName[(int)Main.m_eLanguage] + " X " + recv.reward.nCnt, KW.Get("STR_QUEST_REWARD"),
+				eCmd.CloseMsgBox, eCmd.CloseMsgBox, "default", "default", "default", recv.reward.nCnt, -1, item.iconResCode, (eGrade)item.nGrade);
 	}
 }

@@ -8,7 +8,8 @@ public class WorldMap
 
 	public static void Show(bool bShow, int nState)
 	{
-		if (bShow && m_strAreaCode != string.Empty && User.aArea != null)
+		// 지역 화면으로 열 때 (Cmd_ToArea, Cmd_OpenArea): 고른 지역
+		if (bShow && CpUI_WorldMap.m_eUIState == CpUI_WorldMap.eUISubState.Area && m_strAreaCode != string.Empty && User.aArea != null)
 		{
 			for (int i = 0; i < User.aArea.Count; ++i)
 				if (User.aArea[i].code == m_strAreaCode)

@@ -47,6 +47,23 @@ namespace NETWORK.Protocol
     }
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct SEND_GIFT_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public ushort wStoreIdx;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public SEND_GIFT_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            wStoreIdx = 0;
+            szFriendName = string.Empty;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct SEND_GIFT_RES_S_TO_C
     {
         public int nResult;

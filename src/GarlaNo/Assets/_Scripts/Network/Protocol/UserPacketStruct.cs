@@ -2341,6 +2341,40 @@ namespace NETWORK.Protocol
     }
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct EQUIP_SOUL_STONE_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public byte byScroll;
+        public byte bySlot;
+        public long nItemSerial;
+        public EQUIP_SOUL_STONE_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            byScroll = 0;
+            bySlot = 0;
+            nItemSerial = 0;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct UNEQUIP_SOUL_STONE_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public byte byScroll;
+        public byte bySlot;
+        public UNEQUIP_SOUL_STONE_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            byScroll = 0;
+            bySlot = 0;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct USE_POTION_REQ_C_TO_S
     {
         public CLIENT_PACKET c;

@@ -113,7 +113,9 @@ namespace NETWORK.Protocol
 		public const byte EQUIP_ITEM_RES = 79;
 		public const byte UNEQUIP_ITEM_REQ = 80;
 		public const byte UNEQUIP_ITEM_RES = 81;
+		public const byte EQUIP_SOUL_STONE_REQ = 82;
 		public const byte EQUIP_SOUL_STONE_RES = 83;
+		public const byte UNEQUIP_SOUL_STONE_REQ = 84;
 		public const byte UNEQUIP_SOUL_STONE_RES = 85;
 		public const byte ITEM_MAKE_RES = 87;
 		public const byte ITEM_UPGRADE_REQ = 88;
@@ -386,6 +388,7 @@ namespace NETWORK.Protocol
 		public const byte GUILD_ASK_LIST_REQ = 85;
 		public const byte GUILD_WAR_INFO_REQ = 87;
 		public const byte GUILD_RAID_REWARD_REQ = 89;
+		public const byte GUILD_RAID_REWARD_RES = 90;
 	}
 
 	// MSGT.CHARBOARD
@@ -413,6 +416,7 @@ namespace NETWORK.Protocol
 	// MSGT.GIFT
 	public class GIFT_MSG
 	{
+		public const byte SEND_GIFT_REQ = 1;
 		public const byte SEND_GIFT_RES = 2;
 		public const byte RECEIVE_GIFT_RES = 4;
 		public const byte RECEIVE_ALL_GIFTS_RES = 6;

@@ -1,0 +1,64 @@
+using System.Linq;
+using NETWORK.Protocol;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Game")]
+	public class ChatTests
+	{
+		public const string LOBBY_CHAT = "UICamera/UIClipping/LobbyEx(Clone)/Menu/Chat";
+		public const string CHAT = "UICamera/UIClipping/Chatting(Clone)";
+
+		readonly GameSession m_Game;
+
+		public ChatTests(GameSession game) { m_Game = game; }
+
+		int Received(MSGT type, byte msg)
+		{
+			lock (m_Game.Server.Chat.Received)
+				return m_Game.Server.Chat.Received.Count(r => r == (type, msg));
+		}
+
+		void CloseChat()
+		{
+			m_Game.Click(CHAT + "/Close");
+			m_Game.WaitFor(s => !s.Contains("Chatting(Clone)"), 10);
+		}
+
+		// A message typed in the chat window goes out on the chat line and comes back listed with its sender.
+		[Fact]
+		public void MessageSentFromTheWindowComesBackThroughTheChatLineAndIsListed()
+		{
+			m_Game.Click(LOBBY_CHAT);
+			m_Game.WaitFor(s => s.Contains("Chatting(Clone)"), 10);
+			int nSent = Received(MSGT.CHATTING, CHAT_MSG.CHAT_MSG_REQ);
+
+			m_Game.Player.Type(CHAT + "/Input", "hello from the chat test");
+			m_Game.Click(CHAT + "/Send");
+
+			m_Game.WaitFor(s => s.Contains("\"Aldric: hello from the chat test\""), 10);
+			Assert.Equal(nSent + 1, Received(MSGT.CHATTING, CHAT_MSG.CHAT_MSG_REQ));
+			CloseChat();
+		}
+
+		// A channel outside 1..1000 adds the system line and asks the server nothing.
+		[Fact]
+		public void ChannelOutOfRangeIsRefusedWithoutAsking()
+		{
+			m_Game.Click(LOBBY_CHAT);
+			m_Game.WaitFor(s => s.Contains("Chatting(Clone)"), 10);
+			int nAsked = Received(MSGT.CHATTING, CHAT_MSG.CHAT_CHANGE_CHANNEL_REQ);
+
+			m_Game.Click(CHAT + "/Channel");
+			m_Game.WaitFor(s => s.Contains(" MsgBox\n"), 10);
+			m_Game.Player.Type("UICamera/UITop/MsgBox", "0");
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnLeft");
+
+			m_Game.WaitFor(s => s.Contains("Enter a channel from 1 to 1000.") && !s.Contains(" MsgBox\n"), 10);
+			m_Game.Player.Wait(1);
+			Assert.Equal(nAsked, Received(MSGT.CHATTING, CHAT_MSG.CHAT_CHANGE_CHANNEL_REQ));
+			CloseChat();
+		}
+	}
+}
