@@ -8,7 +8,7 @@ namespace Tests
 	public class ChatTests
 	{
 		public const string LOBBY_CHAT = "UICamera/UIClipping/LobbyEx(Clone)/Menu/Chat";
-		public const string CHAT = "UICamera/UIClipping/Chatting(Clone)";
+		public const string CHAT = "UICamera/UIClipping/Chatting";
 
 		readonly GameSession m_Game;
 
@@ -23,7 +23,7 @@ namespace Tests
 		void CloseChat()
 		{
 			m_Game.Click(CHAT + "/Close");
-			m_Game.WaitFor(s => !s.Contains("Chatting(Clone)"), 10);
+			m_Game.WaitFor(s => !s.Contains(" Chatting\n"), 10);
 		}
 
 		// A message typed in the chat window goes out on the chat line and comes back listed with its sender.
@@ -31,7 +31,7 @@ namespace Tests
 		public void MessageSentFromTheWindowComesBackThroughTheChatLineAndIsListed()
 		{
 			m_Game.Click(LOBBY_CHAT);
-			m_Game.WaitFor(s => s.Contains("Chatting(Clone)"), 10);
+			m_Game.WaitFor(s => s.Contains(" Chatting\n"), 10);
 			int nSent = Received(MSGT.CHATTING, CHAT_MSG.CHAT_MSG_REQ);
 
 			m_Game.Player.Type(CHAT + "/Input", "hello from the chat test");
@@ -47,7 +47,7 @@ namespace Tests
 		public void ChannelOutOfRangeIsRefusedWithoutAsking()
 		{
 			m_Game.Click(LOBBY_CHAT);
-			m_Game.WaitFor(s => s.Contains("Chatting(Clone)"), 10);
+			m_Game.WaitFor(s => s.Contains(" Chatting\n"), 10);
 			int nAsked = Received(MSGT.CHATTING, CHAT_MSG.CHAT_CHANGE_CHANNEL_REQ);
 
 			m_Game.Click(CHAT + "/Channel");

@@ -26,12 +26,19 @@ namespace Tests
 
 		static string Here([CallerFilePath] string path = "") { return Path.GetDirectoryName(path); }
 
-		public GameSession()
+		public GameSession() : this(null)
+		{
+			ToLobby();
+		}
+
+		// A run whose device is signed in to the publisher account `account` (null: the SDK stand-in's), up to the
+		// login request.
+		protected GameSession(string account)
 		{
 			StartServer();
 			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
-				DataFolder = Path.Combine(m_Temp, "data") });
-			ToLobby();
+				DataFolder = Path.Combine(m_Temp, "data"), Account = account });
+			ToLogin();
 		}
 
 		// The login line's address is fixed, so runs on one machine take turns: wait while another run holds it.
@@ -88,12 +95,12 @@ namespace Tests
 		// The screen as the lobby was reached, before what opened on top of it was closed.
 		public string LoginScreen { get; private set; }
 
-		// The title as a user goes through it: skip the notice and the logo, accept the download, touch, pick the
-		// language on a first run, then wait for the lobby and close what the login opens on top of it: the attendance
+		// The title as a user goes through it (ToLogin): skip the notice and the logo, accept the download, touch, pick the
+		// language on a first run; then (ToLobby) wait for the lobby and close what the login opens on top of it: the attendance
 		// calendars (closing one may open the next) and the package offers (closing one shows the next).
-		void ToLobby()
+		void ToLogin()
 		{
-			string screen = WaitFor(s => s.Contains("Skip"), 30);
+			WaitFor(s => s.Contains("Skip"), 30);
 			Click("UICamera/Notice(Clone)/Panel/Skip");
 			WaitFor(s => s.Contains("CoporateIdentity"), 30);
 			Click("UICamera/CoporateIdentity(Clone)/Panel/Skip");
@@ -103,9 +110,19 @@ namespace Tests
 			Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");
 			WaitFor(s => s.Contains("Language"), 10);
 			Click("UICamera/UIClipping/Patch(Clone)/Language/Next");
+		}
+
+		void ToLobby()
+		{
 			WaitFor(s => s.Contains("TrayUserInfo"), 60);
 			Player.Wait(1);
 			LoginScreen = Screen();
+			ClosePopups();
+		}
+
+		// Closes what a login opens on top of the lobby.
+		public void ClosePopups()
+		{
 			while (Player.Click("UICamera/UINormal/Attendance/Normal/BtnClose") || Player.Click("UICamera/UINormal/Attendance/New/BtnClose")
 				|| Player.Click("UICamera/UINormal/Attendance/ComeBack/BtnClose"))
 				Player.Wait(1);
@@ -130,7 +147,7 @@ namespace Tests
 			return screen;
 		}
 
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			Player.Quit();
 			Server.Stop();

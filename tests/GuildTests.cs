@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using NETWORK.Protocol;
 using Xunit;
 
 namespace Tests
@@ -24,8 +25,21 @@ namespace Tests
 		// Opens the guild from the lobby: the guild screen when the player has one, else the finding screen.
 		public static string Open(GameSession game)
 		{
+			int asked = Received(game, GUILD_MSG.GUILD_INFO_REQ);
 			game.Click(Lobby + "/Menu/Guild");
-			return game.WaitFor(s => Shows(s, "Guild_Info") || FindShown(s), 10);
+			string screen = game.WaitFor(s => Shows(s, "Guild_Info") || FindShown(s), 10);
+			if (FindShown(screen))
+				return screen;
+			// The guild screen is made anew when the guild's info comes.
+			game.WaitFor(s => Received(game, GUILD_MSG.GUILD_INFO_REQ) > asked, 10);
+			game.Player.Wait(0.5f);
+			return game.Screen();
+		}
+
+		public static int Received(GameSession game, byte msg)
+		{
+			lock (game.Server.Game.Received)
+				return game.Server.Game.Received.FindAll(m => m == (MSGT.GUILD, msg)).Count;
 		}
 
 		// Opens the finding screen, leaving the player's guild first.

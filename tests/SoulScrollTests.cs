@@ -24,6 +24,7 @@ namespace Tests
 			Assert.Contains("AP +5", Bonus(m_Game.WaitFor(s => Bonus(s).Contains("AP"), 10)));
 			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return m_Game.Server.State.Accounts[0].SoulScrolls.Exists(sc => sc.Equip.Contains(401)); }, 10);
 
+			m_Game.Player.Wait(0.5f);		// a button takes one tap in 0.3 s
 			m_Game.Click(UI + "Slot/0");
 			m_Game.Click(UI + "Unequip");
 			Assert.DoesNotContain("AP +5", Bonus(m_Game.WaitFor(s => !Bonus(s).Contains("AP"), 10)));

@@ -13,7 +13,7 @@ namespace Tests
 		[Fact]
 		public void StartReachesLobbyWithTheAccountOnTheTray()
 		{
-			string screen = m_Game.Screen();
+			string screen = m_Game.LoginScreen;		// as the lobby was reached: later tests change the money
 			Assert.Contains("LobbyEx", screen);
 			Assert.Contains("Name \"Aldric\"", screen);
 			Assert.Contains("Gold \"1052300\"", screen);

@@ -41,6 +41,7 @@ namespace GameServer
 		public string Guild = string.Empty;
 		public long LeaderUnit;						// serial of the leader unit
 		public ushort Channel = 1;					// chat channel
+		public string PushToken = string.Empty;		// the device's push registration id (UPDATE_REGISTRATIONID_REQ)
 
 		public List<Unit> Units = new List<Unit>();
 		public List<Unit> Pets = new List<Unit>();
@@ -64,7 +65,18 @@ namespace GameServer
 		public long StoreFreeCard;
 		public List<string> Receipts = new List<string>();	// the real-money receipts granted
 		public ArenaInfo Arena = new ArenaInfo();	// the battle arena
+		public List<KingdomWarArea> KingdomWarAreas = new List<KingdomWarArea>();	// the kingdom war's 7 areas as this player sees them
+		public bool KingdomWarRewarded;				// the kingdom war reward taken
+		public long RaidRewardDay;					// the Unix day the raid reward was last taken
+		public long LastGoldTree;					// when the gold tree was last taken
 		public List<PartySlot> Parties = new List<PartySlot>();
+	}
+
+	public class KingdomWarArea
+	{
+		public byte State;								// eKingdomWarAreaState
+		public int CarnavanScore;
+		public int SerdinScore;
 	}
 
 	public class Unit
@@ -188,6 +200,17 @@ namespace GameServer
 		public string WarName = string.Empty;			// the guild matched for the guild war
 		public List<GuildWarLog> Logs = new List<GuildWarLog>();
 		public List<GuildChat> Chats = new List<GuildChat>();	// the guild channel's lines, oldest first
+	}
+
+	// A post on a unit's character board.
+	public class BoardPost
+	{
+		public string Unit = string.Empty;				// the unit's base code
+		public string Writer = string.Empty;
+		public byte Level;
+		public string Contents = string.Empty;
+		public long Time;
+		public List<string> Recommenders = new List<string>();
 	}
 
 	public class GuildChat

@@ -15,6 +15,7 @@ namespace GameServer
 		public const int RESET_GEMS = 10;			// a reset of the tries or the cooldown
 		public const int REFRESH_GOLD = 1000;		// a new list of opponents
 		public const int COOLTIME = 600;			// seconds after a battle
+		public const ushort ARENA_STAGE = 100;		// the arena's stage (StageBa00)
 		public const ushort GEM_ITEM = 30;			// the gem's item index (IGem00000)
 
 		readonly GameServerHost m_Host;
@@ -32,6 +33,7 @@ namespace GameServer
 			line.On(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_USER_INFO_REQ, OnUserInfo);
 			line.On(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_USER_ITEM_INFO_REQ, OnUserItemInfo);
 			line.On(MSGT.BATTLEARENA, BATTLEARENA_MSG.RECEIVE_BATTLE_ARENA_REWARD_REQ, OnReceiveReward);
+			line.On(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_BATTLE_SEASON_GIFT_REQ, OnSeasonGift);
 		}
 
 		static long Now()
@@ -53,6 +55,12 @@ namespace GameServer
 		ArenaRival Find(string name)
 		{
 			return Rivals.Find(r => r.Name == name);
+		}
+
+		// A rival's leader: the first unit of its first party, or null.
+		static Unit Leader(ArenaRival r)
+		{
+			return r.Parties.Count > 0 && r.Parties[0].Count > 0 ? r.Parties[0][0] : null;
 		}
 
 		static UNIT_DATA_S UnitData(Unit u, UNIT_DATA_S d)
@@ -91,6 +99,21 @@ namespace GameServer
 			}
 		}
 
+		// The arena state the server pushes at login (after USERINFO_RES).
+		public static BATTLE_ARENA_INFO_RES_S_TO_C Info(Account a)
+		{
+			BATTLE_ARENA_INFO_RES_S_TO_C res = Packet.New<BATTLE_ARENA_INFO_RES_S_TO_C>();
+			res.nResult = (int)NET_RESULT.RES_SUCCESS;
+			res.ArenaData.byArenaClass = a.Arena.Class;
+			res.ArenaData.nRanking = a.Arena.Rank;
+			res.ArenaData.nMaxRanking = a.Arena.MaxRank;
+			res.ArenaData.nOldRanking = a.Arena.Rank;
+			res.ArenaData.nTodayBattlecnt = a.Arena.TodayCnt;
+			res.ArenaData.nSeasonOldRanking = a.Arena.SeasonRank;
+			res.ArenaData.bySeasonRewardState = (byte)(a.Arena.SeasonRank > 0 && !a.Arena.SeasonGiftTaken ? 1 : 0);
+			return res;
+		}
+
 		ARENA_UPDATE_COUNT_RES_S_TO_C Count(Account a, byte byType, int nResult)
 		{
 			ARENA_UPDATE_COUNT_RES_S_TO_C res = Packet.New<ARENA_UPDATE_COUNT_RES_S_TO_C>();
@@ -116,6 +139,7 @@ namespace GameServer
 			{
 				a.Gold -= REFRESH_GOLD;
 				a.Arena.MatchFrom = (a.Arena.MatchFrom + MATCH_CNT) % Math.Max(1, Rivals.Count);
+				StoreServer.SendMoney(s);
 			}
 			res.nResult = (int)NET_RESULT.RES_SUCCESS;
 			res.nRank = a.Arena.Rank;
@@ -215,10 +239,10 @@ namespace GameServer
 				d.nRank = r.Rank;
 				d.szUserName = r.Name;
 				d.nLv = r.Level;
-				if (r.Parties.Count > 0 && r.Parties[0].Count > 0)
+				if (Leader(r) != null)
 				{
-					d.nUnitIdx = r.Parties[0][0].Idx;
-					d.nUnitLv = r.Parties[0][0].Level;
+					d.nUnitIdx = Leader(r).Idx;
+					d.nUnitLv = Leader(r).Level;
 				}
 				rows.Add(d);
 			}
@@ -255,10 +279,10 @@ namespace GameServer
 				res.aSeasonRankData[i].nSeason = r.Season;
 				res.aSeasonRankData[i].szUserName = r.Name;
 				res.aSeasonRankData[i].nLv = r.Level;
-				if (r.Parties.Count > 0 && r.Parties[0].Count > 0)
+				if (Leader(r) != null)
 				{
-					res.aSeasonRankData[i].nUnitIdx = r.Parties[0][0].Idx;
-					res.aSeasonRankData[i].nUnitLv = r.Parties[0][0].Level;
+					res.aSeasonRankData[i].nUnitIdx = Leader(r).Idx;
+					res.aSeasonRankData[i].nUnitLv = Leader(r).Level;
 				}
 			}
 			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_BATTLE_SEASON_RANK_RES, res);
@@ -281,10 +305,10 @@ namespace GameServer
 				if (r != null)
 				{
 					res.aRecordData[i].wLv = r.Level;
-					if (r.Parties.Count > 0 && r.Parties[0].Count > 0)
+					if (Leader(r) != null)
 					{
-						res.aRecordData[i].wUnitIdx = r.Parties[0][0].Idx;
-						res.aRecordData[i].wUnitLv = r.Parties[0][0].Level;
+						res.aRecordData[i].wUnitIdx = Leader(r).Idx;
+						res.aRecordData[i].wUnitLv = Leader(r).Level;
 					}
 				}
 			}
@@ -309,8 +333,8 @@ namespace GameServer
 				Party(r, 2, res.aParty_2_Unit);
 				Party(r, 3, res.aParty_3_Unit);
 				Party(r, 4, res.aParty_4_Unit);
-				if (r.Parties.Count > 0 && r.Parties[0].Count > 0)
-					res.LeaderUnitData = UnitData(r.Parties[0][0], res.LeaderUnitData);
+				if (Leader(r) != null)
+					res.LeaderUnitData = UnitData(Leader(r), res.LeaderUnitData);
 			}
 			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_USER_INFO_RES, res);
 		}
@@ -328,6 +352,28 @@ namespace GameServer
 			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_USER_ITEM_INFO_RES, res);
 		}
 
+		ArenaReward RewardFor(int nRank)
+		{
+			return m_Host.State.ArenaRewards.Find(w => w.StartRank <= nRank && nRank <= w.EndRank);
+		}
+
+		// The last season's gift, once: the gems of the ArenaReward row for the rank the season ended with.
+		void OnSeasonGift(Session s, byte[] body)
+		{
+			Account a = s.Account;
+			ARENA_BATTLE_SEASON_GIFT_RES_S_TO_C res = Packet.New<ARENA_BATTLE_SEASON_GIFT_RES_S_TO_C>();
+			res.nResult = (int)NET_RESULT.RES_FAILED;
+			ArenaReward reward = RewardFor(a.Arena.SeasonRank);
+			if (a.Arena.SeasonRank > 0 && !a.Arena.SeasonGiftTaken && reward != null)
+			{
+				a.Arena.SeasonGiftTaken = true;
+				a.Gems += reward.Gems;
+				StoreServer.SendMoney(s);
+				res.nResult = (int)NET_RESULT.RES_SUCCESS;
+			}
+			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_BATTLE_SEASON_GIFT_RES, res);
+		}
+
 		// The daily reward for the rank, once a day: the gems of the data file's ArenaReward row for the rank (the
 		// client takes a money reward's count as the new total).
 		void OnReceiveReward(Session s, byte[] body)
@@ -339,7 +385,7 @@ namespace GameServer
 			else
 			{
 				a.Arena.RewardTaken = true;
-				ArenaReward reward = m_Host.State.ArenaRewards.Find(w => w.StartRank <= a.Arena.Rank && a.Arena.Rank <= w.EndRank);
+				ArenaReward reward = RewardFor(a.Arena.Rank);
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
 				if (reward != null)
 				{
@@ -369,6 +415,8 @@ namespace GameServer
 		public long CoolTimeEnd;					// when the cooldown ends (server time), 0 when none runs
 		public int MatchFrom;						// the first matched rival (index in ArenaRivals)
 		public bool RewardTaken;					// the daily reward
+		public int SeasonRank;						// my rank when the last season ended, or 0
+		public bool SeasonGiftTaken;				// that season's gift
 		public List<ArenaRecord> Records = new List<ArenaRecord>();
 	}
 

@@ -101,11 +101,14 @@ namespace GameServer
 			d.byComeBackAttendanceCnt = a.ComeBackAttendanceCnt;
 			d.byEventAttendanceCnt = a.EventAttendanceCnt;
 			d.tLastConnectReward = a.LastConnectReward;
+			d.tLastGoldTree = a.LastGoldTree;
 			d.nConnectRewardCnt = a.ConnectRewardCnt;
 			d.m_szGuildName = a.Guild;
 			d.m_nLeaderUnitSerial = a.LeaderUnit;
 			d.lTutorial_0 = a.Tutorial0;
 			d.lTutorial_1 = a.Tutorial1;
+			d.byBattleArena_Class = a.Arena.Class;
+			d.byBattleArenaCnt = (byte)a.Arena.Remain;
 			d.tLastStoreFreeUnit = a.StoreFreeUnit;
 			d.tLastStoreFreeItem = a.StoreFreeItem;
 			d.tLastStoreFreeCard = a.StoreFreeCard;
@@ -183,7 +186,7 @@ namespace GameServer
 			return d;
 		}
 
-		static FRIEND_DATA_S FriendData(Friend f, FRIEND_DATA_S d)
+		internal static FRIEND_DATA_S FriendData(Friend f, FRIEND_DATA_S d)
 		{
 			d.szFriendName = f.Name;
 			d.byFlag = f.Flag;
@@ -233,7 +236,10 @@ namespace GameServer
 			}
 			s.Send(MSGT.USER, USER_MSG.USERINFO_RES, res);
 			if (s.Account != null)
+			{
 				s.Send(MSGT.USER, USER_MSG.PARTYINFO_RES, PartyServer.Info(s.Account));
+				s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.BATTLE_ARENA_INFO_RES, ArenaServer.Info(s.Account));
+			}
 		}
 
 		void OnUnitInven(Session s, byte[] body)

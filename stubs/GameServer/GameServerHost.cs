@@ -42,14 +42,24 @@ namespace GameServer
 			new GameLineServer(this, Game);
 			new StoreServer(this, Game);
 			new ArenaServer(this, Game);
+			new StageServer(this, Game);
 			new ChatServer(this, Chat);
+			new SdkServer(this, Game);
+			new OptionServer(this, Game);
 			new ChatRelayServer(this, Chat, Game);
 			new FriendServer(this, Game);
+			new CharBoardServer(this, Game);
 			new GuildServer(this, Game);
 			new EvolutionServer(this, Game);
 			new SoulScrollServer(this, Game);
 			new ConnectRewardServer(this, Game);
+			new WorldServer(this, Game);
+			new ItemUseServer(this, Game);
+			new GoldTreeServer(this, Game);
+			new GiftBoxServer(this, Game);
 			new QuestServer(this, Game);
+			new EssenceServer(this, Game);
+			new PartyEditServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

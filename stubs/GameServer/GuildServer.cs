@@ -16,7 +16,7 @@ namespace GameServer
 		static readonly int[] s_aContributeExp = { 100, 200, 300 };		// guild exp
 		static readonly int[] s_aContributeCoin = { 100, 200, 300 };		// guild coin
 		const int LV_UP_EXP = 100;			// exp a level-up spends, times the level
-		const int SKILL_UP_POINT = 50;		// guild points a skill level spends, times the new level
+		const int SKILL_UP_POINT = 10;		// guild points a skill level spends, times the new level
 		const int RAID_CNT = 3;				// raid entries a day
 		const int RAID_CNT_GEM = 50;		// gems to restore them (STR_GUILDRAID_MSG01)
 		const int ATTEND_REWARD_POINT = 10;
@@ -166,22 +166,6 @@ namespace GameServer
 			s.Send(MSGT.USER, USER_MSG.GUILD_INFO_RES, res);
 		}
 
-		// The account's money after the guild spent or paid some (USER_DATA_UPDATE_RES).
-		static void SendMoney(Session s)
-		{
-			Account a = s.Account;
-			USER_DATA_UPDATE_RES_S_TO_C res = Packet.New<USER_DATA_UPDATE_RES_S_TO_C>();
-			res.nResult = (int)NET_RESULT.RES_SUCCESS;
-			res.nAp = a.Ap;
-			res.nSp = a.Sp;
-			res.nGp = a.Gp;
-			res.nGem = a.Gems;
-			res.nMoney = a.Gold;
-			res.nHCoin = a.HCoin;
-			res.nGuildCoin = a.GuildCoin;
-			s.Send(MSGT.USER, USER_MSG.USER_DATA_UPDATE_RES, res);
-		}
-
 		static void Reply(Session s, byte msg, NET_RESULT result)
 		{
 			GUILD_SECEDE_RES_S_TO_C res = Packet.New<GUILD_SECEDE_RES_S_TO_C>();	// every such answer is nResult alone
@@ -246,7 +230,7 @@ namespace GameServer
 				g.Applicants.Add(new GuildMember { Name = m.Name, Level = m.Level, Grade = 2, LastLogin = m.LastLogin });
 			State.Guilds.Add(g);
 			a.Guild = g.Name;
-			SendMoney(s);
+			StoreServer.SendMoney(s);
 			SendInfo(s, NET_RESULT.RES_GUILD_CREATE_SUCCESS, g, g.Members);
 		}
 
@@ -504,7 +488,7 @@ namespace GameServer
 				update.nExp = g.Exp;
 				update.nPoint = g.Point;
 				s.Send(MSGT.GUILD, GUILD_MSG.GUILD_UPDATE_EXP_POINT_RES, update);
-				SendMoney(s);
+				StoreServer.SendMoney(s);
 			}
 		}
 
@@ -833,7 +817,7 @@ namespace GameServer
 				res.reward.nCnt = it.Count;
 			}
 			s.Send(MSGT.STORE, STORE_MSG.USE_STORE_RES, res);
-			SendMoney(s);
+			StoreServer.SendMoney(s);
 			return true;
 		}
 	}

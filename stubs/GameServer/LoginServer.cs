@@ -38,7 +38,13 @@ namespace GameServer
 				s.Send(MSGT.LOGIN, LOGIN_MSG.LOGIN_RES, res);
 				return;
 			}
+			LogInto(s, a);
+		}
 
+		// The account is logged in: its session, then the game and chat servers.
+		void LogInto(Session s, Account a)
+		{
+			LOGIN_RES_S_TO_C res = Packet.New<LOGIN_RES_S_TO_C>();
 			res.nResult = (int)NET_RESULT.RES_SUCCESS;
 			res.szName = a.Name;
 			res.nSessionkey = m_Host.State.OpenSession(a);
@@ -71,8 +77,10 @@ namespace GameServer
 				res.nResult = (int)NET_RESULT.RES_EXIST_ACCOUNT;
 			else
 			{
-				m_Host.State.Register(s.Fenvirio, req.szName);
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
+				s.Send(MSGT.LOGIN, LOGIN_MSG.REGIST_RES, res);
+				LogInto(s, m_Host.State.Register(s.Fenvirio, req.szName));		// the new account plays at once
+				return;
 			}
 			s.Send(MSGT.LOGIN, LOGIN_MSG.REGIST_RES, res);
 		}

@@ -26,6 +26,7 @@ namespace GameServer
 
 		public readonly List<Account> Accounts = new List<Account>();
 		public readonly List<Guild> Guilds;
+		public readonly List<BoardPost> Board = new List<BoardPost>();	// the character board's posts, every unit's
 		public readonly List<GuildMember> GuildApplicants;
 		public readonly List<GuildGood> GuildGoods;
 		public byte Event;

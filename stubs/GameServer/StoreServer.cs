@@ -124,7 +124,8 @@ namespace GameServer
 			return r;
 		}
 
-		static void SendMoney(Session s)
+		// The account's money now (USER_DATA_UPDATE_RES); the guild's answers send it too.
+		internal static void SendMoney(Session s)
 		{
 			Account a = s.Account;
 			USER_DATA_UPDATE_RES_S_TO_C res = Packet.New<USER_DATA_UPDATE_RES_S_TO_C>();

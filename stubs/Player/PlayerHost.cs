@@ -30,6 +30,7 @@ namespace Player
 			if (settings.ResourcesFolder != null) Engine.resourcesFolder = Path.GetFullPath(settings.ResourcesFolder);
 			Engine.dataFolder = Path.GetFullPath(settings.DataFolder ?? Path.Combine(Path.GetTempPath(), "unity-player-data"));
 			Engine.systemLanguage = settings.Language;
+			if (settings.Account != null) com.fenvirio.sdk.FenvirioSDKUnityPlugin.Auth.Account = settings.Account;
 			Assembly game = Assembly.Load("Assembly-CSharp");
 			if (settings.PatchServer != null) SetPatchServer(game, settings.PatchServer);
 

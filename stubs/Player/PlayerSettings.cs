@@ -10,5 +10,6 @@ namespace Player
 		public string DataFolder;                   // persistentDataPath, PlayerPrefs, bundle cache (null: a temp folder)
 		public SystemLanguage Language = SystemLanguage.English;
 		public int FramesPerSecond = 30;
+		public string Account;                      // the publisher account the device is signed in to (null keeps the SDK stand-in's)
 	}
 }

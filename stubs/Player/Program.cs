@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: starts the game (PlayerHost) and reads the user's commands from standard input:
 //   screen | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
-// Arguments: --cdn ADDRESS (patch server), --resources FOLDER, --data FOLDER, --language SystemLanguage, --fps N.
+// Arguments: --cdn ADDRESS (patch server), --resources FOLDER, --data FOLDER, --language SystemLanguage, --fps N,
+// --account NAME (the publisher account the device is signed in to).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -22,6 +23,7 @@ namespace Player
 					case "--data": settings.DataFolder = v; break;
 					case "--language": settings.Language = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), v, true); break;
 					case "--fps": settings.FramesPerSecond = int.Parse(v); break;
+					case "--account": settings.Account = v; break;
 					default: Console.Error.WriteLine("unknown argument " + args[i]); return 2;
 				}
 			}
@@ -40,11 +42,12 @@ namespace Player
 					case "type" when part.Length > 1: host.Type(part[1], part.Length > 2 ? part[2] : ""); break;
 					case "key" when part.Length > 1: host.Key((KeyCode)Enum.Parse(typeof(KeyCode), part[1], true)); break;
 					case "wait" when part.Length > 1: host.Wait(float.Parse(part[1], CultureInfo.InvariantCulture)); break;
-					case "quit": host.Quit(); return 0;
+					case "quit": host.Quit(); Environment.Exit(0); return 0;
 					default: Console.WriteLine("commands: screen | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit"); break;
 				}
 			}
 			host.Quit();
+			Environment.Exit(0);	// the game's socket threads are foreground threads: the player ends them with itself
 			return 0;
 		}
 	}

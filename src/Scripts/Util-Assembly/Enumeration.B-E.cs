@@ -67,9 +67,9 @@ public enum eCrewAbility
 }
 
 //
-// EventCode (period goods slots: User.m_aPeriodTime)
+// EventCode (period goods slots: User.m_aPeriodTime, indexed by ePeriodIndex)
 //
 public enum eEventCode
 {
-	CNT = 8
+	CNT = 16
 }

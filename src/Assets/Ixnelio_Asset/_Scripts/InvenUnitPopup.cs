@@ -308,7 +308,7 @@ public class CpUI_InvenUnitPopUp : MonoBehaviour
                     CEvolutionData cEvolutionData = null;
                     switch (CpUI_UnitEvolution.UIState)
                     {
-                        case CpUI_UnitEvolution.eState.Evolution_Default:
+                        case CpUI_UnitEvolution.eState.Evolution_BaseUnit:
                             cEvolutionData = EvolutionDataTbl.GetData(cBaseUnit.tbl.EvolutionCode);
                             break;
                         case CpUI_UnitEvolution.eState.Change_BaseUnit:
@@ -324,7 +324,7 @@ public class CpUI_InvenUnitPopUp : MonoBehaviour
 
                         if (cUnit == null || cUnit.IsValid() == false) continue;
 
-                        if (CpUI_UnitEvolution.UIState == CpUI_UnitEvolution.eState.Evolution_Default)
+                        if (CpUI_UnitEvolution.UIState == CpUI_UnitEvolution.eState.Evolution_BaseUnit)
                         {
                             if ((cBaseUnit.tbl.grade > cUnit.tbl.grade - 1) || cUnit.tbl.strBaseCode != "Upslime00")
                             {

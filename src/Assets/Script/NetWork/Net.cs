@@ -256,6 +256,7 @@ namespace NETWORK
 			AddHandler( L_GAME, MSG_USER, USER_MSG.GP_UPDATE_RES, Net_GpUpdate);
 			
 			AddHandler( L_GAME, MSG_USER, USER_MSG.ADD_UNIT_RES, Net_AddUnit);
+			AddHandler( L_GAME, MSG_USER, USER_MSG.EDIT_PARTY_RES, Net_EditParty);
 			AddHandler( L_GAME, MSG_USER, USER_MSG.SELL_UNIT_RES, Net_SellUnit);
 			AddHandler( L_GAME, MSG_USER, USER_MSG.EXTRACT_UNIT_RES, Net_ExtractUnit);
 			AddHandler( L_GAME, MSG_USER, USER_MSG.UPGRADE_UNIT_RES, Net_UpgradeUnit);
@@ -301,6 +302,7 @@ namespace NETWORK
 			AddHandler( L_GAME, MSG_USER, USER_MSG.USER_UPDATE_CLASS_UP_RES, Net_UserArenaClassUpdate );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.REGISTRATION_ID_RES, Net_RegistrationIdRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.ACCOUNT_CHANGE_RES, Net_AccountChangeRes );
+			AddHandler( L_GAME, MSG_USER, USER_MSG.USER_EVENTALRAM_RES, Net_OptionAlramUpdate );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.ADD_ITEMSLOT_RES, Net_AddItemSlot);
 			AddHandler( L_GAME, MSG_USER, USER_MSG.ADD_UNITSLOT_RES, Net_AddUnitSlot);
 			AddHandler( L_GAME, MSG_USER, USER_MSG.ADD_PETSLOT_RES, Net_AddPetSlot);			
@@ -322,6 +324,7 @@ namespace NETWORK
 			AddHandler( L_GAME, MSG_USER, USER_MSG.GOOGLEPLAY_QUEST_DATA_RES, Net_GooglePlayQuestDataRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.LEADER_UNIT_UPDATE_RES, Net_LeaderUnitUpdateRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.CONNECTREWARD_TAKE_RES, Net_ConnectRewardTakeRes );
+			AddHandler( L_GAME, MSG_USER, USER_MSG.EXCHANGE_ESSENCE_RES, Net_ExchangeEssenceRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.MAKE_PIECE_RES, Net_MakePieceRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.MEDAL_UPGRADE_RES, Net_MedalUpgradeRes );
 			AddHandler( L_GAME, MSG_USER, USER_MSG.VIP_UPDATE_RES, Net_VipUpdateRes );
@@ -1373,6 +1376,14 @@ namespace NETWORK
 			return true;
 		}
 		
+		public static bool Net_EditParty(byte[] ar)
+		{
+			EDIT_PARTY_RES_S_TO_C recv = Util.NetUtil.PACKET<EDIT_PARTY_RES_S_TO_C>(ar);
+
+			Party.RecvEditParty(ref recv);
+			return true;
+		}
+
 		public static bool Net_SellUnit(byte[] ar)
 		{
 			SELL_UNIT_RES_S_TO_C recv = Util.NetUtil.PACKET<SELL_UNIT_RES_S_TO_C>(ar);
@@ -2410,6 +2421,18 @@ namespace NETWORK
 			CONNECTREWARD_TAKE_RES_S_TO_C recv = Util.NetUtil.PACKET<CONNECTREWARD_TAKE_RES_S_TO_C>(ar);
 			ConnectReward.RecvConnectRewardTakeRes(ref recv);
 			
+			return true;
+		}
+
+		public static bool Net_ExchangeEssenceRes(byte[] ar)
+		{
+			EXCHANGE_ESSENCE_RES_S_TO_C recv = Util.NetUtil.PACKET<EXCHANGE_ESSENCE_RES_S_TO_C>(ar);
+			Connecting.Show( false, 10.0f, false );
+			if( recv.nResult != (int)NET_RESULT.RES_SUCCESS )
+				return true;
+			User.AddEssence( new ITEM_DATA( recv.ChangeEssence ), false );
+			User.AddEssence( new ITEM_DATA( recv.ChangedEssence ), true );
+			CpUI_Exchange_Essence.RecvExchangeEssence();
 			return true;
 		}
 		

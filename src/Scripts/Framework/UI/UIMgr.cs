@@ -128,6 +128,7 @@ public class UIMgr
 		case eUI.Quest:			CpUI_Quest.Show(bShow, nSubState);						break;
 		case eUI.Store:			Store.Show(bShow, nSubState);							break;
 		case eUI.UnitEvolution:	UnitEvolution.Show(bShow, nSubState);					break;
+		case eUI.Book:			CpUI_Book.Show(bShow, nSubState);						break;
 		default:
 			CpDebug.Log("UIMgr.Show - no screen for " + ui.ToString());
 			break;

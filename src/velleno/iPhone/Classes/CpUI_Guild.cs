@@ -73,6 +73,7 @@ public class CpUI_Guild : MonoBehaviour
 			go.transform.localPosition = new Vector3(0f, 0f, -100f);
 			go.transform.localScale = Vector3.one;
 			UIMgr.AdjustUISize(go);
+			Guild.SendRecommendRefresh();
 		}
 		m_This.m_goInfo.SetActive(false);
 		m_This.UpdateUI();

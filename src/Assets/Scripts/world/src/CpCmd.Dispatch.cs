@@ -42,6 +42,21 @@ public partial class CpCmd : IgnoreTimeScale
 		{
 		case eCmd.Destroy:	Cmd_Destroy();	break;
 		case eCmd.ToLobby:	Cmd_ToLobby();	break;
+		case eCmd.ToParty:	Party.ToParty();	break;
+		case eCmd.PT_EditParty:	Party.EditParty();	break;
+		case eCmd.PT_CancleEditParty:	Party.CancelEditParty();	break;
+		case eCmd.PT_ClickUnitSlot:	Party.ClickUnitSlot(V(0));	break;
+		case eCmd.PT_ApplyEditParty:	Party.SendEditParty();	break;
+		case eCmd.IS_ClickSortBtn:	Party.SortUnit(V(0));	break;
+		case eCmd.PT_StartSellUnit:	Party.StartSelectUnit(CpUI_PartyEx.eState.SellHero);	break;
+		case eCmd.PT_SellUnit:	Party.SendSellUnit();	break;
+		case eCmd.PT_CancleSellUnit:	Party.StartSelectUnit(CpUI_PartyEx.eState.HeroManagement);	break;
+		case eCmd.PT_StartExtractUnit:	Party.StartSelectUnit(CpUI_PartyEx.eState.ExtractHero);	break;
+		case eCmd.PT_ApplyExtractUnit:	Party.SendExtractUnit();	break;
+		case eCmd.PT_CancleExtractUnit:	Party.StartSelectUnit(CpUI_PartyEx.eState.HeroManagement);	break;
+		case eCmd.PT_CloseReward:	CpUI_Reward_ExtractUnit.Show(false);	break;
+		case eCmd.AM_SelectFriend:	Party.SelectFriend(V(0));	break;
+		case eCmd.AM_StartExplore:	Party.StartExplore();	break;
 		case eCmd.ToWorld:	Cmd_ToWorld();	break;
 		case eCmd.ToArea:	Cmd_ToArea(strValue, V(0));	break;
 		case eCmd.OpenArea:	Cmd_OpenArea(V(0));	break;
@@ -352,7 +367,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.SelectGacha:	CpUI_Store_Gacha.Show(true, V(0));	break;
 		case eCmd.SelectGachaClose:	CpUI_Store_Gacha.Show(false, (int)eStore.Gacha);	break;
 		case eCmd.SelectGachaRequest:	Store.SendUseGaChaReq(V(0));	break;
-		case eCmd.ShowOption:	Option.Show(!Option.IsShow());	break;
+		case eCmd.ShowOption:	if (Option.IsShow()) Option.SendOptionAlramReq();	Option.Show(!Option.IsShow());	break;	// closing uploads the alarms
 		case eCmd.Opt_ShowBattle:	Option.Show(false);	break;
 		case eCmd.OPT_ChangeTab:	Option.Change_Tab(V(0));	break;
 		case eCmd.OPT_SHOW_LANGUAGE:	Option.Show_LanguageList();	break;
@@ -373,7 +388,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.OPT_LOGOUT:	LogIn.ProcLogOut();	break;
 		case eCmd.OPT_MOVE_CAFE:	Fenvirio.FenvirioSDK.NaverCafe.openNaverCafeHome();	break;
 		case eCmd.EQ_LeftSlot:	if (CpUI_EventQuest.m_This != null) CpUI_EventQuest.m_This.ClickEventSlot(V(0));	break;
-		case eCmd.II_ChangeEssence:	CpUI_Exchange_Essence.Show(true, V(0));	break;
+		case eCmd.II_ChangeEssence:	Cmd_II_ChangeEssence(V(0));	break;
 		case eCmd.II_ExEssenceClose:	CpUI_Exchange_Essence.Show(false);	break;
 		case eCmd.II_ExEssenceSelect:	CpUI_Exchange_Essence.EssenceSelect(V(0));	break;
 		case eCmd.II_ExEssenceCountChange:	CpUI_Exchange_Essence.EssenceCountChange(V(0));	break;
@@ -383,6 +398,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.BA_Req_SeasonGift:	BattleArena.SendBattleArenaSeasonGiftReq();	break;
 		case eCmd.BA_Help_Tab:	if (CpUI_HelpMsgBox.m_This != null) CpUI_HelpMsgBox.m_This.UpdatgeUI_BAHelpTab((CpUI_HelpMsgBox.eHelpBAState)V(0));	break;
 		case eCmd.AM_ClickMission:	AreaMap.ClickStage(V(0));	break;
+		case eCmd.GN_Open:	GiftNote.Show(true, V(0));	break;
+		case eCmd.GI_ReceiveGift:	Gift.SendReceiveGiftReq(V(0));	break;
 		case eCmd.AM_ToStageInfo:	CpUI_WorldMap.ShowStageInfo(V(0));	break;
 		case eCmd.AM_CloseStageInfo:	CpUI_WorldMap.m_This.m_goStageInfo.SetActive(false);	break;
 		case eCmd.AM_ClickKingdomWarArea:	AreaMap.ClickKingdomWarArea(strValue);	break;
@@ -399,6 +416,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.UE_ClickResultUnit:	UnitEvolution.ProcClickResultUnit(V(0));	break;
 		case eCmd.UE_OpenUnitList:	UnitEvolution.ClickMaterial(V(0), V(1));	break;
 		case eCmd.UE_CheckEvol:	UnitEvolution.CheckEvol();	break;
+		case eCmd.TU_ShowEvolutionTooltip:	UnitEvolution.ShowTooltipUnit(V(0));	break;
+		case eCmd.TU_CloseTooltipUnit:	TooltipUnit.Show(false, null, TooltipUnit.eState.Default);	break;
 		case eCmd.SS_OpenSoulScroll:	SoulScroll.Show(true);	break;
 		case eCmd.SS_CloseSoulScroll:	SoulScroll.Show(false);	break;
 		case eCmd.TU_ClickSoulStoneEquipSlot:	CpUI_SoulScroll.ClickEquipSlot(V(0));	break;
@@ -433,6 +452,19 @@ public partial class CpCmd : IgnoreTimeScale
 		packet.wStoreIdx = (ushort)Store.m_StoreData.nIdx;
 		packet.szFriendName = User.FriendList[Store.m_nFriendIndex].data.szFriendName;
 		NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.GIFT, NETWORK.Protocol.GIFT_MSG.SEND_GIFT_REQ, packet);
+	}
+
+	// 에센스 교환 창: 인벤토리의 에센스 네 가지를 교환 목록으로, 그중 nEssence 번째를 바꿀 에센스로
+	public static void Cmd_II_ChangeEssence(int nEssence)
+	{
+		int n = 0;
+		for (int i = 0; i < User.Essence.Count && n < CpUI_Exchange_Essence.m_aEssence.Length; ++i)
+			if (User.Essence[i].IsValid())
+				CpUI_Exchange_Essence.m_aEssence[n++] = User.Essence[i];
+		for (; n < CpUI_Exchange_Essence.m_aEssence.Length; ++n)
+			CpUI_Exchange_Essence.m_aEssence[n] = new CItem();
+		CpUI_Exchange_Essence.m_SelectEssence = CpUI_Exchange_Essence.m_aEssence[nEssence];
+		CpUI_Exchange_Essence.Show(true, (int)eExChageType.ECT_SELECT);
 	}
 
 	public static void Cmd_AM_CloseQuickBattleReward()

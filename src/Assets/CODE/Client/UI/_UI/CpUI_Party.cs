@@ -531,7 +531,7 @@ public class CpUI_PartyEx : MonoBehaviour {
                 break;
             default:
 
-                if (Stage.m_Stage != null)
+                if (Stage.m_Stage != null && Stage.m_Stage.tbl != null)
                 {
                     nCostType = Stage.m_Stage.tbl.nCostType;
                     nCostSP = Stage.m_Stage.tbl.nCostSP;

@@ -34,6 +34,16 @@ public class Gift
 		UpdateUI();
 	}
 
+	// 선물함의 nIdx 번째 선물 받기
+	public static void SendReceiveGiftReq(int nIdx)
+	{
+		if (nIdx < 0 || nIdx >= User.GiftList.Count)
+			return;
+		RECEIVE_GIFT_REQ_C_TO_S send = new RECEIVE_GIFT_REQ_C_TO_S(true);
+		send.nSerial = User.GiftList[nIdx].Serial;
+		Net.Send(LINE.GAME, MSGT.GIFT, GIFT_MSG.RECEIVE_GIFT_REQ, send);
+	}
+
 	public static void RecvReceiveGiftRes(ref RECEIVE_GIFT_RES_S_TO_C recv)
 	{
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)

@@ -101,8 +101,7 @@ public class Guild
 		else
 		{
 			CpUI_Guild_Info.Show(false);
-			CpUI_Guild.Show(true, nTab);
-			SendRecommendRefresh();
+			CpUI_Guild.Show(true, nTab);	// a new window asks for the recommended guilds
 		}
 	}
 
@@ -733,7 +732,20 @@ public class Guild
 		GUILD_MEMBER_DATA my = GetMyGuildInfo();
 		if (my != null && my.byRaidCnt > 0)
 			my.byRaidCnt--;
-		UIMgr.Show(eUI.GuildRaid, 0);
+		EnterStage("StageGr00");
+	}
+
+	// 길드 레이드/길드전 스테이지 입장 (투기장처럼 Stage 로)
+	static void EnterStage(string strCode)
+	{
+		CStageData tbl = StageTbl.GetData(strCode);
+		if (tbl == null)
+			return;
+		User.CurArea = null;
+		Stage.m_Stage = new CStage();
+		Stage.m_Stage.tbl = tbl;
+		Stage.m_Stage.code = tbl.Code;
+		Stage.SendEnterStage(true);
 	}
 
 	public static void RecvGuild_InitRemainRaidCntRes(ref GUILD_INIT_REMAIN_RAID_CNT_RES_S_TO_C recv)
@@ -838,7 +850,7 @@ public class Guild
 			Notice("STR_GUILDWAR_MSG05");
 			return;
 		}
-		UIMgr.Show(eUI.Battle, 0, true);
+		EnterStage("StageGw00");
 	}
 
 	public static void RecvGuildWarReward(ref GUILD_WAR_REWARD_RES_S_TO_C recv)

@@ -20,6 +20,8 @@ public class Party
 	public static bool				m_bNetworkFlag;
 	public static Coroutine			m_ReEnter;
 
+	public const int				MAX_SELECT_UNIT = 10;	// 한번에 판매/추출할 수 있는 유닛 수
+
 	public static void Init()
 	{
 		m_CpUI_Party = null;
@@ -96,6 +98,165 @@ public class Party
 		}
 		return true;
 	}
+
+	#region 영웅 관리 / 파티 편성
+
+	// 로비의 파티 버튼 : 영웅 관리 화면 (일반 파티)
+	public static void ToParty()
+	{
+		m_eParty = eParty.Normal;
+		m_TempParty.Copy(User.aParty[(int)m_eParty]);
+		UIMgr.Show(eUI.Party, (int)CpUI_PartyEx.eState.HeroManagement, true);
+		m_CpUI_Party = CpUI_PartyEx.m_This;
+	}
+
+	public static void EditParty()
+	{
+		m_TempParty.Copy(User.aParty[(int)m_eParty]);
+		CpUI_PartyEx.Show(true, m_eParty == eParty.BattleArena ? CpUI_PartyEx.eState.EditBattleArenaParty : CpUI_PartyEx.eState.EditParty);
+	}
+
+	public static void CancelEditParty()
+	{
+		m_TempParty.Copy(User.aParty[(int)m_eParty]);
+		CpUI_PartyEx.Show(true, CpUI_PartyEx.eState.HeroManagement);
+	}
+
+	// 유닛 목록의 탭 : 판매/추출중이면 고르거나 풀고, 편집중이면 편집중인 파티의 빈 자리에 넣는다
+	// (이미 멤버면 그대로, 리더가 없으면 리더로, 펫은 펫 자리)
+	public static void ClickUnitSlot(int nListIdx)
+	{
+		if (IsShow() == false)
+			return;
+
+		bool bPet = CpUI_PartyEx.ListState == CpUI_PartyEx.eListState.Pet;
+		int nDataIdx = m_CpUI_Party.m_CpUIList_Unit.GetDataIdx(nListIdx);
+		CUnitInfo unit = bPet ? User.GetPetAt(nDataIdx) : User.GetUnitAt(nDataIdx);
+		if (unit == null || unit.IsValid() == false)
+			return;
+
+		if (CpUI_PartyEx.UIState == CpUI_PartyEx.eState.SellHero || CpUI_PartyEx.UIState == CpUI_PartyEx.eState.ExtractHero)
+		{
+			SelectUnit(unit);
+			return;
+		}
+		if ((CpUI_PartyEx.UIState != CpUI_PartyEx.eState.EditParty && CpUI_PartyEx.UIState != CpUI_PartyEx.eState.EditBattleArenaParty)
+			|| IsMember(m_TempParty, unit))
+			return;
+
+		CPartyInfo.CParty party = m_TempParty.CurParty;
+		int nSlot = bPet ? (int)eSlot.UnitCnt : -1;
+		for (int i = 0; nSlot < 0 && i < (int)eSlot.UnitCnt; ++i)
+			if (party[i].serial == 0)
+				nSlot = i;
+		if (nSlot < 0)
+			return;
+
+		party[nSlot].serial = unit.data.Serial;
+		party[nSlot].unit = unit;
+		party[nSlot].bLeader = bPet == false && party.Leader == null;
+		m_CpUI_Party.UpdateUI();
+	}
+
+	// 적용 : 편집중인 파티를 서버에 저장한다. 답이 오면 User 의 파티가 된다
+	public static void SendEditParty()
+	{
+		EDIT_PARTY_REQ_C_TO_S send = new EDIT_PARTY_REQ_C_TO_S(true);
+		send.byParty = (byte)m_eParty;
+		send.byPartyIdx = m_TempParty.m_byCurPartyIdx;
+		CPartyInfo.CParty party = m_TempParty.CurParty;
+		for (int i = 0; i < (int)eSlot.UnitCnt; ++i)
+		{
+			send.aUnitSerial[i] = party[i].serial;
+			if (party[i].serial != 0 && party[i].bLeader)
+				send.nLeaderSerial = party[i].serial;
+		}
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.EDIT_PARTY_REQ, send);
+	}
+
+	public static void RecvEditParty(ref EDIT_PARTY_RES_S_TO_C recv)
+	{
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+			return;
+
+		User.aParty[(int)m_eParty].Copy(m_TempParty);
+		if (IsShow())
+			CpUI_PartyEx.Show(true, CpUI_PartyEx.eState.HeroManagement);
+	}
+
+	// 함께 탐색할 친구 : 친구 목록의 탭으로 고른다 (고른 친구를 다시 누르면 푼다)
+	public static void SelectFriend(int nListIdx)
+	{
+		if (IsShow() == false)
+			return;
+		int nDataIdx = m_CpUI_Party.m_CpUIList_Friend.GetDataIdx(nListIdx);
+		if (nDataIdx < 0 || nDataIdx >= m_FriendList.Count || nDataIdx == m_nCurSelFriendIdx || m_CpUI_Party.SelectFriend(nListIdx) == false)
+		{
+			InitPartyFriend();
+			m_CpUI_Party.SelectFriend(-1);
+			return;
+		}
+		m_nCurSelFriendIdx = nDataIdx;
+		User.PartyFriendID = m_FriendList[nDataIdx].data.szFriendName;
+		User.PartyFriendUnit = m_FriendList[nDataIdx].LeaderUnit;
+	}
+
+	// 탐색 시작 : 월드맵에서 고른 스테이지에 들어간다
+	public static void StartExplore()
+	{
+		CpUI_PartyEx.Show(false);
+		Stage.ProcEnterStage(m_nCurrentStageIndex, 0);
+	}
+
+	// 판매/추출할 유닛을 고르거나 푼다. 파티 멤버, 대전 파티 멤버, 대표 유닛은 가려져 고를 수 없고, 한번에 10 까지
+	static void SelectUnit(CUnitInfo unit)
+	{
+		if (m_SelectList_Unit.Remove(unit.data.Serial) == false)
+		{
+			if (IsPartyMember(unit) || IsBattleArenaMember(unit) || unit.data.Serial == User.data.m_nLeaderUnitSerial
+				|| m_SelectList_Unit.Count >= MAX_SELECT_UNIT)
+				return;
+			m_SelectList_Unit.Add(unit.data.Serial);
+		}
+		m_CpUI_Party.UpdateUI();
+	}
+
+	// 정렬 버튼 : 유닛 목록을 등급, 레벨, 날짜순으로 (Value 는 eSortUnit)
+	public static void SortUnit(int nSort)
+	{
+		InvenSort.m_Sort_Unit = (eSortUnit)nSort;
+		if (IsShow())
+			m_CpUI_Party.UpdateUI();
+	}
+
+	// 판매 / 추출 : 고른 유닛들을 서버에 보낸다. 고르기 시작과 취소는 선택을 비운다
+	public static void StartSelectUnit(CpUI_PartyEx.eState state)
+	{
+		m_SelectList_Unit.Clear();
+		CpUI_PartyEx.Show(true, state);
+	}
+
+	public static void SendSellUnit()
+	{
+		if (m_SelectList_Unit.Count == 0)
+			return;
+		SELL_UNIT_REQ_C_TO_S send = new SELL_UNIT_REQ_C_TO_S(true);
+		send.byCnt = (byte)m_SelectList_Unit.Count;
+		m_SelectList_Unit.CopyTo(send.aSerial);
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.SELL_UNIT_REQ, send);
+	}
+
+	public static void SendExtractUnit()
+	{
+		if (m_SelectList_Unit.Count == 0)
+			return;
+		EXTRACT_UNIT_REQ_C_TO_S send = new EXTRACT_UNIT_REQ_C_TO_S(true);
+		send.byCnt = (byte)m_SelectList_Unit.Count;
+		m_SelectList_Unit.CopyTo(send.aSerial);
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.EXTRACT_UNIT_REQ, send);
+	}
+
+	#endregion
 
 	#region 자동 재입장
 

@@ -92,8 +92,8 @@ public class Stage
 				m_ActorCamera.root = goCam.transform;
 				break;
 			case 1:
-				{	// 아군
-					CPartyInfo party = User.aParty[(int)Party.m_eParty];
+				{	// 아군 (대전 : 대전 파티)
+					CPartyInfo party = User.aParty[(int)(m_Stage.tbl.StageType == eStageType.BattleArena ? eParty.BattleArena : Party.m_eParty)];
 					for (int i = 0; i < party.CurParty.Length; ++i)
 					{
 						CUnitInfo info = party.CurParty[i].unit;
@@ -115,12 +115,25 @@ public class Stage
 						if (unit != null)
 							UnitMgr.AddHeadInfo(unit);
 					}
+					// 대전 : 고른 상대의 첫 파티
+					if (m_Stage.tbl.StageType == eStageType.BattleArena && BattleArena.m_Enemy != null)
+					{
+						for (int i = 0; i < BattleArena.m_Enemy.CurParty.Length; ++i)
+						{
+							CUnitInfo info = BattleArena.m_Enemy.CurParty[i].unit;
+							CUnit unit = (info != null && info.IsValid()) ? UnitMgr.CreateUnit(info, eUnitType.Enemy) : null;
+							if (unit != null)
+								UnitMgr.AddHeadInfo(unit);
+						}
+					}
 				}
 				break;
 			case 17:
 				m_fStartTime = 0.0f;
 				m_eState = eState.Battle;
 				UpdateUI_Battle();
+				if (m_Stage.tbl.StageType == eStageType.BattleArena)
+					CpUI_BattleArenaUserInfo.Show(true, BattleArena.m_Enemy);
 				break;
 		}
 	}

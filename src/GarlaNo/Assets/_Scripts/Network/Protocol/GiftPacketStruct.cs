@@ -47,6 +47,20 @@ namespace NETWORK.Protocol
     }
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct RECEIVE_GIFT_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public long nSerial;
+        public RECEIVE_GIFT_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            nSerial = 0;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct SEND_GIFT_REQ_C_TO_S
     {
         public CLIENT_PACKET c;

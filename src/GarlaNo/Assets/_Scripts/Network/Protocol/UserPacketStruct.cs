@@ -433,6 +433,38 @@ namespace NETWORK.Protocol
             Item = new ITEM_DATA_S( true );
         }
     }
+    // 파티 편성 저장: 파티 종류(eParty)와 프리셋(eArea)의 유닛 시리얼, 리더 시리얼
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct EDIT_PARTY_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public byte byParty;
+        public byte byPartyIdx;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)eSlot.UnitCnt)]
+        public long[] aUnitSerial;
+        public long nLeaderSerial;
+        public EDIT_PARTY_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            byParty = 0;
+            byPartyIdx = 0;
+            aUnitSerial = new long[(int)eSlot.UnitCnt];
+            nLeaderSerial = 0;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct EDIT_PARTY_RES_S_TO_C
+    {
+        public int nResult;
+        public EDIT_PARTY_RES_S_TO_C(bool b)
+        {
+            nResult = 0;
+        }
+    }
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct ESSENCEINVEN_REQ_C_TO_S
@@ -523,6 +555,38 @@ namespace NETWORK.Protocol
             wChangeIdx = 0;
             wChangedEssenceCount = 0;
             wChangedEssenceIdx = 0;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct EXCHANGE_ESSENCE_RES_S_TO_C
+    {
+        public int nResult;
+        public ITEM_DATA_S ChangeEssence;          // the essence given, as it is now
+        public ITEM_DATA_S ChangedEssence;         // the essence received, as it is now
+        public EXCHANGE_ESSENCE_RES_S_TO_C(bool b)
+        {
+            nResult = 0;
+            ChangeEssence = new ITEM_DATA_S( true );
+            ChangedEssence = new ITEM_DATA_S( true );
+        }
+    }
+    // 유닛 추출: 고른 유닛(최대 10)의 시리얼
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct EXTRACT_UNIT_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public byte byCnt;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+        public long[] aSerial;
+        public EXTRACT_UNIT_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            byCnt = 0;
+            aSerial = new long[ 10 ];
         }
     }
     [Serializable]
@@ -1259,6 +1323,24 @@ namespace NETWORK.Protocol
             nItemSerial = 0;
             nCount = 0;
             nMoney = 0;
+        }
+    }
+    // 유닛 판매: 고른 유닛(최대 10)의 시리얼
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct SELL_UNIT_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        public byte byCnt;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+        public long[] aSerial;
+        public SELL_UNIT_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            byCnt = 0;
+            aSerial = new long[ 10 ];
         }
     }
     [Serializable]

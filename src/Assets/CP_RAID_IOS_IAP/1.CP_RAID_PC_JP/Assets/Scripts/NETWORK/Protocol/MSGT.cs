@@ -98,7 +98,11 @@ namespace NETWORK.Protocol
 		public const byte SP_UPDATE_RES = 51;
 		public const byte GP_UPDATE_RES = 53;
 		public const byte ADD_UNIT_RES = 55;
+		public const byte EDIT_PARTY_REQ = 46;
+		public const byte EDIT_PARTY_RES = 48;
+		public const byte SELL_UNIT_REQ = 56;
 		public const byte SELL_UNIT_RES = 57;
+		public const byte EXTRACT_UNIT_REQ = 58;
 		public const byte EXTRACT_UNIT_RES = 59;
 		public const byte UPGRADE_UNIT_RES = 61;
 		public const byte SUCCESSION_UNIT_RES = 63;
@@ -167,6 +171,7 @@ namespace NETWORK.Protocol
 		public const byte LABYRINTH_DUNGEON_DATA_RES = 163;
 		public const byte ITEM_RESET_OPTION_RES = 165;
 		public const byte EXCHANGE_ESSENCE_REQ = 166;
+		public const byte EXCHANGE_ESSENCE_RES = 167;
 		public const byte BUY_UNIT_CAN_REQ = 168;
 		public const byte BUY_UNIT_CAN_RES = 169;
 		public const byte BUY_UNIT_REQ = 170;
@@ -186,6 +191,7 @@ namespace NETWORK.Protocol
 		public const byte MILEAGE_GIFT_REQ = 190;
 		public const byte MILEAGE_GIFT_RES = 191;
 		public const byte USER_EVENTALRAM_REQ = 192;
+		public const byte USER_EVENTALRAM_RES = 193;
 		public const byte LOGOUT_REQ = 194;
 		public const byte DEFENSE_INFO_REQ = 196;
 	}
@@ -418,6 +424,7 @@ namespace NETWORK.Protocol
 	{
 		public const byte SEND_GIFT_REQ = 1;
 		public const byte SEND_GIFT_RES = 2;
+		public const byte RECEIVE_GIFT_REQ = 3;
 		public const byte RECEIVE_GIFT_RES = 4;
 		public const byte RECEIVE_ALL_GIFTS_RES = 6;
 		public const byte ADD_GIFT_RES = 8;

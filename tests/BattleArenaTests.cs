@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using System.Threading;
+using GameServer;
+using NETWORK.Protocol;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Game")]
+	public class BattleArenaTests
+	{
+		const string ARENA = "UICamera/UINormal/BattleArena";
+
+		readonly GameSession m_Game;
+
+		public BattleArenaTests(GameSession game) { m_Game = game; }
+
+		// The arena ignores a request for its list within two seconds of the last (BattleArena.dtRefresh).
+		string OpenArena()
+		{
+			Thread.Sleep(2100);
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/BattleArena");
+			return m_Game.WaitFor(s => s.Contains("TargetList") && s.Contains("m_ulName"), 20);
+		}
+
+		int EnterStageCount()
+		{
+			lock (m_Game.Server.Game.Received)
+				return m_Game.Server.Game.Received.FindAll(m => m == (MSGT.EXPLORE, EXPLORE_MSG.ENTER_STAGE_REQ)).Count;
+		}
+
+		void BackToLobby()
+		{
+			m_Game.Click(ARENA + "/BtnBack");
+			m_Game.WaitFor(s => !s.Contains("TargetList"), 10);
+		}
+
+		// The arena through its command lists the five opponents the server matches, each with its rank.
+		[Fact]
+		public void OpeningTheArenaListsTheServersFiveOpponents()
+		{
+			List<ArenaRival> matched = new List<ArenaRival>();
+			lock (m_Game.Server.Lock)
+			{
+				ServerState state = m_Game.Server.State;
+				for (int i = 0; i < ArenaServer.MATCH_CNT; ++i)
+					matched.Add(state.ArenaRivals[(state.Accounts[0].Arena.MatchFrom + i) % state.ArenaRivals.Count]);
+			}
+			string screen = OpenArena();
+			foreach (ArenaRival r in matched)
+			{
+				Assert.Contains("m_ulName \"Lv." + r.Level + " " + r.Name + "\"", screen);
+				Assert.Contains("m_ulRank_Value \"" + r.Rank + "\"", screen);
+			}
+			BackToLobby();
+		}
+
+		// The ranking through its command lists the server's ranked players (the top 50) in rank order.
+		[Fact]
+		public void RankingListsTheServersRowsInRankOrder()
+		{
+			List<ArenaRival> top;
+			lock (m_Game.Server.Lock)
+				top = m_Game.Server.State.ArenaRivals.FindAll(r => r.Rank >= 1 && r.Rank <= 50);
+			top.Sort((x, y) => x.Rank.CompareTo(y.Rank));
+			OpenArena();
+			m_Game.Click(ARENA + "/BtnRank");
+			string screen = m_Game.WaitFor(s => s.Contains("BattleArena_Ranking"), 10);
+			List<string> names = new List<string>();
+			foreach (string line in screen.Split('\n'))
+			{
+				if (line.Trim().StartsWith("m_ulName \""))
+					names.Add(line.Trim());
+			}
+			int at = names.IndexOf("m_ulName \"" + top[0].Name + "\"");
+			Assert.True(at >= 0, screen);
+			for (int i = 0; i < top.Count && i < 9; ++i)
+				Assert.Equal("m_ulName \"" + top[i].Name + "\"", names[at + i]);
+			m_Game.Click("UICamera/UIClipping/BattleArena_Ranking/BtnClose");
+			BackToLobby();
+		}
+
+		// A challenge from the preview spends a try and starts the arena battle: both parties' units with their head
+		// info; the battle's lobby button goes back.
+		[Fact]
+		public void ChallengeStartsTheBattleWithBothParties()
+		{
+			int remain;
+			lock (m_Game.Server.Lock)
+				remain = m_Game.Server.State.Accounts[0].Arena.Remain;
+			OpenArena();
+			m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
+			m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
+			m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
+			string screen = m_Game.WaitFor(s => s.Contains("Battle(Clone)") && s.Contains("HeadInfo_Default"), 20);
+			Assert.Contains("ActorCamera", screen);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(remain - 1, m_Game.Server.State.Accounts[0].Arena.Remain);
+			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("HeadInfo_Default"), 20);
+		}
+
+		// The daily reward is granted once: the second take shows its message and grants nothing.
+		[Fact]
+		public void DailyRewardTakenTwiceIsRefused()
+		{
+			int gems;
+			lock (m_Game.Server.Lock)
+			{
+				m_Game.Server.State.Accounts[0].Arena.RewardTaken = false;
+				gems = m_Game.Server.State.Accounts[0].Gems;
+			}
+			OpenArena();
+			m_Game.Click(ARENA + "/BtnDailyReward");
+			m_Game.WaitFor(s => s.Contains("Reward_Quest"), 10);
+			m_Game.Click("UICamera/UIClipping/Reward_Quest(Clone)/BtnOk");
+			int granted;
+			lock (m_Game.Server.Lock)
+				granted = m_Game.Server.State.Accounts[0].Gems;
+			Assert.True(granted > gems);
+			m_Game.Click(ARENA + "/BtnDailyReward");
+			m_Game.WaitFor(s => s.Contains("MsgBox") && s.Contains("[Test]"), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(granted, m_Game.Server.State.Accounts[0].Gems);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			BackToLobby();
+		}
+
+		// With no tries left the challenge shows its message and no battle starts.
+		[Fact]
+		public void ChallengeWithNoTriesLeftIsRefused()
+		{
+			int remain;
+			int entered = EnterStageCount();
+			lock (m_Game.Server.Lock)
+			{
+				remain = m_Game.Server.State.Accounts[0].Arena.Remain;
+				m_Game.Server.State.Accounts[0].Arena.Remain = 0;
+			}
+			try
+			{
+				OpenArena();
+				m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
+				m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
+				m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
+				m_Game.WaitFor(s => s.Contains("STR_MSG_BA01"), 10);
+				Assert.Equal(entered, EnterStageCount());
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+				BackToLobby();
+			}
+			finally
+			{
+				lock (m_Game.Server.Lock)
+					m_Game.Server.State.Accounts[0].Arena.Remain = remain;
+			}
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using GameServer;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Game")]
+	public class PartyTests
+	{
+		const string UI = "UICamera/UIClipping/PartyEx/";
+		readonly GameSession m_Game;
+
+		public PartyTests(GameSession game) { m_Game = game; }
+
+		// Party from the lobby: hero management lists the account's units; in editing, the tapped units join the party
+		// and applying saves it on the server (the account's normal party, first preset) with a leader among them.
+		[Fact]
+		public void PartyAppliedThroughTheScreenIsSavedOnTheServer()
+		{
+			Account a = m_Game.Server.State.Accounts[0];
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Buttons/EditParty");
+			for (int i = 0; i < 3; ++i)
+				m_Game.Click(UI + "m_CpUIList_Unit/" + i);
+			int nShown = Members(m_Game.Screen());
+			Assert.True(nShown >= 3, m_Game.Screen());
+
+			m_Game.Click(UI + "Buttons/ApplyEditParty");
+			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return Saved(a) != null && Saved(a).Units.Count(u => u != 0) == nShown; }, 10);
+			lock (m_Game.Server.Lock)
+				Assert.Contains(Saved(a).Leader, Saved(a).Units.Where(u => u != 0));
+
+			m_Game.Click(UI + "Buttons/ToLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		// In sell mode a party member is masked: tapping it picks nothing, and selling sends nothing (gold and units stay).
+		[Fact]
+		public void PartyMemberCannotBeSold()
+		{
+			Account a = m_Game.Server.State.Accounts[0];
+			int nGold, nUnits, nMember;
+			lock (m_Game.Server.Lock)
+			{
+				nGold = a.Gold;
+				nUnits = a.Units.Count;
+				// the list sorted by date (newest first): the index of a unit of the normal or arena party
+				nMember = a.Units.OrderByDescending(u => u.Serial).ToList().FindIndex(u => a.Parties.Exists(p => (p.Party == 0 || p.Party == 2) && p.Units.Contains(u.Serial)));
+			}
+			Assert.True(nMember >= 0);
+
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Buttons/SortDate");
+			m_Game.Click(UI + "Buttons/StartSellUnit");
+			m_Game.Click(UI + "m_CpUIList_Unit/" + nMember);
+			Assert.Contains("m_lbMenu_SellHero_Count \"0/10\"", m_Game.Screen());
+			m_Game.Click(UI + "Buttons/SellUnit");
+			m_Game.Player.Wait(1);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(nGold, a.Gold);
+				Assert.Equal(nUnits, a.Units.Count);
+			}
+
+			m_Game.Click(UI + "Buttons/CancleSellUnit");
+			m_Game.Click(UI + "Buttons/ToLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		static PartySlot Saved(Account a) { return a.Parties.Find(p => p.Party == 0 && p.Area == 0); }
+
+		// The party slots that show a unit (its level).
+		static int Members(string screen)
+		{
+			string slots = screen.Substring(screen.IndexOf("Slots\n"), screen.IndexOf("Buttons\n") - screen.IndexOf("Slots\n"));
+			return Regex.Matches(slots, "m_Lv \"Lv").Count;
+		}
+	}
+}
