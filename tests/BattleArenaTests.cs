@@ -143,7 +143,7 @@ namespace Tests
 				m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
 				m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
 				m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
-				m_Game.WaitFor(s => s.Contains("STR_MSG_BA01"), 10);
+				m_Game.WaitFor(s => s.Contains(KW.Get("STR_MSG_BA01")), 10);
 				Assert.Equal(entered, EnterStageCount());
 				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 				BackToLobby();

@@ -8,6 +8,9 @@ using GameServer;
 using Player;
 using Xunit;
 
+// One game at a time in this process: the game's systems are static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	// One run of the game as a user starts it: the game server stand-in on loopback (the login line's 127.0.0.1:10000

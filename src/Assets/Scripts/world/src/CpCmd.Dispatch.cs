@@ -57,6 +57,10 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.PT_CloseReward:	CpUI_Reward_ExtractUnit.Show(false);	break;
 		case eCmd.AM_SelectFriend:	Party.SelectFriend(V(0));	break;
 		case eCmd.AM_StartExplore:	Party.StartExplore();	break;
+		case eCmd.ClickPartyMember:	Party.ClickPartyMember(V(0));	break;
+		case eCmd.SelectParty:	Party.SelectParty(V(0));	break;
+		case eCmd.NextParty:	Party.NextParty();	break;
+		case eCmd.PrevParty:	Party.PrevParty();	break;
 		case eCmd.ToWorld:	Cmd_ToWorld();	break;
 		case eCmd.ToArea:	Cmd_ToArea(strValue, V(0));	break;
 		case eCmd.OpenArea:	Cmd_OpenArea(V(0));	break;

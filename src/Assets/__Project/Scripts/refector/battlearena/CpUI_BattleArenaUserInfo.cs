@@ -351,7 +351,7 @@ public class CpUI_BattleArenaUserInfo : MonoBehaviour {
 		
 		if(m_AnimBattleArena.isPlaying == false && m_bAnimBattleArena == false )
 		{
-			if(m_fDelayTime > Time.time)
+			if(m_fDelayTime < Time.time)
 			{
 				m_fDelayTime = 0.0f;
 				Show( false, BattleArena.m_Enemy );

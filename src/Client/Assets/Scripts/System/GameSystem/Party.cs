@@ -110,9 +110,9 @@ public class Party
 		m_CpUI_Party = CpUI_PartyEx.m_This;
 	}
 
+	// 편집 : 보고 있는 프리셋을 (m_TempParty 는 User 의 파티 사본)
 	public static void EditParty()
 	{
-		m_TempParty.Copy(User.aParty[(int)m_eParty]);
 		CpUI_PartyEx.Show(true, m_eParty == eParty.BattleArena ? CpUI_PartyEx.eState.EditBattleArenaParty : CpUI_PartyEx.eState.EditParty);
 	}
 
@@ -156,6 +156,39 @@ public class Party
 		party[nSlot].unit = unit;
 		party[nSlot].bLeader = bPet == false && party.Leader == null;
 		m_CpUI_Party.UpdateUI();
+	}
+
+	// 파티 멤버의 탭 : 편집중이면 그 유닛을 리더로 (펫 자리는 제외)
+	public static void ClickPartyMember(int nSlot)
+	{
+		if (IsShow() == false || nSlot < 0 || nSlot >= (int)eSlot.UnitCnt
+			|| (CpUI_PartyEx.UIState != CpUI_PartyEx.eState.EditParty && CpUI_PartyEx.UIState != CpUI_PartyEx.eState.EditBattleArenaParty))
+			return;
+		CPartyInfo.CParty party = m_TempParty.CurParty;
+		if (party[nSlot].serial == 0)
+			return;
+		for (int i = 0; i < party.Length; ++i)
+			party[i].bLeader = i == nSlot;
+		m_CpUI_Party.UpdateUI();
+	}
+
+	// 파티 프리셋 (다섯) : 고른 프리셋을 보여주고 편집한다. 적용하면 그 프리셋이 쓰인다
+	public static void SelectParty(int nIdx)
+	{
+		if (IsShow() == false || nIdx < 0 || nIdx >= (int)eArea.CNT)
+			return;
+		m_TempParty.m_byCurPartyIdx = (byte)nIdx;
+		m_CpUI_Party.UpdateUI();
+	}
+
+	public static void NextParty()
+	{
+		SelectParty((m_TempParty.m_byCurPartyIdx + 1) % (int)eArea.CNT);
+	}
+
+	public static void PrevParty()
+	{
+		SelectParty((m_TempParty.m_byCurPartyIdx + (int)eArea.CNT - 1) % (int)eArea.CNT);
 	}
 
 	// 적용 : 편집중인 파티를 서버에 저장한다. 답이 오면 User 의 파티가 된다
