@@ -20,7 +20,9 @@ namespace Tests
 		{
 			Thread.Sleep(2100);
 			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/BattleArena");
-			return m_Game.WaitFor(s => s.Contains("TargetList") && s.Contains("m_ulName"), 20);
+			m_Game.WaitFor(s => s.Contains("TargetList") && s.Contains("m_ulName"), 20);
+			m_Game.Player.Wait(1.0f);	// the opponents' equipment answers may still be on their way
+			return m_Game.Screen();
 		}
 
 		int EnterStageCount()
