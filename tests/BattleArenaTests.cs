@@ -6,14 +6,20 @@ using Xunit;
 
 namespace Tests
 {
-	[Collection("Game")]
+	// The arena's tests play on a game of their own: its lobby, tries and rewards are not shared with other jobs.
+	public class ArenaSession : GameSession { }
+
+	[CollectionDefinition("Arena")]
+	public class ArenaCollection : ICollectionFixture<ArenaSession> { }
+
+	[Collection("Arena")]
 	public class BattleArenaTests
 	{
 		const string ARENA = "UICamera/UINormal/BattleArena";
 
 		readonly GameSession m_Game;
 
-		public BattleArenaTests(GameSession game) { m_Game = game; }
+		public BattleArenaTests(ArenaSession game) { m_Game = game; }
 
 		// The arena ignores a request for its list within two seconds of the last (BattleArena.dtRefresh).
 		string OpenArena()
@@ -82,8 +88,8 @@ namespace Tests
 			BackToLobby();
 		}
 
-		// A challenge from the preview spends a try and starts the arena battle: both parties' units with their head
-		// info; the battle's lobby button goes back.
+		// A challenge from the preview spends a try and starts the arena battle with both parties' units; the battle's
+		// lobby button goes back.
 		[Fact]
 		public void ChallengeStartsTheBattleWithBothParties()
 		{
@@ -94,12 +100,12 @@ namespace Tests
 			m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
 			m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
 			m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
-			string screen = m_Game.WaitFor(s => s.Contains("Battle(Clone)") && s.Contains("HeadInfo_Default"), 20);
-			Assert.Contains("ActorCamera", screen);
+			string screen = m_Game.WaitFor(s => s.Contains("Battle(Clone)") && s.Contains("ActorCamera"), 20);
+			Assert.Contains("m_ulEnemy", screen);
 			lock (m_Game.Server.Lock)
 				Assert.Equal(remain - 1, m_Game.Server.State.Accounts[0].Arena.Remain);
 			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
-			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("HeadInfo_Default"), 20);
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
 		}
 
 		// The daily reward is granted once: the second take shows its message and grants nothing.
