@@ -118,7 +118,8 @@ namespace Tests
 		void ToLobby()
 		{
 			WaitFor(s => s.Contains("TrayUserInfo"), 60);
-			Player.Wait(1);
+			for (int i = 0; i < 50 && !Screen().Contains("EffectToday"); ++i)	// the calendar follows the lobby
+				Player.Wait(0.2f);
 			LoginScreen = Screen();
 			ClosePopups();
 		}
