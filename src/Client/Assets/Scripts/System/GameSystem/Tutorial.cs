@@ -12,6 +12,7 @@ public class Tutorial
 
 	public static void Init()
 	{
+		m_bStoryTutorial = false;
 		m_bIng = false;
 		m_byCurType = 0;
 		m_nCurStep = -1;
