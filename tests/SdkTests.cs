@@ -1,4 +1,5 @@
 using Xunit;
+using Auth = com.fenvirio.sdk.FenvirioSDKUnityPlugin.Auth;
 
 namespace Tests
 {
@@ -26,6 +27,44 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("TrayUserInfo"), 60);
 			m_Game.ClosePopups();
 			Assert.Contains("Name \"Aldric\"", m_Game.Screen());
+		}
+
+		// The account change in the SDK's view (from the options screen) tells the game server the new user type.
+		[Fact]
+		public void AccountChangeIsRecordedOnServer()
+		{
+			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
+			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/Option");
+			m_Game.WaitFor(s => s.Contains("BtnModifyInfo"), 10);
+			m_Game.Click("UICamera/UINormal/Option/BtnModifyInfo");
+
+			m_Game.WaitFor(s => s.Contains("Your account was changed"), 10);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.Click("UICamera/UINormal/Option/BtnClose");
+			lock (m_Game.Server.Lock)
+				Assert.Equal(Auth.UserType, m_Game.Server.State.Accounts[0].UserType);
+		}
+	}
+
+	// A game of its own: the back key in the lobby asks the SDK's exit popup, whose user confirms, and the game ends.
+	public class ExitSession : GameSession { }
+
+	[CollectionDefinition("Exit")]
+	public class ExitCollection : ICollectionFixture<ExitSession> { }
+
+	[Collection("Exit")]
+	public class ExitTests
+	{
+		readonly ExitSession m_Game;
+
+		public ExitTests(ExitSession game) { m_Game = game; }
+
+		[Fact]
+		public void BackKeyInLobbyEndsTheGame()
+		{
+			m_Game.Player.Key(UnityEngine.KeyCode.Escape);
+			m_Game.Player.Wait(5);
+			Assert.False(m_Game.Player.IsRunning);
 		}
 	}
 }

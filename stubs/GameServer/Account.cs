@@ -42,6 +42,7 @@ namespace GameServer
 		public long LeaderUnit;						// serial of the leader unit
 		public ushort Channel = 1;					// chat channel
 		public string PushToken = string.Empty;		// the device's push registration id (UPDATE_REGISTRATIONID_REQ)
+		public byte UserType;						// the publisher login's user type after an account change (USER_ACCOUNT_CHANGE_REQ)
 
 		public List<Unit> Units = new List<Unit>();
 		public List<Unit> Pets = new List<Unit>();

@@ -1,5 +1,5 @@
 // Stand-in for the game server's part in the publisher SDK's jobs (not the real server): the device's push
-// registration id is kept with the account.
+// registration id and the user type of an account change are kept with the account.
 using System.Runtime.InteropServices;
 using NETWORK.Protocol;
 
@@ -20,6 +20,16 @@ namespace GameServer
 		{
 			m_Host = host;
 			line.On(MSGT.USER, USER_MSG.REGISTRATION_ID_REQ, OnRegistrationId);
+			line.On(MSGT.USER, USER_MSG.ACCOUNT_CHANGE_REQ, OnAccountChange);
+		}
+
+		void OnAccountChange(Session s, byte[] body)
+		{
+			USER_ACCOUNT_CHANGE_REQ_C_TO_S req = Packet.Parse<USER_ACCOUNT_CHANGE_REQ_C_TO_S>(body);
+			Account a = s.Account ?? m_Host.State.FindSession(req.c.nSessionKey);
+			if (a != null)
+				a.UserType = req.byUserType;
+			s.Send(MSGT.USER, USER_MSG.ACCOUNT_CHANGE_RES, new RESULT_S_TO_C { nResult = (int)(a != null ? NET_RESULT.RES_SUCCESS : NET_RESULT.RES_FAILED) });
 		}
 
 		void OnRegistrationId(Session s, byte[] body)

@@ -1,7 +1,7 @@
 // Stand-in for com.fenvirio.sdk.FenvirioSDKUnityPlugin$Auth (see FenvirioSDKUnityPlugin.cs): the publisher's login.
 // The device is signed in to one account, Account (the player's settings name it): auth init succeeds, auto-login
 // and the login views log it in with a session token that names it. After logout, auto-login fails until a login
-// view signs in again.
+// view signs in again. The account conversion makes the guest login a member login (onReboot).
 namespace com.fenvirio.sdk
 {
 	public static partial class FenvirioSDKUnityPlugin
@@ -24,13 +24,17 @@ namespace com.fenvirio.sdk
 						Send("onInitAuthSuccess", "YES,NO");        // a user who played here, not a verified member: auto-login
 						return null;
 					case "checkAutoLogin":
-						if (SignedIn) SendLogin();
+						if (SignedIn) SendLogin("onLoginSuccess");
 						else Send("onFailure", "-1");
 						return null;
 					case "showLoginView":
 					case "showGuestLoginView":
 						SignedIn = true;
-						SendLogin();
+						SendLogin("onLoginSuccess");
+						return null;
+					case "showConvertMember":      // the user turns the device's guest login into a member login
+						UserType = 2;
+						SendLogin("onReboot");
 						return null;
 					case "logout":
 						SignedIn = false;
@@ -40,10 +44,10 @@ namespace com.fenvirio.sdk
 				return NoStandIn("$Auth", member);
 			}
 
-			static void SendLogin()
+			static void SendLogin(string callback)
 			{
 				string token = SessionTokenOf(Account);
-				Send("onLoginSuccess", "{\"sessionToken\":" + Quote(token) + ",\"extendToken\":" + Quote(token) + ",\"userType\":" + UserType + "}");
+				Send(callback, "{\"sessionToken\":" + Quote(token) + ",\"extendToken\":" + Quote(token) + ",\"userType\":" + UserType + "}");
 			}
 		}
 	}

@@ -96,7 +96,13 @@ public class UIMgr
 	public static void Return()
 	{
 		if (m_lstHistory.Count <= 1)
+		{
+			if (GiftNote.m_CpUI_GiftNoteBox != null)	// 로비 위의 선물/쪽지함
+				GiftNote.Show(false);
+			else if (m_CurUIState == eUI.Lobby)			// 로비에서 뒤로: 종료 팝업
+				CpCmd.Cmd_Destroy();
 			return;
+		}
 
 		sUIHistory cur = m_lstHistory[m_lstHistory.Count - 1];
 		m_lstHistory.RemoveAt(m_lstHistory.Count - 1);

@@ -390,6 +390,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.OPT_SPECIAL:	Option.Send_ChangeOption((int)eOptionType.OPT_SPECIAL, V(0));	break;
 		case eCmd.OPT_BOSS_OPENING_SKIP:	Option.Send_ChangeOption((int)eOptionType.OPT_BOSS_OPENING_SKIP, V(0));	break;
 		case eCmd.OPT_LOGOUT:	LogIn.ProcLogOut();	break;
+		case eCmd.OPT_MODIFY_INFO:	Fenvirio.FenvirioSDK.Auth.showConvertMember();	break;
 		case eCmd.OPT_MOVE_CAFE:	Fenvirio.FenvirioSDK.NaverCafe.openNaverCafeHome();	break;
 		case eCmd.EQ_LeftSlot:	if (CpUI_EventQuest.m_This != null) CpUI_EventQuest.m_This.ClickEventSlot(V(0));	break;
 		case eCmd.II_ChangeEssence:	Cmd_II_ChangeEssence(V(0));	break;
