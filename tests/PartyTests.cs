@@ -70,6 +70,40 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
 		}
 
+		// In editing, a member dragged onto another member's slot swaps with it, and one dragged off the slots leaves the
+		// party; applying saves the party as the screen shows it.
+		[Fact]
+		public void DragMovesAndRemovesMembers()
+		{
+			Account a = m_Game.Server.State.Accounts[0];
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Buttons/EditParty");
+			m_Game.Click(UI + "Presets/4");
+			for (int i = 0; i < 3; ++i)
+				m_Game.Click(UI + "m_CpUIList_Unit/" + i);
+			m_Game.Click(UI + "Buttons/ApplyEditParty");
+			long[] before = null;
+			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return (before = Members(a, 4)).Length == 3; }, 10);
+
+			m_Game.Click(UI + "Buttons/EditParty");
+			m_Game.Player.Drag(UI + "Slots/Slot0", -100, 50);	// onto the second slot
+			m_Game.Player.Drag(UI + "Slots/Slot2", 0, 500);		// off the slots
+			m_Game.Click(UI + "Buttons/ApplyEditParty");
+			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return Members(a, 4).Length == 2; }, 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(new[] { before[1], before[0] }, Members(a, 4));
+
+			m_Game.Click(UI + "Buttons/ToLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		static long[] Members(Account a, int nPreset)
+		{
+			PartySlot slot = a.Parties.Find(p => p.Party == 0 && p.Area == nPreset);
+			return slot == null ? new long[0] : slot.Units.Where(u => u != 0).ToArray();
+		}
+
 		static PartySlot Saved(Account a) { return a.Parties.Find(p => p.Party == 0 && p.Area == 0); }
 
 		// The party slots that show a unit (its level).

@@ -1,7 +1,7 @@
 // Stand-in for the Unity player and the startup scene: creates the scene's objects (Main, FenvirioSDKAndroidManager,
 // PatchManager, each with the component of its name, loaded by class name from the game's assembly), runs frames on
 // its own thread at a steady rate in real time, and takes the user's part: Screen() prints what is shown,
-// Click/Type/Key act on it, Quit ends it. Tests drive it in-process; Program reads the same commands from stdin.
+// Click/Drag/Type/Key act on it, Quit ends it. Tests drive it in-process; Program reads the same commands from stdin.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -152,6 +152,20 @@ namespace Player
 				go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				return true;
+			});
+		}
+
+		// A drag of the object by (dx, dy), as NGUI sends it: OnPress(true), OnDrag(delta), OnPress(false).
+		public bool Drag(string path, float dx, float dy)
+		{
+			return RunOnLoop(() =>
+			{
+				GameObject go = FindPath(path);
+				if (go == null) return false;
+				go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnDrag", new Vector2(dx, dy), SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				return true;
 			});
 		}

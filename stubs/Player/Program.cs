@@ -1,5 +1,5 @@
 // Stand-in for the Unity player: starts the game (PlayerHost) and reads the user's commands from standard input:
-//   screen | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
+//   screen | click PATH | drag PATH DX DY | type PATH TEXT | key KEYCODE | wait SECONDS | quit
 // Arguments: --cdn ADDRESS (patch server), --resources FOLDER, --data FOLDER, --language SystemLanguage, --fps N,
 // --account NAME (the publisher account the device is signed in to).
 using System;
@@ -39,11 +39,15 @@ namespace Player
 				{
 					case "screen": Console.Write(host.Screen()); Console.WriteLine("."); break;
 					case "click" when part.Length > 1: host.Click(part[1]); break;
+					case "drag" when part.Length > 2:
+						string[] d = part[2].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+						host.Drag(part[1], float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture));
+						break;
 					case "type" when part.Length > 1: host.Type(part[1], part.Length > 2 ? part[2] : ""); break;
 					case "key" when part.Length > 1: host.Key((KeyCode)Enum.Parse(typeof(KeyCode), part[1], true)); break;
 					case "wait" when part.Length > 1: host.Wait(float.Parse(part[1], CultureInfo.InvariantCulture)); break;
 					case "quit": host.Quit(); Environment.Exit(0); return 0;
-					default: Console.WriteLine("commands: screen | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit"); break;
+					default: Console.WriteLine("commands: screen | click PATH | drag PATH DX DY | type PATH TEXT | key KEYCODE | wait SECONDS | quit"); break;
 				}
 			}
 			host.Quit();
