@@ -19,11 +19,7 @@ namespace Tests
 		public void PartyAppliedThroughTheScreenIsSavedOnTheServer()
 		{
 			Account a = m_Game.Server.State.Accounts[0];
-			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
-			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
-			m_Game.Click(UI + "Buttons/EditParty");
-			for (int i = 0; i < 3; ++i)
-				m_Game.Click(UI + "m_CpUIList_Unit/" + i);
+			EditWithThreeUnits();
 			int nShown = Members(m_Game.Screen());
 			Assert.True(nShown >= 3, m_Game.Screen());
 
@@ -76,12 +72,7 @@ namespace Tests
 		public void DragMovesAndRemovesMembers()
 		{
 			Account a = m_Game.Server.State.Accounts[0];
-			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
-			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
-			m_Game.Click(UI + "Buttons/EditParty");
-			m_Game.Click(UI + "Presets/4");
-			for (int i = 0; i < 3; ++i)
-				m_Game.Click(UI + "m_CpUIList_Unit/" + i);
+			EditWithThreeUnits(4);
 			m_Game.Click(UI + "Buttons/ApplyEditParty");
 			long[] before = null;
 			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return (before = Members(a, 4)).Length == 3; }, 10);
@@ -96,6 +87,18 @@ namespace Tests
 
 			m_Game.Click(UI + "Buttons/ToLobby");
 			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		// Hero management from the lobby, editing the party preset, and three units of the list tapped into it.
+		void EditWithThreeUnits(int nPreset = 0)
+		{
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Buttons/EditParty");
+			if (nPreset > 0)
+				m_Game.Click(UI + "Presets/" + nPreset);
+			for (int i = 0; i < 3; ++i)
+				m_Game.Click(UI + "m_CpUIList_Unit/" + i);
 		}
 
 		static long[] Members(Account a, int nPreset)
