@@ -53,5 +53,44 @@ namespace Tests
 			m_Game.Click(MAP + "Close");
 			m_Game.WaitFor(s => !s.Contains("WorldMap(Clone)") && s.Contains("LobbyEx(Clone)"), 10);
 		}
+
+		// The world's raid info → its reward: outside 00:00-00:30 KST the server grants the raid reward's items (the reward
+		// screen shows); inside it the game refuses with its message and sends nothing.
+		[Fact]
+		public void RaidRewardIsTakenOutsideItsWindow()
+		{
+			GameServer.Account a = m_Game.Server.State.Accounts[0];
+			int nItems;
+			lock (m_Game.Server.Lock)
+			{
+				a.RaidRewardDay = 0;
+				nItems = a.Items.Count;
+			}
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/World");
+			m_Game.WaitFor(s => s.Contains("Raid"), 10);
+			m_Game.Click(MAP + "World/Raid");
+			m_Game.WaitFor(s => s.Contains("BattleInfo(Clone)"), 10);
+			System.DateTime kst = System.DateTime.UtcNow.AddHours(9);
+			m_Game.Click("UICamera/UIClipping/BattleInfo(Clone)/Reward");
+
+			if (kst.Hour == 0 && kst.Minute < 30)
+			{
+				m_Game.WaitFor(s => s.Contains("Rankings are being settled"), 10);
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+				lock (m_Game.Server.Lock)
+					Assert.Equal(nItems, a.Items.Count);
+			}
+			else
+			{
+				m_Game.WaitFor(s => s.Contains("Reward_Quest(Clone)"), 10);
+				lock (m_Game.Server.Lock)
+					Assert.Equal(nItems + 3, a.Items.Count);
+				m_Game.Click("UICamera/UIClipping/Reward_Quest(Clone)/BtnOk");
+			}
+			m_Game.Click("UICamera/UIClipping/BattleInfo(Clone)/Close");
+			m_Game.WaitFor(s => !s.Contains("BattleInfo(Clone)") && s.Contains("WorldMap(Clone)"), 10);
+			m_Game.Click(MAP + "Close");
+			m_Game.WaitFor(s => !s.Contains("WorldMap(Clone)") && s.Contains("LobbyEx(Clone)"), 10);
+		}
 	}
 }

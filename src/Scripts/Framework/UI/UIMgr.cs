@@ -122,7 +122,7 @@ public class UIMgr
 		case eUI.Lobby:			CLobby.Show(bShow);										break;
 		case eUI.World:			AreaMap.Show(bShow, nSubState);							break;
 		case eUI.Battle:		CpUI_Battle.Show(bShow);								break;
-		case eUI.BattleInfo:	CpUI_BattleInfo.Show(bShow, nSubState);					break;
+		case eUI.BattleInfo:	BattleInfo.m_CpUI_BattleInfo = CpUI_BattleInfo.Show(bShow, nSubState);	break;
 		case eUI.EndlessDungeon:	CpUI_Area_EndlessDungeon.Show(bShow, nSubState);		break;
 		case eUI.Inven_Item:	CpUI_InvenItem.Show(bShow);								break;
 		case eUI.BattleArena:	BattleArena.Show(bShow);								break;
