@@ -16,7 +16,6 @@ namespace GameServer
 		static readonly int[] s_aContributeExp = { 100, 200, 300 };		// guild exp
 		static readonly int[] s_aContributeCoin = { 100, 200, 300 };		// guild coin
 		const int LV_UP_EXP = 100;			// exp a level-up spends, times the level
-		const int SKILL_UP_POINT = 10;		// guild points a skill level spends, times the new level
 		const int RAID_CNT = 3;				// raid entries a day
 		const int RAID_CNT_GEM = 50;		// gems to restore them (STR_GUILDRAID_MSG01)
 		const int ATTEND_REWARD_POINT = 10;
@@ -517,7 +516,7 @@ namespace GameServer
 			s.Send(MSGT.GUILD, GUILD_MSG.GUILD_LV_UP_RES, res);
 		}
 
-		// A skill level spends a skill point and the guild's points (new level x SKILL_UP_POINT).
+		// A skill level spends a skill point and the guild's points (the client's Guild.GetSkillUpCost).
 		void OnSkillUp(Session s, byte[] body)
 		{
 			GUILD_SKILL_UP_REQ_C_TO_S req = Packet.Parse<GUILD_SKILL_UP_REQ_C_TO_S>(body);
@@ -531,7 +530,7 @@ namespace GameServer
 			{
 				while (g.Skills.Count <= idx)
 					g.Skills.Add(0);
-				int cost = (g.Skills[idx] + 1) * SKILL_UP_POINT;
+				int cost = global::Guild.GetSkillUpCost(g.Skills[idx]);
 				if (g.SkillPoint == 0)
 					res.nResult = (int)NET_RESULT.RES_GUILD_SKILL_UP_MORE_SP;
 				else if (g.Point < cost)

@@ -124,6 +124,8 @@ public class UIMgr
 		case eUI.CharBoard:		CharBoard.Show(bShow, nSubState);						break;
 		case eUI.Guild:			CpUI_Guild.Show(bShow, nSubState);						break;
 		case eUI.GuildStore:	CpUI_GuildStore.Show(bShow, nSubState);					break;
+		case eUI.GuildSkill:	CpUI_GuildSkill.Show(bShow, nSubState);					break;
+		case eUI.GuildRaid:		CpUI_GuildRaid.Show(bShow, nSubState);					break;
 		case eUI.Party:			CpUI_PartyEx.Show(bShow, (CpUI_PartyEx.eState)nSubState);	break;
 		case eUI.Quest:			CpUI_Quest.Show(bShow, nSubState);						break;
 		case eUI.Store:			Store.Show(bShow, nSubState);							break;

@@ -16,6 +16,7 @@ public class CpUI_Guild_Info : MonoBehaviour
 	public UILabel			m_ulIntroduce;
 	public UILabel			m_ulPoint;			// 내 길드 포인트
 	public GameObject		m_goBtnManager;		// 길드마스터/부길드마스터만
+	public UILabel			m_ulWarGuild;		// 길드전 상대 길드
 
 	public int				m_nTab = 0;			// 0: 길드원, 1: 길드전 순위, 2: 레이드 기여도
 
@@ -77,6 +78,7 @@ public class CpUI_Guild_Info : MonoBehaviour
 		Utility.SetTextWithFont(m_ulMember, Guild.m_MemberList.Count + "/" + Def.GUILD_MAX, true, true);
 		Utility.SetTextWithFont(m_ulNotice, guild.szNotice, true, true);
 		Utility.SetTextWithFont(m_ulIntroduce, guild.szIntroduce, true, true);
+		Utility.SetTextWithFont(m_ulWarGuild, guild.szWarName, true, true);
 
 		GUILD_MEMBER_DATA my = Guild.GetMyGuildInfo();
 		Utility.SetTextWithFont(m_ulPoint, my == null ? "0" : my.nGuildPoint.ToString(), true, true);

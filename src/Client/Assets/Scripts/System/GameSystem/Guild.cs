@@ -78,6 +78,14 @@ public class Guild
 		if (CpUI_Guild.IsShow()) CpUI_Guild.m_This.UpdateUI();
 		if (CpUI_Guild_Info.IsShow()) CpUI_Guild_Info.m_This.UpdateUI();
 		if (CpUI_Guild_Manager.IsShow()) CpUI_Guild_Manager.m_This.UpdateUI();
+		if (CpUI_GuildSkill.IsShow()) CpUI_GuildSkill.m_This.UpdateUI();
+		if (CpUI_GuildRaid.IsShow()) CpUI_GuildRaid.m_This.UpdateUI();
+	}
+
+	// 길드 스킬을 nSkillLv 에서 한 레벨 올리는 데 드는 길드 포인트 (다음 레벨 x 10)
+	public static int GetSkillUpCost(int nSkillLv)
+	{
+		return (nSkillLv + 1) * 10;
 	}
 
 	static void Notice(string strKey)
