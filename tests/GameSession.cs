@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -7,9 +9,12 @@ using System.Threading;
 using GameServer;
 using Player;
 using Xunit;
+using Xunit.Abstractions;
 
-// One game at a time in this process: the game's systems are static.
+// One game at a time in this process: the game's systems are static. What a run plays once (the calendar's today
+// mark) plays in the first game of the process, so the shared game goes first.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Tests.SharedGameFirst", "Tests")]
 
 namespace Tests
 {
@@ -162,4 +167,12 @@ namespace Tests
 
 	[CollectionDefinition("Game")]
 	public class GameCollection : ICollectionFixture<GameSession> { }
+
+	public class SharedGameFirst : ITestCollectionOrderer
+	{
+		public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+		{
+			return collections.OrderBy(c => c.DisplayName == "Game" ? 0 : 1);
+		}
+	}
 }
