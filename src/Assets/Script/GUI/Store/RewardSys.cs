@@ -19,6 +19,23 @@ public class RewardSys
 		m_Cmd = eCmd.CloseMsgBox;
 	}
 
+	// 보상 창에 보일 줄: 받은 보상마다 "이름 x수량"
+	public static string GetRewardText()
+	{
+		System.Text.StringBuilder sb = new System.Text.StringBuilder();
+		for (int i = 0; m_aReward != null && i < m_aReward.Length; ++i)
+		{
+			REWARD r = m_aReward[i];
+			if (r.wIdx == 0 && r.nCnt == 0)
+				continue;
+			CUnitData unit = (eRewardType)r.byType == eRewardType.Unit ? UnitTbl.GetData(r.wIdx) : null;
+			CItemData item = (eRewardType)r.byType == eRewardType.Item || (eRewardType)r.byType == eRewardType.Card ? ItemTbl.GetData(r.wIdx) : null;
+			string strName = unit != null ? unit.aName[(int)Main.m_eLanguage] : item != null ? item.aName[(int)Main.m_eLanguage] : ((eRewardType)r.byType).ToString();
+			sb.AppendLine(strName + " x" + Mathf.Max(r.nCnt, 1));
+		}
+		return sb.ToString();
+	}
+
 	public static void Begin(eType type)
 	{
 		m_eType = type;

@@ -43,10 +43,7 @@ public class CpUI_Reward : MonoBehaviour
 
 	public void UpdateUI()
 	{
-		System.Text.StringBuilder sb = new System.Text.StringBuilder();
-		for (int i = 0; RewardSys.m_aReward != null && i < RewardSys.m_aReward.Length; ++i)
-			sb.AppendLine(RewardSys.m_aReward[i].ToString());
-		Utility.SetTextWithFont(m_ulReward, sb.ToString());
+		Utility.SetTextWithFont(m_ulReward, RewardSys.GetRewardText());
 	}
 
 	// 연출중 (화면이 떠 있는 동안)
