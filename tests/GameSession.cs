@@ -38,6 +38,7 @@ namespace Tests
 		// login request.
 		protected GameSession(string account)
 		{
+			UnityEngine.Engine.resourcesFolder = Path.Combine(Root, "src", "Assets", "Resources");	// the server reads the tables too
 			StartServer();
 			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
 				DataFolder = Path.Combine(m_Temp, "data"), Account = account });

@@ -35,10 +35,25 @@ namespace Tests
 				m_Game.Click(STORE + "/Tabs/" + tab);
 		}
 
+		// The lobby's gacha button: the gacha tabs, on the hero tab.
+		void OpenGacha()
+		{
+			NoMsgBox();
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Gacha");
+			m_Game.WaitFor(s => s.Contains("Hero Box\""), 10);
+		}
+
+		T Account<T>(System.Func<Account, T> f)
+		{
+			lock (m_Game.Server.Lock)
+				return f(m_Game.Server.State.Accounts[0]);
+		}
+
 		void Close()
 		{
+			m_Game.Player.Wait(0.3f);		// a button takes one tap in 0.3 s (CpCmd): the last test's may be fresh
 			m_Game.Click(STORE + "/BtnClose");
-			m_Game.WaitFor(s => !s.Contains("Potions\"") && s.Contains("LobbyEx"), 10);
+			m_Game.WaitFor(s => !s.Contains("\n    Store\n") && s.Contains("LobbyEx"), 10);
 		}
 
 		// A gold good on the potion tab: the price box, then the bought box; the tray's gold drops by the table's price.
@@ -93,6 +108,88 @@ namespace Tests
 			m_Game.Click(MSG + "/BtnMiddle");
 			NoMsgBox();
 			Close();
+		}
+	
+
+		// The lobby's gacha button opens the gacha tabs, each with its goods; the pet box (bottom button) is paid in gold
+		// and the pet granted.
+		[Fact]
+		public void GachaTabsShowTheirGoodsAndThePetBoxGrantsAPet()
+		{
+			OpenGacha();
+			foreach (string tab in new[] { "GItem/Gear Box", "GCard/Card Box", "GPet/Pet Box" })
+			{
+				m_Game.Click(STORE + "/Tabs/" + tab.Split('/')[0]);
+				m_Game.WaitFor(s => s.Contains(tab.Split('/')[1] + "\""), 10);
+			}
+			int nGold = Tray("Gold"), nPets = Account(a => a.Pets.Count);
+			m_Game.Click(STORE + "/Clipping/List/0/BottomBtn");
+			m_Game.WaitFor(s => s.Contains("Buy this"), 10);
+			m_Game.Click(MSG + "/BtnLeft");
+			m_Game.WaitFor(s => s.Contains("Store_Reward") && !s.Contains("m_goEffect"), 10);
+			m_Game.Click(REWARD + "/BtnOK");
+			m_Game.WaitFor(s => !s.Contains("Store_Reward") && Tray("Gold") == nGold - (int)StoreTbl.GetData("GpStore00").fCost, 10);
+			Assert.Equal(nPets + 1, Account(a => a.Pets.Count));
+			Close();
+		}
+
+		// The gauge's gift button, confirmed: the server's mileage and the gauge start again from 0.
+		[Fact]
+		public void MileageGiftResetsTheGauge()
+		{
+			OpenGacha();
+			m_Game.Click(STORE + "/Mileage/BtnGetGift");
+			m_Game.WaitFor(s => s.Contains("Take the mileage step"), 10);
+			m_Game.Click(MSG + "/BtnLeft");
+			m_Game.WaitFor(s => s.Contains("Icon <Img_Store_M_N>"), 10);
+			Assert.Equal(0, Account(a => a.Mileage));
+			Close();
+		}
+
+		// The gacha pop-up's single draw (SendUseGaChaReq): its price box, the result, the gems taken.
+		[Fact]
+		public void GachaPopUpDrawsOnce()
+		{
+			Open(null);
+			int nGem = Tray("Gem");
+			m_Game.Click(STORE + "/BtnGacha");
+			m_Game.WaitFor(s => s.Contains("List \"Hero Gacha\""), 10);
+			m_Game.Click("UICamera/UIClipping/Store_Gacha/BtnOne");
+			m_Game.WaitFor(s => s.Contains("Buy this?") && !s.Contains("Store_Gacha"), 10);
+			m_Game.Click(MSG + "/BtnLeft");
+			m_Game.WaitFor(s => s.Contains("Store_Reward") && !s.Contains("m_goEffect"), 10);
+			m_Game.Click(REWARD + "/BtnOK");
+			m_Game.WaitFor(s => !s.Contains("Store_Reward") && Tray("Gem") == nGem - (int)StoreTbl.GetData("RbStore00").fCost, 10);
+			Close();
+		}
+
+		// A good's help button shows its help text.
+		[Fact]
+		public void StoreHelpShowsTheGoodsHelp()
+		{
+			Open(null);
+			m_Game.Click(STORE + "/Clipping/List/1/Help");
+			m_Game.WaitFor(s => s.Contains("Draws eleven heroes at once."), 10);
+			m_Game.Click("UICamera/UIClipping/helpMsgBox/BtnClose");
+			m_Game.WaitFor(s => !s.Contains("helpMsgBox"), 10);
+			Close();
+		}
+
+		// The level-up package from the quest screen: bought for gems, the screen then shows it bought.
+		[Fact]
+		public void LevelUpPackageIsBoughtFromTheQuestScreen()
+		{
+			NoMsgBox();
+			int nGems = Account(a => a.Gems);
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/LvUpPack");
+			m_Game.WaitFor(s => s.Contains("m_ulLvUpPack \"Buy\""), 10);
+			m_Game.Click("UICamera/UIClipping/Quest/LvUpPack/BtnBuy");
+			m_Game.WaitFor(s => s.Contains("Purchased.") && s.Contains("m_ulLvUpPack \"Purchased\""), 10);
+			Assert.Equal(nGems - (int)StoreTbl.GetData("LvStore00").fCost, Account(a => a.Gems));
+			m_Game.Click(MSG + "/BtnMiddle");
+			NoMsgBox();
+			m_Game.Click("UICamera/UIClipping/Quest/BtnClose");
+			m_Game.WaitFor(s => !s.Contains("\n    Quest\n"), 10);
 		}
 	}
 }

@@ -21,6 +21,7 @@ namespace GameServer
 		readonly List<CMileageData> m_lstMileage = new List<CMileageData>();
 		readonly Dictionary<string, int> m_mapItemIdx = new Dictionary<string, int>();
 		readonly Dictionary<string, int> m_mapUnitIdx = new Dictionary<string, int>();
+		readonly HashSet<string> m_setPet = new HashSet<string>();		// Unit table rows of Type Pet
 		readonly Dictionary<Session, string> m_mapReceipt = new Dictionary<Session, string>();	// receipt chunks so far
 
 		public StoreServer(GameServerHost host, Line line)
@@ -33,7 +34,11 @@ namespace GameServer
 			foreach (TblRow row in TblFile.Load("Item"))
 				m_mapItemIdx[row.Str("Code")] = row.Int("Idx");
 			foreach (TblRow row in TblFile.Load("Unit"))
+			{
 				m_mapUnitIdx[row.Str("Code")] = row.Int("Idx");
+				if (row.Str("Type") == "Pet")
+					m_setPet.Add(row.Str("Code"));
+			}
 
 			line.On(MSGT.STORE, STORE_MSG.USE_STORE_REQ, OnUseStore);
 			line.On(MSGT.STORE, STORE_MSG.PAY_REQ, OnReceipt);
@@ -70,7 +75,7 @@ namespace GameServer
 			return true;
 		}
 
-		// One unit or item into the account's state, as the REWARD_S the client adds.
+		// One unit, pet, item or card into the account's state, as the REWARD_S the client adds.
 		REWARD_S Grant(Account a, eRewardType type, string code, int count)
 		{
 			REWARD_S r = Packet.New<REWARD_S>();
@@ -80,9 +85,9 @@ namespace GameServer
 			r.Serial = m_Host.State.NewSerial();
 			int idx;
 			if (type == eRewardType.Unit && m_mapUnitIdx.TryGetValue(code, out idx))
-				a.Units.Add(new Unit { Serial = r.Serial, Idx = (ushort)idx, Date = r.tDate });
+				(m_setPet.Contains(code) ? a.Pets : a.Units).Add(new Unit { Serial = r.Serial, Idx = (ushort)idx, Date = r.tDate });
 			else if (m_mapItemIdx.TryGetValue(code, out idx))
-				a.Items.Add(new Item { Serial = r.Serial, Idx = (ushort)idx, Count = count, Date = r.tDate });
+				(type == eRewardType.Card ? a.Cards : a.Items).Add(new Item { Serial = r.Serial, Idx = (ushort)idx, Count = count, Date = r.tDate });
 			else
 				return r;
 			r.wIdx = (ushort)idx;

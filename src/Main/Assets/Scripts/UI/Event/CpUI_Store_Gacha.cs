@@ -1,7 +1,6 @@
-using System.Text;
 using UnityEngine;
 
-// 상점 뽑기 선택 팝업: 상점 탭(nState)의 뽑기 상품과 가격
+// 상점 뽑기 선택 팝업: 뽑기 상품(nState: 상점 번호 = eStoreRandomBox)을 1회/11연(SelectGachaRequest 0/11)으로 뽑기
 public class CpUI_Store_Gacha : MonoBehaviour
 {
 	public UILabel		m_ulTitle;
@@ -43,11 +42,9 @@ public class CpUI_Store_Gacha : MonoBehaviour
 		}
 		m_This.m_nState = nState;
 		Utility.SetTextWithFont(m_This.m_ulTitle, KW.Get("STR_STORE_GACHA"), true, true);
-		StringBuilder sb = new StringBuilder();
-		if (nState >= 0 && nState < Store.m_aItem.Length)
-			foreach (CStoreData tbl in Store.m_aItem[nState])
-				sb.AppendLine(tbl.Name[(int)Main.m_eLanguage] + " " + tbl.fCost);
-		Utility.SetTextWithFont(m_This.m_ulList, sb.ToString(), false, true);
+		Store.m_StoreData = StoreTbl.GetData(nState);
+		if (Store.m_StoreData != null)
+			Utility.SetTextWithFont(m_This.m_ulList, Store.m_StoreData.Name[(int)Main.m_eLanguage], false, true);
 		return m_This;
 	}
 }
