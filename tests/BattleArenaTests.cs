@@ -88,24 +88,53 @@ namespace Tests
 			BackToLobby();
 		}
 
-		// A challenge from the preview spends a try and starts the arena battle with both parties' units; the battle's
-		// lobby button goes back.
+		// A challenge from the preview spends a try and starts the arena battle: both parties' units, each with its head
+		// info (HP gauge), and the VS banner that closes by itself; the battle's lobby button goes back. With the last try
+		// spent, a second challenge shows its message and no battle starts.
 		[Fact]
-		public void ChallengeStartsTheBattleWithBothParties()
+		public void ChallengeStartsTheBattleAndASecondWithNoTriesLeftIsRefused()
 		{
 			int remain;
 			lock (m_Game.Server.Lock)
+			{
 				remain = m_Game.Server.State.Accounts[0].Arena.Remain;
+				m_Game.Server.State.Accounts[0].Arena.Remain = 1;
+			}
+			try
+			{
+				Challenge();
+				string screen = m_Game.WaitFor(s => s.Contains("BattleArenaUserInfo"), 20);
+				Assert.Contains("m_EnemyName \"" + BattleArena.m_Enemy.strName + "\"", screen);
+				screen = m_Game.WaitFor(s => !s.Contains("BattleArenaUserInfo"), 10);
+				Assert.Equal(UnitMgr.m_lUnit.Count, screen.Split("HeadInfo_Default").Length - 1);
+				Assert.Contains("<Gauge_Battle_HP>", screen);
+				Assert.Contains("<Gauge_Battle_EnermyHP>", screen);
+				lock (m_Game.Server.Lock)
+					Assert.Equal(0, m_Game.Server.State.Accounts[0].Arena.Remain);
+				m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
+				m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+
+				int entered = EnterStageCount();
+				Challenge();
+				m_Game.WaitFor(s => s.Contains(KW.Get("STR_MSG_BA01")), 10);
+				Assert.Equal(entered, EnterStageCount());
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+				BackToLobby();
+			}
+			finally
+			{
+				lock (m_Game.Server.Lock)
+					m_Game.Server.State.Accounts[0].Arena.Remain = remain;
+			}
+		}
+
+		// Opens the arena and challenges the first opponent from the preview.
+		void Challenge()
+		{
 			OpenArena();
 			m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
 			m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
 			m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
-			string screen = m_Game.WaitFor(s => s.Contains("Battle(Clone)") && s.Contains("ActorCamera"), 20);
-			Assert.Contains("m_ulEnemy", screen);
-			lock (m_Game.Server.Lock)
-				Assert.Equal(remain - 1, m_Game.Server.State.Accounts[0].Arena.Remain);
-			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
-			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
 		}
 
 		// The daily reward is granted once: the second take shows its message and grants nothing.
@@ -132,35 +161,6 @@ namespace Tests
 				Assert.Equal(granted, m_Game.Server.State.Accounts[0].Gems);
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			BackToLobby();
-		}
-
-		// With no tries left the challenge shows its message and no battle starts.
-		[Fact]
-		public void ChallengeWithNoTriesLeftIsRefused()
-		{
-			int remain;
-			int entered = EnterStageCount();
-			lock (m_Game.Server.Lock)
-			{
-				remain = m_Game.Server.State.Accounts[0].Arena.Remain;
-				m_Game.Server.State.Accounts[0].Arena.Remain = 0;
-			}
-			try
-			{
-				OpenArena();
-				m_Game.Click(ARENA + "/TargetList/0/BtnBattle");
-				m_Game.WaitFor(s => s.Contains("BattleArena_Preview"), 10);
-				m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
-				m_Game.WaitFor(s => s.Contains(KW.Get("STR_MSG_BA01")), 10);
-				Assert.Equal(entered, EnterStageCount());
-				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
-				BackToLobby();
-			}
-			finally
-			{
-				lock (m_Game.Server.Lock)
-					m_Game.Server.State.Accounts[0].Arena.Remain = remain;
-			}
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game server's battle arena (not the real server): my rank and class, the opponents it matches
+// Stand-in for the game server's battle arena (not the real server): my rank and class (a promotion when the rank
+// falls in a better class), the record alarm, the opponents it matches
 // (their parties and equipment), tries and cooldown and their resets (gems), the list refresh (gold), the rankings,
 // the records and the rewards, answered from the account's Arena state and the data file's ArenaRivals.
 using System;
@@ -129,11 +130,40 @@ namespace GameServer
 			return res;
 		}
 
-		// byRefresh = 1: a new list of opponents for REFRESH_GOLD.
+		// The class a rank falls in (the BArena table's rows of world 0: Idx % 22, 22 for 0), or 0.
+		static byte ClassOf(int nRank)
+		{
+			TblRow row = TblFile.Load("BArena").Find(r => r.Int("World") == 0 && r.Int("StartRank") <= nRank && nRank <= r.Int("EndRank"));
+			return (byte)(row == null ? 0 : (row.Int("Idx") % 22 == 0 ? 22 : row.Int("Idx") % 22));
+		}
+
+		// byRefresh = 1: a new list of opponents for REFRESH_GOLD. A rank in a better class than the account's is a
+		// promotion: the new class (USER_UPDATE_CLASS_UP) and ARENA_CLASS_UP_RES go first; so does the time of the
+		// latest record (the record alarm).
 		void OnUserRank(Session s, byte[] body)
 		{
 			ARENA_USER_RANK_REQ_C_TO_S req = Packet.Parse<ARENA_USER_RANK_REQ_C_TO_S>(body);
 			Account a = s.Account;
+			byte byClass = ClassOf(a.Arena.Rank);
+			if (byClass != 0 && byClass < a.Arena.Class)
+			{
+				a.Arena.Class = byClass;
+				USER_UPDATE_CLASS_UP_S_TO_C up = Packet.New<USER_UPDATE_CLASS_UP_S_TO_C>();
+				up.nResult = (int)NET_RESULT.RES_SUCCESS;
+				up.byArenaClass = byClass;
+				s.Send(MSGT.USER, USER_MSG.USER_UPDATE_CLASS_UP_RES, up);
+				ARENA_CLASS_UP_RES_S_TO_C classUp = Packet.New<ARENA_CLASS_UP_RES_S_TO_C>();
+				classUp.nResult = (int)NET_RESULT.RES_SUCCESS;
+				s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_CLASS_UP_RES, classUp);
+			}
+			if (a.Arena.Records.Count > 0)
+			{
+				ARENA_BATTLE_RECORD_ALRAM_RES_S_TO_C alarm = Packet.New<ARENA_BATTLE_RECORD_ALRAM_RES_S_TO_C>();
+				alarm.nResult = (int)NET_RESULT.RES_SUCCESS;
+				foreach (ArenaRecord rec in a.Arena.Records)
+					alarm.tLastTime = Math.Max(alarm.tLastTime, rec.Time);
+				s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_BATTLE_RECORD_ALRAM_RES, alarm);
+			}
 			ARENA_USER_RANK_RES_S_TO_C res = Packet.New<ARENA_USER_RANK_RES_S_TO_C>();
 			if (req.byRefresh == 1 && a.Gold >= REFRESH_GOLD)
 			{

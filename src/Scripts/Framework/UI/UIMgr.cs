@@ -115,7 +115,10 @@ public class UIMgr
 		case eUI.Patch:			CpUI_Patch.Show(bShow, nSubState);						break;
 		case eUI.Lobby:			CLobby.Show(bShow);										break;
 		case eUI.World:			AreaMap.Show(bShow, nSubState);							break;
-		case eUI.Battle:		CpUI_Battle.Show(bShow);								break;
+		case eUI.Battle:		CpUI_Battle.Show(bShow);
+			if (nSubState == 5 && CpUI_BattleEndless.Show(bShow) != null)	// 무한던전 파티 선택
+				CpUI_BattleEndless.UpdateUI_EndlessDungeon_PartySelect();
+			break;
 		case eUI.BattleInfo:	CpUI_BattleInfo.Show(bShow, nSubState);					break;
 		case eUI.EndlessDungeon:	CpUI_Area_EndlessDungeon.Show(bShow, nSubState);		break;
 		case eUI.Inven_Item:	CpUI_InvenItem.Show(bShow);								break;

@@ -54,6 +54,7 @@ public class HeadInfo : MonoBehaviour
     public static void Init()
     {
         // 12개의 헤드인포 만들어 놓자.
+        m_aHeadInfo.RemoveAll(h => h == null);
         for (int i = 0; i < 12; i++)
             Add();
     }

@@ -7,6 +7,7 @@ public class CpUI_Battle : MonoBehaviour
 	public UILabel m_ulStageName;
 	public UILabel m_ulAlly;
 	public UILabel m_ulEnemy;
+	public GameObject m_goEndlessTeams;		// 무한던전 : 파티 선택 버튼
 
 	public static bool IsShow()
 	{
@@ -46,7 +47,10 @@ public class CpUI_Battle : MonoBehaviour
 	public void UpdateUI()
 	{
 		if (Stage.m_Stage != null && Stage.m_Stage.tbl != null)
+		{
 			Utility.SetTextWithFont(m_ulStageName, Stage.m_Stage.tbl.Code);
+			m_goEndlessTeams.SetActive(Stage.m_Stage.tbl.StageType == eStageType.EndlessDungeon);
+		}
 		int nAlly = 0, nEnemy = 0;
 		for (int i = 0; i < UnitMgr.m_lUnit.Count; ++i)
 		{

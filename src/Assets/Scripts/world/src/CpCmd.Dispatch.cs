@@ -120,6 +120,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.ED_ShowSelectParty:	Cmd_ED_ShowSelectParty();	break;
 		case eCmd.ED_Leave:	Cmd_ED_Leave();	break;
 		case eCmd.ED_Giveup:	Cmd_ED_Giveup();	break;
+		case eCmd.PT_EnterEndlessDungeon:	EndlessDungeon.EnterEndlessDungeon();	break;
 		case eCmd.EnterRaid:	Cmd_EnterRaid(strValue);	break;
 		case eCmd.UseRaidObject:	Cmd_UseRaidObject(V(0));	break;
 		case eCmd.OpenRaidInfo:	Cmd_OpenRaidInfo(V(0));	break;

@@ -5,7 +5,19 @@ using NETWORK.Protocol;
 // 무한 던전 : 순위, 보상, 포기.
 public class EndlessDungeon
 {
+	public const string FIRST_FLOOR = "Edg000000";	// 무한던전 첫 층 (EndlessDungeon 표)
+
 	public static List<string> m_lRank = new List<string>();
+
+	// 입장 : 무한던전 파티로 첫 층에
+	public static void EnterEndlessDungeon()
+	{
+		Stage.m_Stage = new CStage();
+		Stage.m_Stage.tbl = EndlessDungeonTbl.GetData(FIRST_FLOOR);
+		Stage.m_Stage.code = FIRST_FLOOR;
+		Party.m_eParty = eParty.EndlessDungeon;
+		Stage.SendEnterStage(false);
+	}
 
 	public static void SendReceiveEndlessDungeonRewardReq()
 	{

@@ -161,6 +161,8 @@ public class Stage
 			for (int j = 0; j < User.aArea[i].aStage.Count; ++j)
 				if (User.aArea[i].aStage[j].tbl != null && User.aArea[i].aStage[j].tbl.StageType == type)
 					return true;
+		if (type == eStageType.EndlessDungeon)
+			return EndlessDungeonTbl.GetData(EndlessDungeon.FIRST_FLOOR) != null;
 		return type == eStageType.BattleArena ? StageTbl.GetData("StageBa00") != null : false;
 	}
 

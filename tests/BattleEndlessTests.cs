@@ -1,0 +1,43 @@
+using GameServer;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Game")]
+	public class BattleEndlessTests
+	{
+		const string CLIP = "UICamera/UIClipping/";
+
+		readonly GameSession m_Game;
+
+		public BattleEndlessTests(GameSession game) { m_Game = game; }
+
+		// In an endless dungeon stage (lobby, the dungeon's info, enter), the team-pick command shows the overlay with the
+		// account's endless teams; giving up ends the server's run and goes back to the lobby.
+		[Fact]
+		public void TeamPickShowsTheAccountsEndlessTeams()
+		{
+			int teams;
+			lock (m_Game.Server.Lock)
+				teams = m_Game.Server.State.Accounts[0].Parties.FindAll(p => p.Party == (byte)eParty.EndlessDungeon).Count;
+			m_Game.Click(CLIP + "LobbyEx(Clone)/Menu/EndlessDungeon");
+			m_Game.WaitFor(s => s.Contains("Area_EndlessDungeon"), 10);
+			m_Game.Click(CLIP + "Area_EndlessDungeon(Clone)/BtnEnter");
+			m_Game.WaitFor(s => s.Contains("m_ulStageName \"" + EndlessDungeon.FIRST_FLOOR + "\"") && s.Contains("EndlessTeams"), 20);
+			lock (m_Game.Server.Lock)
+				Assert.True(m_Game.Server.State.Accounts[0].EndlessRun);
+
+			m_Game.Click(CLIP + "Battle(Clone)/EndlessTeams");
+			string screen = m_Game.WaitFor(s => s.Contains("Endless_UI"), 10);
+			Assert.True(teams > 0);
+			for (int i = 0; i < teams; ++i)
+				Assert.Contains("m_ulTeam \"" + KW.Get("STR_MSG_UNITINVEN_0" + (4 + i)) + "\"", screen);
+			Assert.Contains("GiveUp \"" + KW.Get("STR_ENDLESSDUNGEON_01") + "\"", screen);
+
+			m_Game.Click(CLIP + "Endless_UI(Clone)/GiveUp");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+			lock (m_Game.Server.Lock)
+				Assert.False(m_Game.Server.State.Accounts[0].EndlessRun);
+		}
+	}
+}
