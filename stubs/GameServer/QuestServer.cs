@@ -1,6 +1,7 @@
 // Stand-in for the game server's quest rewards (not the real server): QUEST_REWARD_REQ names the quest by its type;
 // a quest whose goal is reached (Complete, or the count at the table's target) grants its reward once and becomes
-// Clear; asked again, it answers that the reward was already received.
+// Clear, or moves on to its next step (Progress) where the table has one; asked again, it answers that the reward
+// was already received.
 using System;
 using NETWORK.Protocol;
 
@@ -40,6 +41,11 @@ namespace GameServer
 				res.reward.nCnt = item.Count;
 				res.reward.tDate = item.Date;
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
+				if (TblFile.Load("Quest").Exists(r => r.Int("Type") == q.Type && r.Int("Step") == q.Step + 1))
+				{
+					q.Step++;
+					q.State = (byte)eQuestState.Progress;
+				}
 			}
 			if (q != null)
 				res.Quest = GameLineServer.QuestData(q, res.Quest);
