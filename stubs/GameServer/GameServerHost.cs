@@ -60,6 +60,7 @@ namespace GameServer
 			new QuestServer(this, Game);
 			new EssenceServer(this, Game);
 			new PartyEditServer(this, Game);
+			new LobbyMenuServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

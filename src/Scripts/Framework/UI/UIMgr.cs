@@ -129,6 +129,7 @@ public class UIMgr
 		case eUI.Store:			Store.Show(bShow, nSubState);							break;
 		case eUI.UnitEvolution:	UnitEvolution.Show(bShow, nSubState);					break;
 		case eUI.Book:			CpUI_Book.Show(bShow, nSubState);						break;
+		case eUI.VipInfo:		CpUI_VipInfo.Show(bShow, nSubState);					break;
 		default:
 			CpDebug.Log("UIMgr.Show - no screen for " + ui.ToString());
 			break;
