@@ -1689,7 +1689,7 @@ namespace NETWORK
 				CpUI_InvenItem.m_This.UpdateUI();
 			}
 			CpUI_TrayUserInfo.UpdateUI_UserInfo();
-			if(Stage.m_Stage.tbl.StageType == eStageType.EndlessDungeon || Stage.m_Stage.tbl.StageType == eStageType.Labyrinth)
+			if(Stage.m_Stage.tbl != null && (Stage.m_Stage.tbl.StageType == eStageType.EndlessDungeon || Stage.m_Stage.tbl.StageType == eStageType.Labyrinth))
 			{
 				if(User.bAutoReplay == true)
 				{
