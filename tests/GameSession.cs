@@ -38,6 +38,8 @@ namespace Tests
 		// login request.
 		protected GameSession(string account)
 		{
+			// A new game in this process starts as a fresh app would: the calendar has not yet marked today's check.
+			typeof(CpUI_Attendance).GetField("m_bCheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 			StartServer();
 			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
 				DataFolder = Path.Combine(m_Temp, "data"), Account = account });
