@@ -188,7 +188,7 @@ namespace Tests
 			Assert.Equal(nGems - (int)StoreTbl.GetData("LvStore00").fCost, Account(a => a.Gems));
 			m_Game.Click(MSG + "/BtnMiddle");
 			NoMsgBox();
-			m_Game.Click("UICamera/UIClipping/Quest/BtnClose");
+			m_Game.Click("UICamera/UIClipping/Quest/LvUpPack/BtnClose");
 			m_Game.WaitFor(s => !s.Contains("\n    Quest\n"), 10);
 		}
 	}
