@@ -61,6 +61,8 @@ namespace GameServer
 			new EssenceServer(this, Game);
 			new PartyEditServer(this, Game);
 			new LobbyMenuServer(this, Game);
+			new RefreshStoreServer(this, Game);
+			new BookServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

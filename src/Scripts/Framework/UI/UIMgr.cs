@@ -141,6 +141,8 @@ public class UIMgr
 		case eUI.UnitEvolution:	UnitEvolution.Show(bShow, nSubState);					break;
 		case eUI.Book:			CpUI_Book.Show(bShow, nSubState);						break;
 		case eUI.VipInfo:		CpUI_VipInfo.Show(bShow, nSubState);					break;
+		case eUI.RefreshStore:	CpUI_RefreshStore.Show(bShow, nSubState);				break;
+		case eUI.UserProfile:	CpUI_UserProfile.Show(bShow, nSubState);				break;
 		default:
 			CpDebug.Log("UIMgr.Show - no screen for " + ui.ToString());
 			break;

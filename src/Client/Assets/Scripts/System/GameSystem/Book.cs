@@ -49,6 +49,8 @@ public class Book
 		m_nLevel = 1;
 		for (int i = 0; i < m_aSkillLevel.Length; ++i)
 			m_aSkillLevel[i] = 1;
+		if (CpUI_Book.m_This != null)
+			CpUI_Book.m_This.UpdateSelect();
 	}
 
 	public static void ClickUnit(int nValue)	{ Select(eUIState.Unit, nValue); }
@@ -81,6 +83,7 @@ public class Book
 	{
 		if (m_bCanBuy == false)
 			return;
+		MsgBox.Close(false);
 		BUY_UNIT_REQ_C_TO_S send = new BUY_UNIT_REQ_C_TO_S(true);
 		send.nIdx = m_nSelect;
 		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.BUY_UNIT_REQ, send);
@@ -89,6 +92,8 @@ public class Book
 	public static void RecvCanBuyUnit(ref BUY_UNIT_CAN_RES_S_TO_C recv)
 	{
 		m_bCanBuy = recv.nResult == (int)NET_RESULT.RES_SUCCESS;
+		if (m_bCanBuy)
+			MsgBox.Open(eMsgBoxType.TwoButton, KW.Get("STR_MESSAGE_27_16"), "default", eCmd.BK_SendBuyUnit, eCmd.CloseMsgBox);
 	}
 
 	public static void RecvBuyUnit(ref BUY_UNIT_RES_S_TO_C recv)
