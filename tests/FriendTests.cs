@@ -93,5 +93,25 @@ namespace Tests
 				m_Game.WaitFor(s => !s.Contains(" Chatting\n") && !s.Contains(" MsgBox\n"), 10);
 			}
 		}
+
+		// A request to the player accepted in the friends window moves to the friend list, on the screen and on the
+		// server; the back key closes the window back to the lobby.
+		[Fact]
+		public void RequestAcceptedInTheFriendsWindowMovesToTheFriendList()
+		{
+			const string WINDOW = "UICamera/UIClipping/Friend";
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Friend");
+			string screen = m_Game.WaitFor(s => s.Contains("\"Halvard  Lv.13\""), 10);
+			Assert.True(screen.IndexOf("Halvard") > screen.IndexOf("Label \"Requests\""));
+
+			m_Game.Click(WINDOW + "/Accept/List/0/Accept");
+
+			m_Game.WaitFor(s => s.IndexOf("Halvard") > s.IndexOf("Label \"Friends\"") && s.IndexOf("Halvard") < s.IndexOf("Label \"Requests\"")
+				&& s.IndexOf("Halvard") == s.LastIndexOf("Halvard"), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal((byte)FRIEND_DATA.FRIEND_FLAG.NORMAL, m_Game.Server.State.FindByName("Aldric").Friends.Find(f => f.Name == "Halvard").Flag);
+			m_Game.Player.Key(UnityEngine.KeyCode.Escape);
+			m_Game.WaitFor(s => !s.Contains("\n    Friend\n") && !s.Contains(" MsgBox\n"), 10);
+		}
 	}
 }

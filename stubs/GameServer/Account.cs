@@ -137,6 +137,7 @@ namespace GameServer
 		public string Name = string.Empty;
 		public byte Flag;								// FRIEND_DATA.FRIEND_FLAG
 		public long Explore;							// when last explored with
+		public long HCoinDay;							// the Unix day hero coin was last sent to this friend
 		public ushort LeaderIdx;
 		public byte LeaderLevel = 1;
 	}

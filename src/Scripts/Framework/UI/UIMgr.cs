@@ -99,6 +99,8 @@ public class UIMgr
 		{
 			if (GiftNote.m_CpUI_GiftNoteBox != null)	// 로비 위의 선물/쪽지함
 				GiftNote.Show(false);
+			else if (CpUI_Friend.m_This != null)		// 로비 위의 친구 창
+				CpUI_Friend.Show(false);
 			else if (m_CurUIState == eUI.Lobby)			// 로비에서 뒤로: 종료 팝업
 				CpCmd.Cmd_Destroy();
 			return;

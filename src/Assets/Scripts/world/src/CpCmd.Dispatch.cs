@@ -414,6 +414,16 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.ShowChatting:	Chatting.Show(!Chatting.IsShow());	break;
 		case eCmd.ShowChangeChanel:	MsgBox.Open(eMsgBoxType.Input, KW.Get("STR_SEVER_00"), "default", eCmd.SendChangeChanel);	break;
 		case eCmd.SendChangeChanel:	Chatting.Send_ChatChanel_Change(MsgBox.bShow ? MsgBox.Input.text : strValue);	break;
+		case eCmd.FR_OpenFriend:	CpUI_Friend.Show(true);	break;
+		case eCmd.FR_CloseFriend:	CpUI_Friend.Show(false);	break;
+		case eCmd.FR_FindFriend:	Friend.SendFindFriendReq(CpUI_Friend.InputName());	break;
+		case eCmd.FR_InviteFriend:	Friend.SendInviteFriendReq(CpUI_Friend.InputName());	break;
+		case eCmd.FR_AcceptFriend:	Friend.SendAcceptFriendReq(strValue);	break;
+		case eCmd.FR_RejectFriend:	Friend.SendRejectFriendReq(strValue);	break;
+		case eCmd.FR_DeleteFriend:	Friend.SendDeleteFriendReq(strValue);	break;
+		case eCmd.FR_HCoinToFriend:	Friend.SendHCoinToFriendReq(strValue);	break;
+		case eCmd.FR_OpenNote:	Friend.ChatNoteShow(true, strValue);	break;
+		case eCmd.FR_VisitFriend:	Friend.SendChatUserReq(strValue);	break;
 		case eCmd.IUP_Open:	CpUI_InvenUnitPopUp.Show(true, (CpUI_InvenUnitPopUp.eUIState)V(0));	break;
 		case eCmd.IUP_Close:	CpUI_InvenUnitPopUp.Show(false);	break;
 		case eCmd.IUP_ClickUnitSlot:	UnitEvolution.ProcClickInvenUnitPopUpSlot(V(0));	break;

@@ -60,6 +60,36 @@ public class Friend
 		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.INVITE_FRIEND_REQ, send);
 	}
 
+	// 친구 창: 이름으로 유저 찾기 (결과는 User.ExplorerList)
+	public static void SendFindFriendReq(string szName)
+	{
+		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.FIND_FRIEND_REQ, new FIND_FRIEND_REQ_C_TO_S(true) { szFriendName = szName });
+	}
+
+	// 친구 창: 받은 요청 수락
+	public static void SendAcceptFriendReq(string szName)
+	{
+		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.ACCEPT_FRIEND_REQ, new ACCEPT_FRIEND_REQ_C_TO_S(true) { szFriendName = szName });
+	}
+
+	// 친구 창: 받은 요청 거절, 보낸 요청 취소
+	public static void SendRejectFriendReq(string szName)
+	{
+		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.REJECT_FRIEND_REQ, new REJECT_FRIEND_REQ_C_TO_S(true) { szFriendName = szName });
+	}
+
+	// 친구 창: 친구 삭제
+	public static void SendDeleteFriendReq(string szName)
+	{
+		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.DELETE_FRIEND_REQ, new DELETE_FRIEND_REQ_C_TO_S(true) { szFriendName = szName });
+	}
+
+	// 친구 창: 친구에게 우정 포인트 보내기
+	public static void SendHCoinToFriendReq(string szName)
+	{
+		Net.Send(LINE.GAME, MSGT.FRIEND, FRIEND_MSG.HCOIN_TO_FRIEND_REQ, new HCOIN_TO_FRIEND_REQ_C_TO_S(true) { szFriendName = szName });
+	}
+
 	// 채팅창 유저 정보보기
 	public static void SendChatUserReq(string szName)
 	{
@@ -85,6 +115,7 @@ public class Friend
 		}
 		User.ExplorerList.Clear();
 		User.ExplorerList.Add(NewFriend(recv.FriendData));
+		CpUI_Friend.Refresh();
 	}
 
 	public static void RecvFindExplorerRes(ref FIND_EXPLORER_RES_S_TO_C recv)
@@ -103,6 +134,7 @@ public class Friend
 		}
 		Remove(User.FriendInviteList, recv.FriendData.szFriendName);
 		User.FriendInviteList.Add(NewFriend(recv.FriendData));
+		CpUI_Friend.Refresh();
 		Notice(string.Format(KW.Get("STR_FRIEND_INVITE"), recv.FriendData.szFriendName));
 	}
 
@@ -115,6 +147,7 @@ public class Friend
 		Remove(User.FriendList, recv.FriendData.szFriendName);
 		User.FriendList.Add(NewFriend(recv.FriendData));
 		UpdateFriendAlarm();
+		CpUI_Friend.Refresh();
 	}
 
 	public static void RecvRejectFriendRes(ref REJECT_FRIEND_RES_S_TO_C recv)
@@ -124,6 +157,7 @@ public class Friend
 		Remove(User.FriendAcceptList, recv.szFriendName);
 		Remove(User.FriendInviteList, recv.szFriendName);
 		UpdateFriendAlarm();
+		CpUI_Friend.Refresh();
 	}
 
 	public static void RecvDeleteFriendRes(ref DELETE_FRIEND_RES_S_TO_C recv)
@@ -131,6 +165,7 @@ public class Friend
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
 			return;
 		Remove(User.FriendList, recv.szFriendName);
+		CpUI_Friend.Refresh();
 	}
 
 	// 친구에게 우정 포인트 보내기
@@ -145,6 +180,11 @@ public class Friend
 	// 유저 정보보기 결과
 	public static void RecvVisitUserRes(ref VISIT_USER_RES_S_TO_C recv)
 	{
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+		{
+			Notice(KW.Get("STR_FRIEND_NOTFOUND"));
+			return;
+		}
 		m_VisitUser = recv;
 		UserProfile.m_strUserName = recv.szName;
 		CUnitData leader = UnitTbl.GetData(recv.leaderUnitData.wIdx);

@@ -127,4 +127,79 @@ namespace NETWORK.Protocol
             szFriendName = string.Empty;
         }
     }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct FIND_FRIEND_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public FIND_FRIEND_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            szFriendName = string.Empty;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct ACCEPT_FRIEND_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public ACCEPT_FRIEND_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            szFriendName = string.Empty;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct REJECT_FRIEND_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public REJECT_FRIEND_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            szFriendName = string.Empty;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct DELETE_FRIEND_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public DELETE_FRIEND_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            szFriendName = string.Empty;
+        }
+    }
+    [Serializable]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct HCOIN_TO_FRIEND_REQ_C_TO_S
+    {
+        public CLIENT_PACKET c;
+        public byte byDID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string szFriendName;
+        public HCOIN_TO_FRIEND_REQ_C_TO_S(bool b)
+        {
+            c = new CLIENT_PACKET( true );
+            byDID = User.data.byDID;
+            szFriendName = string.Empty;
+        }
+    }
 }

@@ -257,13 +257,18 @@ namespace NETWORK.Protocol
 	// MSGT.FRIEND
 	public class FRIEND_MSG
 	{
+		public const byte FIND_FRIEND_REQ = 1;
 		public const byte FIND_FRIEND_RES = 2;
 		public const byte FIND_EXPLORER_RES = 4;
 		public const byte INVITE_FRIEND_REQ = 5;
 		public const byte INVITE_FRIEND_RES = 6;
+		public const byte ACCEPT_FRIEND_REQ = 7;
 		public const byte ACCEPT_FRIEND_RES = 8;
+		public const byte REJECT_FRIEND_REQ = 9;
 		public const byte REJECT_FRIEND_RES = 10;
+		public const byte DELETE_FRIEND_REQ = 11;
 		public const byte DELETE_FRIEND_RES = 12;
+		public const byte HCOIN_TO_FRIEND_REQ = 13;
 		public const byte HCOIN_TO_FRIEND_RES = 14;
 		public const byte EXPLORE_WITH_FRIEND_RES = 16;
 		public const byte EXPLORER_INFO_REQ = 17;
