@@ -72,6 +72,19 @@ namespace GameServer
 		public long RaidRewardDay;					// the Unix day the raid reward was last taken
 		public long LastGoldTree;					// when the gold tree was last taken
 		public List<PartySlot> Parties = new List<PartySlot>();
+		public List<ushort> Wanted = new List<ushort>();	// the wanted board's targets: their stages (Stage table Idx)
+		public byte WantedCnt;						// wanted stages entered since the last count reset
+		public byte RealRaidCnt;					// real-time raid entries left
+		public List<BattleRoom> BattleRooms = new List<BattleRoom>();	// the Hall of Heroes' battle records
+		public ushort HeroStoneLevel = 1;			// the Hall of Heroes' hero summon
+		public ushort HeroStoneExp;
+		public ushort HeroStoneRemaining;			// summons left
+	}
+
+	public class BattleRoom
+	{
+		public long Serial;
+		public ushort StageIdx;						// Stage table Idx
 	}
 
 	public class KingdomWarArea

@@ -112,6 +112,11 @@ namespace GameServer
 			d.tLastStoreFreeUnit = a.StoreFreeUnit;
 			d.tLastStoreFreeItem = a.StoreFreeItem;
 			d.tLastStoreFreeCard = a.StoreFreeCard;
+			d.byWantedCnt = a.WantedCnt;
+			d.byRealRaidCnt = a.RealRaidCnt;
+			d.wHeroStoneLevel = a.HeroStoneLevel;
+			d.wHeroStoneExp = a.HeroStoneExp;
+			d.wHeroStoneRemainingvalue = a.HeroStoneRemaining;
 			return d;
 		}
 
@@ -455,13 +460,18 @@ namespace GameServer
 			}
 		}
 
-		// The account keeps no battle records: an empty list, the whole of it.
+		// The account's battle records (the Hall of Heroes), the whole of them.
 		void OnBattleRoom(Session s, byte[] body)
 		{
 			Account a = Who(s, body);
 			BATTLE_ROOM_RES_S_TO_C res = Packet.New<BATTLE_ROOM_RES_S_TO_C>();
 			res.nResult = Result(a);
-			res.wCount = 0;
+			List<BattleRoom> list = Of(a, x => x.BattleRooms);
+			for (int i = 0; i < list.Count && i < res.aBattleRecord.Length; ++i, ++res.wCount)
+			{
+				res.aBattleRecord[i].RoomSerial = list[i].Serial;
+				res.aBattleRecord[i].wStageIdx = list[i].StageIdx;
+			}
 			res.byEnd = 1;
 			s.Send(MSGT.USER, USER_MSG.BATTLE_ROOM_RES, res);
 		}

@@ -61,6 +61,7 @@ namespace GameServer
 			new EssenceServer(this, Game);
 			new PartyEditServer(this, Game);
 			new LobbyMenuServer(this, Game);
+			new WantedServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

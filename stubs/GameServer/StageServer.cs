@@ -1,6 +1,7 @@
 // Stand-in for the game server's stage entry (not the real server): ENTER_STAGE_REQ and LEAVE_STAGE_REQ. The arena
 // stage spends a try and starts the cooldown (the opponent's units are the client's own match list); the endless
-// dungeon's first floor starts a run and leaving it ends the run; other stages enter with no enemies and no cost.
+// dungeon's first floor starts a run and leaving it ends the run; a wanted target's stage counts a wanted entry; other
+// stages enter with no enemies and no cost.
 using NETWORK.Protocol;
 
 namespace GameServer
@@ -21,6 +22,7 @@ namespace GameServer
 				ArenaServer.EnterBattle(a);
 			if (req.wStageIdx == EndlessServer.FIRST_FLOOR)
 				EndlessServer.Enter(a);
+			WantedServer.Enter(a, req.wStageIdx);
 			ENTER_STAGE_RES_S_TO_C res = Packet.New<ENTER_STAGE_RES_S_TO_C>();
 			res.nResult = (int)NET_RESULT.RES_SUCCESS;
 			res.nSp = a.Sp;

@@ -130,6 +130,7 @@ public class UIMgr
 		case eUI.Inven_Item:	CpUI_InvenItem.Show(bShow);								break;
 		case eUI.BattleArena:	BattleArena.Show(bShow);								break;
 		case eUI.BattleRecord:	CpUI_HallOfHeroes.Show(bShow, nSubState);						break;
+		case eUI.Wanted:		CpUI_Wanted.Show(bShow, nSubState);						break;
 		case eUI.CharBoard:		CharBoard.Show(bShow, nSubState);						break;
 		case eUI.Guild:			CpUI_Guild.Show(bShow, nSubState);						break;
 		case eUI.GuildStore:	CpUI_GuildStore.Show(bShow, nSubState);					break;

@@ -58,7 +58,7 @@ public class CpUI_HallOfHeroes : MonoBehaviour
 		for (int i = 0; User.BattleRoomList != null && i < User.BattleRoomList.Count; ++i)
 			sb.AppendLine(User.BattleRoomList[i].m_BattleRoomData.RoomSerial.ToString());
 		Utility.SetTextWithFont(m_ulList, sb.ToString());
-		Utility.SetTextWithFont(m_ulSummon, "Lv." + User.data.wHeroStoneLevel + " " + User.data.wHeroStoneExp);
+		Utility.SetTextWithFont(m_ulSummon, "Lv." + User.data.wHeroStoneLevel + " " + User.data.wHeroStoneExp + " " + User.data.wHeroStoneRemainingvalue);
 	}
 
 	public static void ShowHeroReward(bool bShow, int nType)

@@ -234,11 +234,14 @@ public class Party
 		User.PartyFriendUnit = m_FriendList[nDataIdx].LeaderUnit;
 	}
 
-	// 탐색 시작 : 월드맵에서 고른 스테이지에 들어간다
+	// 탐색 시작 : 월드맵에서 고른 스테이지(현상 수배는 수배 대상의 스테이지)에 들어간다
 	public static void StartExplore()
 	{
 		CpUI_PartyEx.Show(false);
-		Stage.ProcEnterStage(m_nCurrentStageIndex, 0);
+		if (CpUI_PartyEx.UIState == CpUI_PartyEx.eState.EnterWanted)	// 현상 수배: 고른 수배 대상의 스테이지
+			Stage.SendEnterStage(true);
+		else
+			Stage.ProcEnterStage(m_nCurrentStageIndex, 0);
 	}
 
 	// 판매/추출할 유닛을 고르거나 푼다. 파티 멤버, 대전 파티 멤버, 대표 유닛은 가려져 고를 수 없고, 한번에 10 까지

@@ -163,6 +163,8 @@ public class Stage
 					return true;
 		if (type == eStageType.EndlessDungeon)
 			return EndlessDungeonTbl.GetData(EndlessDungeon.FIRST_FLOOR) != null;
+		if (type == eStageType.HallOfHeroes)
+			return StageTbl.GetData("StageHh00") != null;
 		return type == eStageType.BattleArena ? StageTbl.GetData("StageBa00") != null : false;
 	}
 

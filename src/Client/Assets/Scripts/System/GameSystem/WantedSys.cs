@@ -48,6 +48,7 @@ public class WantedSys
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
 			return;
 		User.data.nGem = recv.nGem;
+		User.data.byWantedCnt = 0;
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();
 		SendWantedInfoReq();
 	}
