@@ -63,6 +63,7 @@ namespace GameServer
 			new LobbyMenuServer(this, Game);
 			new RefreshStoreServer(this, Game);
 			new BookServer(this, Game);
+			new WantedServer(this, Game);
 
 			Game.Start();
 			Chat.Start();
