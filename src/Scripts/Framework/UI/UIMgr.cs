@@ -184,6 +184,23 @@ public class UIMgr
 			AdjustUISize(child.gameObject);
 	}
 
+	// 화면 프리팹(strPath)을 UIClipping 아래에 띄우고 그 컴포넌트를 준다. 프리팹이 없으면 null.
+	public static T OpenScreen<T>(string strPath) where T : Component
+	{
+		Object obj = Resources.Load(strPath);
+		if (obj == null)
+		{
+			CpDebug.Log("리소스 없음 " + strPath);
+			return null;
+		}
+		GameObject go = (GameObject)GameObject.Instantiate(obj);
+		go.transform.parent = UIClipping.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localScale = Vector3.one;
+		AdjustUISize(go);
+		return go.GetComponent<T>();
+	}
+
 	public static void AdjustUISize(GameObject go)
 	{
 		if (go == null)

@@ -25,18 +25,9 @@ public class CpUI_Area_Arena_ScoreUp : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Area_Arena_ScoreUp");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Area_Arena_ScoreUp");
+			m_This = UIMgr.OpenScreen<CpUI_Area_Arena_ScoreUp>("Prefabs/UI/Area_Arena_ScoreUp");
+			if (m_This == null)
 				return;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Area_Arena_ScoreUp>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		Input = m_This.m_Input;
 		m_This.UpdateUI();

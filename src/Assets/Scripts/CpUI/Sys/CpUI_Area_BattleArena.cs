@@ -36,18 +36,9 @@ public class CpUI_Area_BattleArena : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Area_BattleArena");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Area_BattleArena");
+			m_This = UIMgr.OpenScreen<CpUI_Area_BattleArena>("Prefabs/UI/Area_BattleArena");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Area_BattleArena>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		m_CurrentBattleArenaUI = (eBattleArenaUIState)nState;
 		m_This.UpdateUI();

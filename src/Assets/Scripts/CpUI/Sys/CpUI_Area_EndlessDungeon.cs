@@ -25,18 +25,9 @@ public class CpUI_Area_EndlessDungeon : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Area_EndlessDungeon");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Area_EndlessDungeon");
+			m_This = UIMgr.OpenScreen<CpUI_Area_EndlessDungeon>("Prefabs/UI/Area_EndlessDungeon");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Area_EndlessDungeon>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI_This();

@@ -26,18 +26,9 @@ public class CpUI_Battle : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Battle");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Battle");
+			m_This = UIMgr.OpenScreen<CpUI_Battle>("Prefabs/UI/Battle");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Battle>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

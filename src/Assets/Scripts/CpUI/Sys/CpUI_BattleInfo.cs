@@ -37,18 +37,9 @@ public class CpUI_BattleInfo : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/BattleInfo");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/BattleInfo");
+			m_This = UIMgr.OpenScreen<CpUI_BattleInfo>("Prefabs/UI/BattleInfo");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_BattleInfo>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		m_UIState = (eUIState)nState;
 		m_This.UpdateUI();

@@ -22,18 +22,9 @@ public class CpUI_BattleOption : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/BattleOption");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/BattleOption");
+			m_This = UIMgr.OpenScreen<CpUI_BattleOption>("Prefabs/UI/BattleOption");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_BattleOption>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

@@ -27,18 +27,9 @@ public class CpUI_Book : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Book");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Book");
+			m_This = UIMgr.OpenScreen<CpUI_Book>("Prefabs/UI/Book");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Book>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		Book.m_eUIState = (Book.eUIState)nState;

@@ -35,18 +35,9 @@ public class CpUI_HallOfHeroes : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/HallOfHeroes");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/HallOfHeroes");
+			m_This = UIMgr.OpenScreen<CpUI_HallOfHeroes>("Prefabs/UI/HallOfHeroes");
+			if (m_This == null)
 				return;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_HallOfHeroes>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		m_UIState = (eUIState)nState;
 		m_This.UpdateUI();

@@ -23,18 +23,9 @@ public class CpUI_InvenItem : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/InvenItem");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/InvenItem");
+			m_This = UIMgr.OpenScreen<CpUI_InvenItem>("Prefabs/UI/InvenItem");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_InvenItem>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		InvenItem.m_CpUI_InvenItem = m_This;
 		m_This.UpdateUI();

@@ -25,18 +25,9 @@ public class CpUI_ItemMake_Popup : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/ItemMake_Popup");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/ItemMake_Popup");
+			m_This = UIMgr.OpenScreen<CpUI_ItemMake_Popup>("Prefabs/UI/ItemMake_Popup");
+			if (m_This == null)
 				return;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_ItemMake_Popup>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

@@ -23,18 +23,9 @@ public class CpUI_ItemUpgrade : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/ItemUpgrade");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/ItemUpgrade");
+			m_This = UIMgr.OpenScreen<CpUI_ItemUpgrade>("Prefabs/UI/ItemUpgrade");
+			if (m_This == null)
 				return;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_ItemUpgrade>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

@@ -32,18 +32,9 @@ public class CpUI_LobbyEx : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/LobbyEx");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/LobbyEx");
+			m_This = UIMgr.OpenScreen<CpUI_LobbyEx>("Prefabs/UI/LobbyEx");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_LobbyEx>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		CpUI_TrayUserInfo.Show(true);
 		m_This.gameObject.SetActive(true);

@@ -22,18 +22,9 @@ public class CpUI_MedalUpgrade : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/MedalUpgrade");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/MedalUpgrade");
+			m_This = UIMgr.OpenScreen<CpUI_MedalUpgrade>("Prefabs/UI/MedalUpgrade");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_MedalUpgrade>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

@@ -23,18 +23,9 @@ public class CpUI_Reset_Item_Option : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Reset_Item_Option");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Reset_Item_Option");
+			m_This = UIMgr.OpenScreen<CpUI_Reset_Item_Option>("Prefabs/UI/Reset_Item_Option");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Reset_Item_Option>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

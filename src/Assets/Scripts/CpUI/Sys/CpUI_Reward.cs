@@ -23,18 +23,9 @@ public class CpUI_Reward : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Reward");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Reward");
+			m_This = UIMgr.OpenScreen<CpUI_Reward>("Prefabs/UI/Reward");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Reward>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

@@ -23,18 +23,9 @@ public class CpUI_Reward_Quest : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Reward_Quest");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Reward_Quest");
+			m_This = UIMgr.OpenScreen<CpUI_Reward_Quest>("Prefabs/UI/Reward_Quest");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Reward_Quest>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

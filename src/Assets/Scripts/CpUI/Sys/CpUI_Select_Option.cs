@@ -27,18 +27,9 @@ public class CpUI_Select_Option : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/Select_Option");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/Select_Option");
+			m_This = UIMgr.OpenScreen<CpUI_Select_Option>("Prefabs/UI/Select_Option");
+			if (m_This == null)
 				return;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_Select_Option>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 		m_CallFunc = callFunc;
 		m_eType = type;

@@ -35,18 +35,9 @@ public class CpUI_TrayUserInfo : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/TrayUserInfo");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/TrayUserInfo");
+			m_This = UIMgr.OpenScreen<CpUI_TrayUserInfo>("Prefabs/UI/TrayUserInfo");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_TrayUserInfo>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

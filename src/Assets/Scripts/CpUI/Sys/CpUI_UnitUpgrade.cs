@@ -24,18 +24,9 @@ public class CpUI_UnitUpgrade : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/UnitUpgrade");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/UnitUpgrade");
+			m_This = UIMgr.OpenScreen<CpUI_UnitUpgrade>("Prefabs/UI/UnitUpgrade");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_UnitUpgrade>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		m_This.UpdateUI();

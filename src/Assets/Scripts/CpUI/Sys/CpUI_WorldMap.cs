@@ -46,18 +46,9 @@ public class CpUI_WorldMap : MonoBehaviour
 
 		if (m_This == null)
 		{
-			Object obj = Resources.Load("Prefabs/UI/WorldMap");
-			if (obj == null)
-			{
-				CpDebug.Log("리소스 없음 Prefabs/UI/WorldMap");
+			m_This = UIMgr.OpenScreen<CpUI_WorldMap>("Prefabs/UI/WorldMap");
+			if (m_This == null)
 				return null;
-			}
-			GameObject goInstance = (GameObject)GameObject.Instantiate(obj);
-			m_This = goInstance.GetComponent<CpUI_WorldMap>();
-			goInstance.transform.parent = UIMgr.UIClipping.transform;
-			goInstance.transform.localPosition = Vector3.zero;
-			goInstance.transform.localScale = Vector3.one;
-			UIMgr.AdjustUISize(goInstance);
 		}
 
 		// 왕국전: 지역 정보가 아직 없으면 요청 (답이 오면 다시 연다)
