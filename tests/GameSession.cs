@@ -41,13 +41,18 @@ namespace Tests
 
 		// A run whose device is signed in to the publisher account `account` (null: the SDK stand-in's), up to the
 		// login request.
-		protected GameSession(string account)
+		protected GameSession(string account) : this(account, true) { }
+
+		// bToLogin false: the run stops at the patch's download prompt (ToDownload).
+		protected GameSession(string account, bool bToLogin)
 		{
 			UnityEngine.Engine.resourcesFolder = Path.Combine(Root, "src", "Assets", "Resources");	// the server reads the tables too
 			StartServer();
 			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
 				DataFolder = Path.Combine(m_Temp, "data"), Account = account });
-			ToLogin();
+			ToDownload();
+			if (bToLogin)
+				ToLogin();
 		}
 
 		// The login line's address is fixed, so runs on one machine take turns: wait while another run holds it.
@@ -78,6 +83,15 @@ namespace Tests
 			probe.Stop();
 			string prefix = "http://127.0.0.1:" + port + "/";
 			m_Cdn.Prefixes.Add(prefix);
+			StartCdnAgain();
+			return prefix;
+		}
+
+		// The patch server stops (its port refuses) and starts again on the same port.
+		public void StopCdn() { m_Cdn.Stop(); }
+
+		public void StartCdnAgain()
+		{
 			m_Cdn.Start();
 			string root = Path.Combine(Root, "cdn");
 			new Thread(() =>
@@ -98,22 +112,25 @@ namespace Tests
 					ctx.Response.Close();
 				}
 			}) { IsBackground = true }.Start();
-			return prefix;
 		}
 
 		// The screen as the lobby was reached, before what opened on top of it was closed.
 		public string LoginScreen { get; private set; }
 
-		// The title as a user goes through it (ToLogin): skip the notice and the logo, accept the download, touch, pick the
-		// language on a first run; then (ToLobby) wait for the lobby and close what the login opens on top of it: the attendance
-		// calendars (closing one may open the next) and the package offers (closing one shows the next).
-		void ToLogin()
+		// The title as a user goes through it (ToDownload, ToLogin): skip the notice and the logo, accept the download, touch,
+		// pick the language on a first run; then (ToLobby) wait for the lobby and close what the login opens on top of it: the
+		// attendance calendars (closing one may open the next) and the package offers (closing one shows the next).
+		void ToDownload()
 		{
 			WaitFor(s => s.Contains("Skip"), 30);
 			Click("UICamera/Notice(Clone)/Panel/Skip");
 			WaitFor(s => s.Contains("CoporateIdentity"), 30);
 			Click("UICamera/CoporateIdentity(Clone)/Panel/Skip");
 			WaitFor(s => s.Contains("BtnMiddle"), 60);
+		}
+
+		void ToLogin()
+		{
 			Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			WaitFor(s => s.Contains("TouchScreen"), 60);
 			Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");

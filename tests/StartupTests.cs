@@ -19,4 +19,78 @@ namespace Tests
 			Assert.Contains("Gold \"1052300\"", screen);
 		}
 	}
+
+	// A run that stops at the patch's download prompt (the title before the download).
+	public class TitleSession : GameSession
+	{
+		public const string UI = "UICamera/UIClipping/Patch(Clone)/";
+
+		public TitleSession() : base(null, false) { }
+	}
+
+	[CollectionDefinition("PatchRetry")]
+	public class PatchRetryCollection : ICollectionFixture<TitleSession> { }
+
+	[Collection("PatchRetry")]
+	public class PatchRetryTests
+	{
+		readonly TitleSession m_Game;
+
+		public PatchRetryTests(TitleSession game) { m_Game = game; }
+
+		// The patch server stops before the download: the download fails and offers its retry; once the server is back
+		// the retry checks the patch again, offers the download and it completes to "Touch to start".
+		[Fact]
+		public void FailedDownloadRetriesOnceThePatchServerIsBack()
+		{
+			m_Game.StopCdn();
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.WaitFor(s => s.Contains("Retry"), 30);
+			Assert.DoesNotContain("TouchScreen", m_Game.Screen());
+
+			m_Game.StartCdnAgain();
+			m_Game.Click(TitleSession.UI + "PatchOK/Retry");
+			Assert.DoesNotContain("Retry", m_Game.WaitFor(s => s.Contains("BtnMiddle"), 30));
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.WaitFor(s => s.Contains("TouchScreen"), 30);
+		}
+	}
+
+	[CollectionDefinition("Language")]
+	public class LanguageCollection : ICollectionFixture<TitleSession> { }
+
+	[Collection("Language")]
+	public class LanguageTests
+	{
+		const string UI = TitleSession.UI + "Language/";
+		readonly TitleSession m_Game;
+
+		public LanguageTests(TitleSession game) { m_Game = game; }
+
+		// First run's language picker: the current language (the system's, English) opens the list, an entry picks its
+		// language (the picker's texts follow it) and closes the list; the current language opens it again, the pick first.
+		[Fact]
+		public void LanguageListPicksTheEntrysLanguageAndOpensAgain()
+		{
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.WaitFor(s => s.Contains("TouchScreen"), 60);
+			m_Game.Click(TitleSession.UI + "TouchScreen");
+			Assert.Contains("Title \"Language\"", m_Game.WaitFor(s => s.Contains("NowLanguage"), 10));
+
+			m_Game.Click(UI + "NowLanguage");
+			string screen = m_Game.WaitFor(s => s.Contains(" 12 <"), 10);
+			Assert.Contains("1 <Img_language_FR>", screen);
+			Assert.DoesNotContain("Next", screen);
+
+			m_Game.Click(UI + "List/1");
+			screen = m_Game.WaitFor(s => !s.Contains(" 12 <"), 10);
+			Assert.Contains("Title \"Langage\"", screen);
+			Assert.Contains("Label \"Suivant\"", screen);
+			Assert.Contains("NowLanguage <Img_language_FR>", screen);
+
+			m_Game.Player.Wait(0.5f);		// a button takes a second tap after 0.3 s
+			m_Game.Click(UI + "NowLanguage");
+			Assert.Contains(" 0 <Img_language_FR>", m_Game.WaitFor(s => s.Contains(" 12 <"), 10));
+		}
+	}
 }

@@ -328,6 +328,11 @@ public	class	PatchManager :	MonoBehaviour
 
 			yield return StartCoroutine( m_aLoad[i].LoadFromCacheOrDownload(m_bDownload) );
 
+			if	(!m_aLoad[i].m_bLoadComplete)
+			{	//	받지 못함: 다시 받기 (m_goPatchOK → Cmd_ReStartPatch)
+				CpUI_Patch.m_This.m_goPatchOK.SetActive( true );
+				yield break;
+			}
 		}
 
 		CpUI_Patch.Show( true, 4 );
