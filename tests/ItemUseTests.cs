@@ -1,3 +1,4 @@
+using NETWORK.Protocol;
 using Xunit;
 
 namespace Tests
@@ -5,6 +6,8 @@ namespace Tests
 	[Collection("Game")]
 	public class ItemUseTests
 	{
+		const string INVEN = "UICamera/UIClipping/InvenItem(Clone)/";
+		const string UPGRADE = "UICamera/UIClipping/ItemUpgrade(Clone)/";
 		readonly GameSession m_Game;
 
 		public ItemUseTests(GameSession game) { m_Game = game; }
@@ -36,6 +39,81 @@ namespace Tests
 			Assert.True(int.Parse(Label(screen, "Sp")) > nSp);
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			m_Game.WaitFor(s => !s.Contains("Recovered"), 10);
+		}
+
+		// The lobby's inventory opens the item upgrade, whose slots take the items picked in the inventory (the ring, the
+		// necklace as material): the server raises the ring a level for gold (1000 for its grade and level) and takes the
+		// necklace; the inventory, the upgrade and the tray show it.
+		[Fact]
+		public void ItemUpgradeRaisesThePickedItemForGoldAndItsMaterial()
+		{
+			int nGold, nValue;
+			lock (m_Game.Server.Lock)
+			{
+				nGold = m_Game.Server.State.Accounts[0].Gold;
+				nValue = m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value;
+			}
+			OpenUpgradeWithTheRing();
+			m_Game.Click(INVEN + "List/3");
+			m_Game.Click(UPGRADE + "Slot1");
+			Assert.Contains("Label \"Necklace\"", m_Game.WaitFor(s => s.Contains("Select \"\""), 10));
+
+			m_Game.Click(UPGRADE + "BtnUpgrade");
+			string screen = m_Game.WaitFor(s => s.Contains("0 \"Ring +" + (nValue + 1) + "\""), 10);
+			Assert.Contains("Label \"Ring +" + (nValue + 1) + "\"", screen);
+			Assert.DoesNotContain("Necklace", screen);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(nGold - 1000 * (nValue + 1), m_Game.Server.State.Accounts[0].Gold);
+				Assert.Equal(m_Game.Server.State.Accounts[0].Gold.ToString(), Label(screen, "Gold"));
+				Assert.Null(m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 106));
+			}
+			CloseUpgrade();
+		}
+
+		// The upgrade takes a material: with the item alone the server refuses it, the item and the gold stay.
+		[Fact]
+		public void ItemUpgradeWithoutAMaterialIsRefused()
+		{
+			int nGold, nValue, nSent;
+			lock (m_Game.Server.Lock)
+			{
+				nGold = m_Game.Server.State.Accounts[0].Gold;
+				nValue = m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value;
+			}
+			lock (m_Game.Server.Game.Received)
+				nSent = m_Game.Server.Game.Received.FindAll(r => r == (MSGT.USER, USER_MSG.ITEM_UPGRADE_REQ)).Count;
+			OpenUpgradeWithTheRing();
+
+			m_Game.Click(UPGRADE + "BtnUpgrade");
+			m_Game.Player.Wait(1);
+			lock (m_Game.Server.Game.Received)
+				Assert.Equal(nSent + 1, m_Game.Server.Game.Received.FindAll(r => r == (MSGT.USER, USER_MSG.ITEM_UPGRADE_REQ)).Count);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(nGold, m_Game.Server.State.Accounts[0].Gold);
+				Assert.Equal(nValue, m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value);
+			}
+			CloseUpgrade();
+		}
+
+		// The inventory from the lobby, its upgrade, and the first row (the account's ring) picked into the upgrade's slot.
+		void OpenUpgradeWithTheRing()
+		{
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Inven");
+			Assert.Contains("0 \"Ring", m_Game.WaitFor(s => s.Contains("InvenItem"), 10));
+			m_Game.Click(INVEN + "BtnUpgrade");
+			m_Game.WaitFor(s => s.Contains("ItemUpgrade"), 10);
+			m_Game.Click(INVEN + "List/0");
+			m_Game.Click(UPGRADE + "Slot0");
+			m_Game.WaitFor(s => s.Contains("Label \"Ring"), 10);
+		}
+
+		void CloseUpgrade()
+		{
+			m_Game.Click(UPGRADE + "BtnClose");
+			m_Game.Click(INVEN + "BtnClose");
+			m_Game.WaitFor(s => !s.Contains("InvenItem"), 10);
 		}
 	}
 }

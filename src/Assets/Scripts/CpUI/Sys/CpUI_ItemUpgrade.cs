@@ -35,8 +35,7 @@ public class CpUI_ItemUpgrade : MonoBehaviour
 	{
 		for (int i = 0; i < m_aSlotName.Length; ++i)
 		{
-			CItem item = ItemUpgrade.m_aSlot[i];
-			Utility.SetTextWithFont(m_aSlotName[i], item != null && item.IsValid() ? item.m_Tbl.aName[(int)Main.m_eLanguage] : string.Empty);
+			Utility.SetTextWithFont(m_aSlotName[i], InvenItem.GetItemName(ItemUpgrade.m_aSlot[i]));
 		}
 	}
 }

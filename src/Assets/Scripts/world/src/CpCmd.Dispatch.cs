@@ -173,6 +173,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.IU_SetUpgradeItem:	Cmd_IU_SetUpgradeItem();	break;
 		case eCmd.IU_SendUpgradeItem:	Cmd_IU_SendUpgradeItem();	break;
 		case eCmd.IU_InitUI:	Cmd_IU_InitUI();	break;
+		case eCmd.OpenInven_Item:	UIMgr.Show(eUI.Inven_Item, 0);	break;
+		case eCmd.ClickItemSlot:	InvenItem.ProcClickItemSlot(V(0));	break;
 		case eCmd.ClickMsgBox:	Cmd_ClickMsgBox(V(0), component);	break;
 		case eCmd.CloseMsgBox:	Cmd_CloseMsgBox();	break;
 		case eCmd.ClickComingSoonBox:	Cmd_ClickComingSoonBox();	break;

@@ -33,6 +33,33 @@ public class InvenItem
 		SendUsePotion(item, USER_MSG.USE_AP_POTION_REQ);
 	}
 
+	// 인벤토리 칸 nSlot 의 아이템 (빈 칸은 건너뛰고 센다), 없으면 null
+	public static CItem GetSlotItem(int nSlot)
+	{
+		for (int i = 0; i < User.Item.Count; ++i)
+			if (User.Item[i].IsValid() && nSlot-- == 0)
+				return User.Item[i];
+		return null;
+	}
+
+	// 아이템 이름과 강화 단계 (+n)
+	public static string GetItemName(CItem item)
+	{
+		if (item == null || item.IsValid() == false)
+			return string.Empty;
+		string str = item.m_Tbl.aName[(int)Main.m_eLanguage];
+		return item.m_Data.nValue > 0 ? str + " +" + item.m_Data.nValue : str;
+	}
+
+	// 인벤토리 칸 클릭: 그 아이템을 고른다 (아이템 강화 칸을 누르면 거기 들어간다)
+	public static void ProcClickItemSlot(int nSlot)
+	{
+		CItem item = GetSlotItem(nSlot);
+		m_lSelectItem = item != null ? item.m_Data.Serial : 0;
+		if (IsShow())
+			m_CpUI_InvenItem.UpdateUI();
+	}
+
 	public static void ProcClickItemUpgradeItemSlot(int nValue)
 	{
 		m_nUpgradeSlot = nValue;

@@ -17,12 +17,19 @@ public class ItemUpgrade
 		CpUI_ItemUpgrade.Show(bShow);
 	}
 
-	// 슬롯 클릭 : 비우기
+	// 슬롯 클릭 : 인벤토리에서 고른 아이템을 넣기 (다른 슬롯에 있었으면 옮긴다), 고른 것이 없으면 비우기
 	public static void ClickItemSlot(eIUSlot slot)
 	{
 		if ((int)slot < 0 || (int)slot >= m_aSlot.Length)
 			return;
-		m_aSlot[(int)slot] = null;
+		CItem item = User.GetItem(InvenItem.m_lSelectItem);
+		for (int i = 0; i < m_aSlot.Length; ++i)
+			if (m_aSlot[i] == item)
+				m_aSlot[i] = null;
+		m_aSlot[(int)slot] = item;
+		InvenItem.m_lSelectItem = 0;
+		if (InvenItem.IsShow())
+			InvenItem.m_CpUI_InvenItem.UpdateUI();
 		CpUI_ItemUpgrade.Show(true);
 	}
 
@@ -56,5 +63,7 @@ public class ItemUpgrade
 		User.data.nMoney = recv.nMoney;
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();
 		CpUI_ItemUpgrade.Show(true);
+		if (InvenItem.IsShow())
+			InvenItem.m_CpUI_InvenItem.UpdateUI();
 	}
 }
