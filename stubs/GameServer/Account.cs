@@ -67,6 +67,7 @@ namespace GameServer
 		public List<string> Receipts = new List<string>();	// the real-money receipts granted
 		public ArenaInfo Arena = new ArenaInfo();	// the battle arena
 		public bool EndlessRun;						// a run in the endless dungeon goes on
+		public bool EndlessRewardTaken;				// the endless dungeon's reward taken
 		public List<KingdomWarArea> KingdomWarAreas = new List<KingdomWarArea>();	// the kingdom war's 7 areas as this player sees them
 		public bool KingdomWarRewarded;				// the kingdom war reward taken
 		public long RaidRewardDay;					// the Unix day the raid reward was last taken

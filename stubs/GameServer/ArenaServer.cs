@@ -59,7 +59,7 @@ namespace GameServer
 		}
 
 		// A rival's leader: the first unit of its first party, or null.
-		static Unit Leader(ArenaRival r)
+		internal static Unit Leader(ArenaRival r)
 		{
 			return r.Parties.Count > 0 && r.Parties[0].Count > 0 ? r.Parties[0][0] : null;
 		}
@@ -108,7 +108,7 @@ namespace GameServer
 			res.ArenaData.byArenaClass = a.Arena.Class;
 			res.ArenaData.nRanking = a.Arena.Rank;
 			res.ArenaData.nMaxRanking = a.Arena.MaxRank;
-			res.ArenaData.nOldRanking = a.Arena.Rank;
+			res.ArenaData.nOldRanking = a.Arena.OldRank > 0 ? a.Arena.OldRank : a.Arena.Rank;
 			res.ArenaData.nTodayBattlecnt = a.Arena.TodayCnt;
 			res.ArenaData.nSeasonOldRanking = a.Arena.SeasonRank;
 			res.ArenaData.bySeasonRewardState = (byte)(a.Arena.SeasonRank > 0 && !a.Arena.SeasonGiftTaken ? 1 : 0);
@@ -437,6 +437,7 @@ namespace GameServer
 	{
 		public int Rank;
 		public int MaxRank;
+		public int OldRank;							// my rank at the last daily settlement, or 0 (the rank now)
 		public byte Class;							// eBA_Class
 		public int Remain = ArenaServer.TRIES;		// tries left today
 		public int TodayCnt;

@@ -1,6 +1,7 @@
 // Stand-in for the game server's friend and visit requests (not the real server): records a friend request on both
 // accounts (refusing a name nobody has or a friend already listed), accepts, rejects and deletes on both lists, finds a
-// player by name, sends hero coin to a friend once a day and shows another player's profile.
+// player by name, sends hero coin to a friend once a day and shows another player's profile (an account's or an arena
+// player's).
 using System;
 using NETWORK.Protocol;
 
@@ -61,14 +62,17 @@ namespace GameServer
 			VISIT_USER_REQ_C_TO_S req = Packet.Parse<VISIT_USER_REQ_C_TO_S>(body);
 			VISIT_USER_RES_S_TO_C res = Packet.New<VISIT_USER_RES_S_TO_C>();
 			Account to = m_Host.State.FindByName(req.szUserName);
-			if (to == null)
+			ArenaRival rival = m_Host.State.ArenaRivals.Find(r => r.Name == req.szUserName);	// a player of the arena
+			if (to == null && rival == null)
 				res.nResult = (int)NET_RESULT.RES_FAILED;
 			else
 			{
-				Unit leader = Leader(to);
+				Unit leader = to != null ? Leader(to) : ArenaServer.Leader(rival) ?? new Unit();
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
-				res.szName = to.Name;
-				res.byLevel = to.Level;
+				res.szName = to != null ? to.Name : rival.Name;
+				res.byLevel = to != null ? to.Level : (byte)rival.Level;
+				if (to == null)
+					res.szComment = rival.Comment;
 				res.leaderUnitData.wIdx = leader.Idx;
 				res.leaderUnitData.byLevel = leader.Level;
 			}

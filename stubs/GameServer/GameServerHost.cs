@@ -64,6 +64,7 @@ namespace GameServer
 			new RefreshStoreServer(this, Game);
 			new BookServer(this, Game);
 			new WantedServer(this, Game);
+			new EndlessServer(this, Game);
 
 			Game.Start();
 			Chat.Start();

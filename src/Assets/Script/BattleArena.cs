@@ -152,14 +152,15 @@ public class BattleArena
 
     public static void SendBattleArenaVisitUserReq(int nIdx)
     {
-        if (m_CpUI_Area_BattleArena == null)
+        if (CpUI_BattleArena_Rank.m_This == null)
             return;
-        if (nIdx < 0 || nIdx >= m_CpUI_Area_BattleArena.m_aItem_BattleArena.Length)
+        if (nIdx < 0 || nIdx >= CpUI_BattleArena_Rank.m_This.m_cpRankInfo.Length)
             return;
 
         VISIT_USER_REQ_C_TO_S send = new VISIT_USER_REQ_C_TO_S(true);
 
-        int nDataIdx = m_CpUI_Area_BattleArena.m_CpUIList_BattleArena.GetDataIdx(nIdx);
+        int nDataIdx = CpUI_BattleArena_Rank.GetDataIdx(nIdx);
+        send.szUserName = m_aRankData[nDataIdx].szUserName;
         switch (CpUI_Area_BattleArena.m_CurrentBattleArenaUI)
         {
             case CpUI_Area_BattleArena.eBattleArenaUIState.Carnavan:

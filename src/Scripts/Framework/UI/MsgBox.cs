@@ -76,6 +76,12 @@ public class MsgBox : MonoBehaviour
 		return false;
 	}
 
+	// 전장 보상 상자의 메시지는 보상의 코드: 그 코드가 가리키는 문자열을 보인다
+	static bool IsArenaReward(eMsgBoxType type)
+	{
+		return type == eMsgBoxType.BattleArenaFirstReward || type == eMsgBoxType.BattleArenaCalssUpReward || type == eMsgBoxType.BattleArenaSeasonReward;
+	}
+
 	static string Text(string str, string strDefault)
 	{
 		return (str == null || str == "default") ? strDefault : str;
@@ -114,7 +120,7 @@ public class MsgBox : MonoBehaviour
 		m_This.m_eCmdRight = cmdRight;
 
 		Utility.SetTextWithFont(m_This.m_ulTitle, Text(strTitle, string.Empty));
-		Utility.SetTextWithFont(m_This.m_ulMsg, strMsg);
+		Utility.SetTextWithFont(m_This.m_ulMsg, IsArenaReward(type) ? KW.Get(strMsg) : strMsg);
 
 		bool bOne = IsOneButton(type);
 		m_This.m_goBtnLeft.SetActive(!bOne);

@@ -55,7 +55,11 @@ public class EndlessDungeon
 	public static void RecvReceiveEndlessDungeonRewardRes(ref RECEIVE_ENDLESS_DUNGEON_REWARD_RES_S_TO_C recv)
 	{
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+		{
+			if (recv.nResult == (int)NET_RESULT.RES_ALREADY_RECEIVED_REWARD)
+				MsgBox.Open(eMsgBoxType.OneButton, KW.Get("STR_MSG_NOMOREGIFT00"));
 			return;
+		}
 		User.data.nMoney = recv.nMoney;
 		User.data.nGem = recv.nGem;
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();
