@@ -89,8 +89,9 @@ namespace Tests
 		}
 
 		// A challenge from the preview spends a try and starts the arena battle: both parties' units, each with its head
-		// info (HP gauge), and the VS banner that closes by itself; the battle's lobby button goes back. With the last try
-		// spent, a second challenge shows its message and no battle starts.
+		// info (HP gauge), and the VS banner, where the opponent's name shows that player's profile, that closes by itself;
+		// the battle's lobby button goes back. With the last try spent, a second challenge shows its message and no battle
+		// starts.
 		[Fact]
 		public void ChallengeStartsTheBattleAndASecondWithNoTriesLeftIsRefused()
 		{
@@ -104,7 +105,10 @@ namespace Tests
 			{
 				Challenge();
 				string screen = m_Game.WaitFor(s => s.Contains("BattleArenaUserInfo"), 20);
-				Assert.Contains("m_EnemyName \"" + BattleArena.m_Enemy.strName + "\"", screen);
+				Assert.Contains("Name \"" + BattleArena.m_Enemy.strName + "\"", screen);
+				m_Game.Click("UICamera/UIClipping/BattleArenaUserInfo/EnemyInfo/Name");
+				m_Game.WaitFor(s => s.Contains("Title \"" + BattleArena.m_Enemy.strName + "\""), 10);
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 				screen = m_Game.WaitFor(s => !s.Contains("BattleArenaUserInfo"), 10);
 				Assert.Equal(UnitMgr.m_lUnit.Count, screen.Split("HeadInfo_Default").Length - 1);
 				Assert.Contains("<Gauge_Battle_HP>", screen);
@@ -126,6 +130,75 @@ namespace Tests
 				lock (m_Game.Server.Lock)
 					m_Game.Server.State.Accounts[0].Arena.Remain = remain;
 			}
+		}
+
+		// A rank in a better class than the account's promotes it on opening the arena: the Before effect plays and goes,
+		// the After shows the new class; a tap on it clears it and opens the class-up reward box (the rank of the last
+		// settlement was in a worse class).
+		[Fact]
+		public void PromotionEffectTapOpensTheClassUpRewardBox()
+		{
+			int rank, maxRank;
+			lock (m_Game.Server.Lock)
+			{
+				ArenaInfo arena = m_Game.Server.State.Accounts[0].Arena;
+				rank = arena.Rank;
+				maxRank = arena.MaxRank;
+				arena.Rank = arena.MaxRank = 1300;	// Silver 1
+			}
+			try
+			{
+				OpenArena();
+				string screen = m_Game.WaitFor(s => s.Contains("UI_BattleInfo_RankUp_After") && !s.Contains("UI_BattleInfo_RankUp_Before"), 10);
+				Assert.Contains("m_ulDesc \"" + string.Format(KW.Get("STR_PROMOTION_02"), "Silver 1") + "\"", screen);
+				m_Game.Click("UICamera/UINormal/UI_BattleInfo_RankUp_After");
+				screen = m_Game.WaitFor(s => s.Contains("MsgBox"), 10);
+				Assert.DoesNotContain("UI_BattleInfo_RankUp", screen);
+				Assert.Equal(eMsgBoxType.BattleArenaCalssUpReward, MsgBox.m_This.m_eType);
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+				BackToLobby();
+			}
+			finally
+			{
+				lock (m_Game.Server.Lock)
+				{
+					m_Game.Server.State.Accounts[0].Arena.Rank = rank;
+					m_Game.Server.State.Accounts[0].Arena.MaxRank = maxRank;
+				}
+			}
+		}
+
+		// The season reward box shows the text its reward code names (or the settlement's message, 00:00 to 02:00).
+		[Fact]
+		public void SeasonRewardBoxShowsItsText()
+		{
+			int season;
+			lock (m_Game.Server.Lock)
+				season = m_Game.Server.State.Accounts[0].Arena.SeasonRank;
+			OpenArena();
+			m_Game.Click(ARENA + "/BtnSeasonGift");
+			string text = BattleArena.CheckCalculateTime() ? KW.Get("STR_CHECK000") : KW.Get(BArenaGiftTbl.GetDataByRank(season - 1).strSeasonRewardCode);
+			m_Game.WaitFor(s => s.Contains("Msg \"" + text + "\""), 10);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			BackToLobby();
+		}
+
+		// A ranking row's visit shows that player's profile: name, level and comment.
+		[Fact]
+		public void RankingRowVisitShowsThatPlayersProfile()
+		{
+			ArenaRival first;
+			lock (m_Game.Server.Lock)
+				first = m_Game.Server.State.ArenaRivals.Find(r => r.Rank == 1);
+			OpenArena();
+			m_Game.Click(ARENA + "/BtnRank");
+			m_Game.WaitFor(s => s.Contains("m_ulName \"" + first.Name + "\""), 10);
+			m_Game.Click("UICamera/UIClipping/BattleArena_Ranking/RankWin/List/0/BtnVisit");
+			string screen = m_Game.WaitFor(s => s.Contains("Title \"" + first.Name + "\""), 10);
+			Assert.Contains("Msg \"LV." + first.Level + "\\n" + first.Comment, screen);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.Click("UICamera/UIClipping/BattleArena_Ranking/BtnClose");
+			BackToLobby();
 		}
 
 		// Opens the arena and challenges the first opponent from the preview.

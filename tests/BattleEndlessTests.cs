@@ -39,5 +39,30 @@ namespace Tests
 			lock (m_Game.Server.Lock)
 				Assert.False(m_Game.Server.State.Accounts[0].EndlessRun);
 		}
+
+		// The dungeon's reward from its info screen: the server grants it once (the tray shows the gems); a second take
+		// shows its message and grants nothing.
+		[Fact]
+		public void RewardTakenTwiceIsRefused()
+		{
+			int gems;
+			lock (m_Game.Server.Lock)
+			{
+				m_Game.Server.State.Accounts[0].EndlessRewardTaken = false;
+				gems = m_Game.Server.State.Accounts[0].Gems;
+			}
+			m_Game.Click(CLIP + "LobbyEx(Clone)/Menu/EndlessDungeon");
+			m_Game.WaitFor(s => s.Contains("Area_EndlessDungeon"), 10);
+			m_Game.Click(CLIP + "Area_EndlessDungeon(Clone)/BtnReward");
+			m_Game.WaitFor(s => s.Contains("Gem \"" + (gems + EndlessServer.REWARD_GEMS) + "\""), 10);
+			m_Game.Player.Wait(0.5f);	// a button ignores a second tap within 0.3 s (CpCmd.m_fProcCmdDelayTime)
+			m_Game.Click(CLIP + "Area_EndlessDungeon(Clone)/BtnReward");
+			m_Game.WaitFor(s => s.Contains("Msg \"" + KW.Get("STR_MSG_NOMOREGIFT00") + "\""), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(gems + EndlessServer.REWARD_GEMS, m_Game.Server.State.Accounts[0].Gems);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.Click(CLIP + "Area_EndlessDungeon(Clone)/BtnBack");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Area_EndlessDungeon"), 20);
+		}
 	}
 }
