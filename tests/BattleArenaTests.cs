@@ -133,8 +133,8 @@ namespace Tests
 		}
 
 		// A rank in a better class than the account's promotes it on opening the arena: the Before effect plays and goes,
-		// the After shows the new class; a tap on it clears it and opens the class-up reward box (the rank of the last
-		// settlement was in a worse class).
+		// the After shows the new class; a tap on it clears it and opens the class-up reward box with the class's name (the
+		// rank of the last settlement was in a worse class).
 		[Fact]
 		public void PromotionEffectTapOpensTheClassUpRewardBox()
 		{
@@ -152,7 +152,7 @@ namespace Tests
 				string screen = m_Game.WaitFor(s => s.Contains("UI_BattleInfo_RankUp_After") && !s.Contains("UI_BattleInfo_RankUp_Before"), 10);
 				Assert.Contains("m_ulDesc \"" + string.Format(KW.Get("STR_PROMOTION_02"), "Silver 1") + "\"", screen);
 				m_Game.Click("UICamera/UINormal/UI_BattleInfo_RankUp_After");
-				screen = m_Game.WaitFor(s => s.Contains("MsgBox"), 10);
+				screen = m_Game.WaitFor(s => s.Contains("Msg \"Silver 1\""), 10);
 				Assert.DoesNotContain("UI_BattleInfo_RankUp", screen);
 				Assert.Equal(eMsgBoxType.BattleArenaCalssUpReward, MsgBox.m_This.m_eType);
 				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");

@@ -82,6 +82,19 @@ public class MsgBox : MonoBehaviour
 		return type == eMsgBoxType.BattleArenaFirstReward || type == eMsgBoxType.BattleArenaCalssUpReward || type == eMsgBoxType.BattleArenaSeasonReward;
 	}
 
+	// 시즌 보상의 코드는 문자열 표의 키, 계급 보상의 코드는 그 계급 (BArena 표의 Code) 이다
+	static string ArenaRewardText(eMsgBoxType type, string strCode)
+	{
+		if (type == eMsgBoxType.BattleArenaSeasonReward)
+			return KW.Get(strCode);
+		for (int i = 0; i < BArenaTbl.GetCount(); ++i)
+		{
+			if (BArenaTbl.GetData(i).Code == strCode)
+				return BArenaTbl.GetData(i).Name[(int)Main.m_eLanguage];
+		}
+		return strCode;
+	}
+
 	static string Text(string str, string strDefault)
 	{
 		return (str == null || str == "default") ? strDefault : str;
@@ -120,7 +133,7 @@ public class MsgBox : MonoBehaviour
 		m_This.m_eCmdRight = cmdRight;
 
 		Utility.SetTextWithFont(m_This.m_ulTitle, Text(strTitle, string.Empty));
-		Utility.SetTextWithFont(m_This.m_ulMsg, IsArenaReward(type) ? KW.Get(strMsg) : strMsg);
+		Utility.SetTextWithFont(m_This.m_ulMsg, IsArenaReward(type) ? ArenaRewardText(type, strMsg) : strMsg);
 
 		bool bOne = IsOneButton(type);
 		m_This.m_goBtnLeft.SetActive(!bOne);
