@@ -65,6 +65,7 @@ namespace GameServer
 			new BookServer(this, Game);
 			new WantedServer(this, Game);
 			new ItemUpgradeServer(this, Game);
+			new EndlessServer(this, Game);
 
 			Game.Start();
 			Chat.Start();
