@@ -226,6 +226,8 @@ public enum eItemType
 
 	GiftTicket,
 
+	Material,		// 재료 (각성석: EvolutionData 의 아이템)
+
 	CNT
 }
 

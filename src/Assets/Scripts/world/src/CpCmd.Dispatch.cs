@@ -46,6 +46,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.PT_EditParty:	Party.EditParty();	break;
 		case eCmd.PT_CancleEditParty:	Party.CancelEditParty();	break;
 		case eCmd.PT_ClickUnitSlot:	Party.ClickUnitSlot(V(0));	break;
+		case eCmd.PT_SelectTab:	Party.SelectTab(V(0));	break;
 		case eCmd.PT_ApplyEditParty:	Party.SendEditParty();	break;
 		case eCmd.IS_ClickSortBtn:	Party.SortUnit(V(0));	break;
 		case eCmd.PT_StartSellUnit:	Party.StartSelectUnit(CpUI_PartyEx.eState.SellHero);	break;

@@ -85,6 +85,32 @@ public class Party
 		m_nCurSelFriendIdx = -1;
 		User.PartyFriendID = string.Empty;
 		User.PartyFriendUnit.Init();
+		for (int i = 0; i < m_TempParty.CurParty.Length; ++i)
+			m_TempParty.CurParty[i].bFriend = false;
+	}
+
+	// 친구가 들어갈 자리 : 친구가 있는 자리, 없으면 첫 빈 유닛 자리 (-1 : 파티가 가득)
+	static int FindFriendSlot()
+	{
+		CPartyInfo.CParty party = m_TempParty.CurParty;
+		for (int i = 0; i < (int)eSlot.UnitCnt; ++i)
+			if (party[i].bFriend)
+				return i;
+		for (int i = 0; i < (int)eSlot.UnitCnt; ++i)
+			if (party[i].serial == 0)
+				return i;
+		return -1;
+	}
+
+	// 전투에 함께 가는 친구 : 파티 화면에서 친구 자리에 든 친구의 대표 유닛 (없으면 null)
+	public static CUnitInfo GetPartyFriend()
+	{
+		if (m_TempParty.m_eParty != m_eParty || User.PartyFriendUnit.IsValid() == false)
+			return null;
+		for (int i = 0; i < m_TempParty.CurParty.Length; ++i)
+			if (m_TempParty.CurParty[i].bFriend)
+				return User.PartyFriendUnit;
+		return null;
 	}
 
 	public static bool CheckInvenForStageMaxReward(CStageData tbl)
@@ -120,6 +146,15 @@ public class Party
 	{
 		m_TempParty.Copy(User.aParty[(int)m_eParty]);
 		CpUI_PartyEx.Show(true, CpUI_PartyEx.eState.HeroManagement);
+	}
+
+	// 영웅 / 펫 탭 : 유닛 목록을 영웅이나 펫으로 (Value 는 eListState)
+	public static void SelectTab(int nTab)
+	{
+		if (IsShow() == false || nTab < 0 || nTab >= (int)CpUI_PartyEx.eListState.CNT)
+			return;
+		CpUI_PartyEx.ListState = (CpUI_PartyEx.eListState)nTab;
+		m_CpUI_Party.UpdateUI();
 	}
 
 	// 유닛 목록의 탭 : 판매/추출중이면 고르거나 풀고, 편집중이면 편집중인 파티의 빈 자리에 넣는다
@@ -217,13 +252,15 @@ public class Party
 			CpUI_PartyEx.Show(true, CpUI_PartyEx.eState.HeroManagement);
 	}
 
-	// 함께 탐색할 친구 : 친구 목록의 탭으로 고른다 (고른 친구를 다시 누르면 푼다)
+	// 함께 탐색할 친구 : 친구 목록의 탭으로 고른다 (고른 친구를 다시 누르면 푼다).
+	// 친구는 파티의 빈 자리에 들어가 보이고, 전투력에 더해지고, 전투에 함께 간다
 	public static void SelectFriend(int nListIdx)
 	{
 		if (IsShow() == false)
 			return;
 		int nDataIdx = m_CpUI_Party.m_CpUIList_Friend.GetDataIdx(nListIdx);
-		if (nDataIdx < 0 || nDataIdx >= m_FriendList.Count || nDataIdx == m_nCurSelFriendIdx || m_CpUI_Party.SelectFriend(nListIdx) == false)
+		int nSlot = FindFriendSlot();
+		if (nDataIdx < 0 || nDataIdx >= m_FriendList.Count || nDataIdx == m_nCurSelFriendIdx || nSlot < 0 || m_CpUI_Party.SelectFriend(nListIdx) == false)
 		{
 			InitPartyFriend();
 			m_CpUI_Party.SelectFriend(-1);
@@ -231,7 +268,10 @@ public class Party
 		}
 		m_nCurSelFriendIdx = nDataIdx;
 		User.PartyFriendID = m_FriendList[nDataIdx].data.szFriendName;
-		User.PartyFriendUnit = m_FriendList[nDataIdx].LeaderUnit;
+		User.PartyFriendUnit.Copy(m_FriendList[nDataIdx].LeaderUnit);
+		m_TempParty.CurParty[nSlot].bFriend = true;
+		m_CpUI_Party.m_fCurSelectFriendPower = CUnit.Calc_Power(User.PartyFriendUnit);
+		m_CpUI_Party.UpdateUI();
 	}
 
 	// 탐색 시작 : 월드맵에서 고른 스테이지(현상 수배는 수배 대상의 스테이지)에 들어간다

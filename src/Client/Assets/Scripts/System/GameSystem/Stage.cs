@@ -92,11 +92,12 @@ public class Stage
 				m_ActorCamera.root = goCam.transform;
 				break;
 			case 1:
-				{	// 아군 (대전 : 대전 파티)
-					CPartyInfo party = User.aParty[(int)(m_Stage.tbl.StageType == eStageType.BattleArena ? eParty.BattleArena : Party.m_eParty)];
-					for (int i = 0; i < party.CurParty.Length; ++i)
+				{	// 아군 (대전 : 대전 파티), 그리고 함께 탐색하는 친구 (대전은 없음)
+					bool bArena = m_Stage.tbl.StageType == eStageType.BattleArena;
+					CPartyInfo party = User.aParty[(int)(bArena ? eParty.BattleArena : Party.m_eParty)];
+					for (int i = 0; i <= party.CurParty.Length; ++i)
 					{
-						CUnitInfo info = party.CurParty[i].unit;
+						CUnitInfo info = i < party.CurParty.Length ? party.CurParty[i].unit : bArena ? null : Party.GetPartyFriend();
 						if (info == null || info.IsValid() == false)
 							continue;
 						CUnit unit = UnitMgr.CreateUnit(info, eUnitType.Ally);
