@@ -89,6 +89,68 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
 		}
 
+		// Hero management's Pet tab lists the account's pets with their count against the pet slots; the Hero tab the
+		// heroes again.
+		[Fact]
+		public void PetTabListsThePets()
+		{
+			Account a = m_Game.Server.State.Accounts[0];
+			int nPets, nUnits, nLevel;
+			lock (m_Game.Server.Lock)
+			{
+				nPets = a.Pets.Count;
+				nUnits = a.Units.Count;
+				nLevel = a.Pets[0].Level;
+			}
+
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Tabs/Pet");
+			string screen = m_Game.WaitFor(s => s.Contains("m_lbUnitSlotCnt \"" + nPets + " / " + a.PetSlots + "\""), 10);
+			Assert.Contains("m_Lv \"Lv." + nLevel + "\"", screen.Substring(screen.IndexOf("m_CpUIList_Unit")));
+			m_Game.Click(UI + "Tabs/Hero");
+			m_Game.WaitFor(s => s.Contains("m_lbUnitSlotCnt \"" + nUnits + " / " + a.UnitSlots + "\""), 10);
+
+			m_Game.Player.Wait(0.3f);		// Back's guard against a second tap (the last test's)
+			m_Game.Click(UI + "Buttons/ToLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		// On a stage's party screen (the account's normal party) a picked friend's leader takes the friend slot with the
+		// friend mark, its power adds to the party's, and it goes into the battle beside the members.
+		[Fact]
+		public void PickedFriendJoinsThePartyItsPowerAndTheBattle()
+		{
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/World");
+			m_Game.WaitFor(s => s.Contains("Area0 \"Area00000\""), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/World/Area0");
+			m_Game.WaitFor(s => s.Contains("AreaName \"Area00000\""), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/Stage0");
+			m_Game.WaitFor(s => s.Contains("Name \"Stage1000"), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/StageInfo/Explore");
+			string before = m_Game.WaitFor(s => s.Contains("SelectFriendStart"), 10);
+			int nMembers = Members(before);
+			Assert.True(nMembers > 0, before);
+
+			m_Game.Click(UI + "m_CpUIList_Friend/0/Select");
+			string after = m_Game.WaitFor(s => Members(s) == nMembers + 1, 10);
+			string friend = after.Substring(after.IndexOf("m_CpUIList_Friend"));
+			Assert.Contains("m_FriendMark", after.Substring(after.IndexOf("Slot5"), after.IndexOf("Presets") - after.IndexOf("Slot5")));
+			Assert.Equal(Power(before, "\n      m_ulPower") + Power(friend, "m_ulPower"), Power(after, "\n      m_ulPower"), 1);
+
+			m_Game.Click(UI + "Buttons/SelectFriendStart");
+			m_Game.WaitFor(s => s.Contains("m_ulAlly \"" + (nMembers + 1) + "\""), 20);
+			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+		}
+
+		// The number of the first power label (the party's "[ffba00]449.9", a friend's "274") the pattern finds.
+		static double Power(string screen, string strLabel)
+		{
+			Match m = Regex.Match(screen, Regex.Escape(strLabel) + " \"(\\[[0-9a-f]{6}\\])?([0-9.]+)\"");
+			return double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		// Hero management from the lobby, editing the party preset, and three units of the list tapped into it.
 		void EditWithThreeUnits(int nPreset = 0)
 		{

@@ -89,14 +89,11 @@ public class Party
 			m_TempParty.CurParty[i].bFriend = false;
 	}
 
-	// 친구가 들어갈 자리 : 친구가 있는 자리, 없으면 첫 빈 유닛 자리 (-1 : 파티가 가득)
+	// 친구가 들어갈 자리 : 친구 / 펫 자리 (5) 가 비었으면 거기, 아니면 빈 유닛 자리 (-1 : 자리가 없다)
 	static int FindFriendSlot()
 	{
 		CPartyInfo.CParty party = m_TempParty.CurParty;
-		for (int i = 0; i < (int)eSlot.UnitCnt; ++i)
-			if (party[i].bFriend)
-				return i;
-		for (int i = 0; i < (int)eSlot.UnitCnt; ++i)
+		for (int i = (int)eSlot.UnitCnt; i >= 0; --i)
 			if (party[i].serial == 0)
 				return i;
 		return -1;
@@ -266,6 +263,7 @@ public class Party
 			m_CpUI_Party.SelectFriend(-1);
 			return;
 		}
+		InitPartyFriend();
 		m_nCurSelFriendIdx = nDataIdx;
 		User.PartyFriendID = m_FriendList[nDataIdx].data.szFriendName;
 		User.PartyFriendUnit.Copy(m_FriendList[nDataIdx].LeaderUnit);
