@@ -121,14 +121,7 @@ namespace Tests
 		[Fact]
 		public void PickedFriendJoinsThePartyItsPowerAndTheBattle()
 		{
-			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/World");
-			m_Game.WaitFor(s => s.Contains("Area0 \"Area00000\""), 10);
-			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/World/Area0");
-			m_Game.WaitFor(s => s.Contains("AreaName \"Area00000\""), 10);
-			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/Stage0");
-			m_Game.WaitFor(s => s.Contains("Name \"Stage1000"), 10);
-			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/StageInfo/Explore");
-			string before = m_Game.WaitFor(s => s.Contains("SelectFriendStart"), 10);
+			string before = ToStageParty();
 			int nMembers = Members(before);
 			Assert.True(nMembers > 0, before);
 
@@ -142,6 +135,37 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("m_ulAlly \"" + (nMembers + 1) + "\""), 20);
 			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
 			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+		}
+
+		// A second tap on the picked friend takes it out of the slot, the party's power and the battle.
+		[Fact]
+		public void SecondTapOnThePickedFriendTakesItOut()
+		{
+			string before = ToStageParty();
+			m_Game.Click(UI + "m_CpUIList_Friend/0/Select");
+			m_Game.WaitFor(s => Members(s) == Members(before) + 1, 10);
+			m_Game.Player.Wait(0.3f);		// the friend row's guard against a second tap
+			m_Game.Click(UI + "m_CpUIList_Friend/0/Select");
+			string after = m_Game.WaitFor(s => Members(s) == Members(before), 10);
+			Assert.Equal(Power(before, "\n      m_ulPower"), Power(after, "\n      m_ulPower"), 1);
+
+			m_Game.Click(UI + "Buttons/SelectFriendStart");
+			m_Game.WaitFor(s => s.Contains("m_ulAlly \"" + Members(before) + "\""), 20);
+			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+		}
+
+		// A stage's party screen: the world map from the lobby, the first area, its first stage's explore.
+		string ToStageParty()
+		{
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/World");
+			m_Game.WaitFor(s => s.Contains("Area0 \"Area00000\""), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/World/Area0");
+			m_Game.WaitFor(s => s.Contains("AreaName \"Area00000\""), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/Stage0");
+			m_Game.WaitFor(s => s.Contains("Name \"Stage1000"), 10);
+			m_Game.Click("UICamera/UIClipping/WorldMap(Clone)/Area/StageInfo/Explore");
+			return m_Game.WaitFor(s => s.Contains("SelectFriendStart"), 10);
 		}
 
 		// The number of the first power label (the party's "[ffba00]449.9", a friend's "274") the pattern finds.
