@@ -1,3 +1,4 @@
+using System;
 using GameServer;
 using Xunit;
 
@@ -16,33 +17,12 @@ namespace Tests
 		[Fact]
 		public void EvolutionThroughTheScreenReplacesTheBaseUnitWithTheTableResult()
 		{
-			Account a = m_Game.Server.State.Accounts[0];
-			Unit unit;
-			Item essence;
-			int nGold, nEssence;
-			lock (m_Game.Server.Lock)
-			{
-				unit = a.Units.Find(u => u.Idx == 1 && u.Level == 20);
-				essence = a.Essences.Find(e => e.Idx == 10);
-				nGold = a.Gold;
-				nEssence = essence.Count;
-			}
-
-			Evolve("Evolution", "Knight01");
-			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return unit.Idx == 2; }, 10);
-			lock (m_Game.Server.Lock)
-			{
-				Assert.Equal(nGold - 5000, a.Gold);					// EvoKnight00: 5000 gold and 5 IEssence00
-				Assert.Equal(nEssence - 5, essence.Count);
-			}
+			// EvoKnight00: 5000 gold and 5 IEssence00
+			string baseUnit = EvolveOnServer("Evolution", u => u.Idx == 1 && u.Level == 20, a => a.Essences.Find(e => e.Idx == 10), 2, "Knight01", 5000, 5);
 
 			// back from the result: the evolved unit is the base unit, with the result's name, grade and stats
-			m_Game.Click(UI + "UnitEvolution/ResultPanel");
-			string baseUnit = BaseUnit(m_Game.WaitFor(s => BaseUnit(s).Contains("Knight01"), 10));
 			Assert.Contains("Grade \"Magic\"", baseUnit);
 			Assert.Contains("Stat \"ATK 121 DEF 87 HP 1210\"", baseUnit);
-			m_Game.Click(UI + "UnitEvolution/Close");
-			m_Game.WaitFor(s => !s.Contains("UnitEvolution"), 10);
 		}
 
 		// Awakening from the lobby: the level 70 Legend with an awaken code, picked on the Awaken tab, becomes the
@@ -50,29 +30,8 @@ namespace Tests
 		[Fact]
 		public void AwakeningThroughTheScreenTurnsTheLegendIntoTheTableResult()
 		{
-			Account a = m_Game.Server.State.Accounts[0];
-			Unit unit;
-			Item stone;
-			int nGold, nStone;
-			lock (m_Game.Server.Lock)
-			{
-				unit = a.Units.Find(u => u.Idx == 7);
-				stone = a.Items.Find(i => i.Idx == 60);
-				nGold = a.Gold;
-				nStone = stone.Count;
-			}
-
-			Evolve("Awaken", "Knight06");
-			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return unit.Idx == 8; }, 10);
-			lock (m_Game.Server.Lock)
-			{
-				Assert.Equal(nGold - 20000, a.Gold);				// EvoAsKnight05: 20000 gold and 2 IAwaken00
-				Assert.Equal(nStone - 2, stone.Count);
-			}
-			m_Game.Click(UI + "UnitEvolution/ResultPanel");
-			m_Game.WaitFor(s => BaseUnit(s).Contains("Name \"Knight06\""), 10);
-			m_Game.Click(UI + "UnitEvolution/Close");
-			m_Game.WaitFor(s => !s.Contains("UnitEvolution"), 10);
+			// EvoAsKnight05: 20000 gold and 2 IAwaken00
+			EvolveOnServer("Awaken", u => u.Idx == 7, a => a.Items.Find(i => i.Idx == 60), 8, "Knight06", 20000, 2);
 		}
 
 		// Hero change from the lobby: the level 70 Legend with a change code, picked on the Change tab, takes the Dark
@@ -81,32 +40,33 @@ namespace Tests
 		public void HeroChangeThroughTheScreenUsesUpTheHarpyForTheTableResult()
 		{
 			Account a = m_Game.Server.State.Accounts[0];
-			Unit unit, harpy;
-			int nGold;
+			Unit harpy;
 			lock (m_Game.Server.Lock)
-			{
-				unit = a.Units.Find(u => u.Idx == 9);
 				harpy = a.Units.Find(u => u.Idx == 11);
-				nGold = a.Gold;
-			}
 
-			Evolve("Change", "Archer05");
-			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return unit.Idx == 10; }, 10);
+			// EvoChMage05: 30000 gold and an EventCh09
+			EvolveOnServer("Change", u => u.Idx == 9, null, 10, "Archer05", 30000, 0);
 			lock (m_Game.Server.Lock)
-			{
-				Assert.Equal(nGold - 30000, a.Gold);				// EvoChMage05: 30000 gold and an EventCh09
 				Assert.DoesNotContain(harpy, a.Units);
-			}
-			m_Game.Click(UI + "UnitEvolution/ResultPanel");
-			m_Game.WaitFor(s => BaseUnit(s).Contains("Name \"Archer05\""), 10);
-			m_Game.Click(UI + "UnitEvolution/Close");
-			m_Game.WaitFor(s => !s.Contains("UnitEvolution"), 10);
 		}
 
-		// The evolution screen from the lobby on its tab, the picker's first unit as the base unit, and its evolve
-		// confirmed once the screen shows the result unit.
-		void Evolve(string strTab, string strResult)
+		// On the evolution screen's tab, the picker's first unit (the account's unit that matches) evolved and confirmed:
+		// on the server it becomes the unit table's nResult for nGold gold and nCnt of the material (if any); back from
+		// the result the base unit is strResult. Returns the base unit's part of the screen then, the screen closed.
+		string EvolveOnServer(string strTab, Predicate<Unit> match, Func<Account, Item> material, int nResult, string strResult, int nGold, int nCnt)
 		{
+			Account a = m_Game.Server.State.Accounts[0];
+			Unit unit;
+			Item item;
+			int nGoldBefore, nCntBefore;
+			lock (m_Game.Server.Lock)
+			{
+				unit = a.Units.Find(match);
+				item = material == null ? null : material(a);
+				nGoldBefore = a.Gold;
+				nCntBefore = item == null ? 0 : item.Count;
+			}
+
 			m_Game.Click(UI + "LobbyEx(Clone)/Menu/Evolution");
 			m_Game.WaitFor(s => s.Contains("UnitEvolution"), 10);
 			m_Game.Click(UI + "UnitEvolution/Tab/" + strTab);
@@ -117,6 +77,19 @@ namespace Tests
 			m_Game.Click(UI + "UnitEvolution/ResultUnit/Evolve");
 			m_Game.WaitFor(s => s.Contains("BtnLeft"), 10);
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnLeft");
+			m_Game.WaitFor(s => { lock (m_Game.Server.Lock) return unit.Idx == nResult; }, 10);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(nGoldBefore - nGold, a.Gold);
+				if (item != null)
+					Assert.Equal(nCntBefore - nCnt, item.Count);
+			}
+
+			m_Game.Click(UI + "UnitEvolution/ResultPanel");
+			string baseUnit = BaseUnit(m_Game.WaitFor(s => BaseUnit(s).Contains("Name \"" + strResult + "\""), 10));
+			m_Game.Click(UI + "UnitEvolution/Close");
+			m_Game.WaitFor(s => !s.Contains("UnitEvolution"), 10);
+			return baseUnit;
 		}
 
 		// The base unit's part of the screen (its lines up to the material slot).
