@@ -1,6 +1,7 @@
 // Stand-in for the game server's guild service (not the real server): finding, making and joining guilds, the
 // master's management (applicants, grades, notice, kick), attendance, contribution, level, skills, raid and war
-// entries, ranks and logs, the guild board and the guild store, answered from the guilds in the server's state.
+// entries (the war's rival member and its party), ranks and logs, the guild board and the guild store, answered
+// from the guilds in the server's state.
 using System;
 using System.Collections.Generic;
 using NETWORK.Protocol;
@@ -59,6 +60,7 @@ namespace GameServer
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_RAID_REWARD_REQ, OnRaidReward);
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_RANK_DATA_REQ, OnRank);
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_WAR_MATCHING_REQ, OnWarMatching);
+			line.On(MSGT.GUILD, GUILD_MSG.GUILD_WAR_MATCH_PARTY_REQ, OnWarMatchParty);
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_WAR_ENEMY_CHECK_REQ, OnWarEnemyCheck);
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_WAR_REWARD_REQ, OnWarReward);
 			line.On(MSGT.GUILD, GUILD_MSG.GUILD_LOG_WAR_RESULT_REQ, OnWarLog);
@@ -669,6 +671,21 @@ namespace GameServer
 				res.byWarState = 1;
 			}
 			s.Send(MSGT.GUILD, GUILD_MSG.GUILD_WAR_MATCHING_RES, res);
+		}
+
+		// The rival member picked for the war: its party, the member's leader unit when the member plays on this server
+		// (the data file's members have no units); failed when the guild has no such member.
+		void OnWarMatchParty(Session s, byte[] body)
+		{
+			GUILD_WAR_MATCH_PARTY_REQ_C_TO_S req = Packet.Parse<GUILD_WAR_MATCH_PARTY_REQ_C_TO_S>(body);
+			GuildMember m = Member(Find(req.szGuildName), req.szTargetName);
+			GUILD_WAR_MATCH_PARTY_RES_S_TO_C res = Packet.New<GUILD_WAR_MATCH_PARTY_RES_S_TO_C>();
+			res.nResult = (int)(m == null ? NET_RESULT.RES_FAILED : NET_RESULT.RES_SUCCESS);
+			Account a = m == null ? null : State.FindByName(m.Name);
+			Unit leader = a == null ? null : a.Units.Find(u => u.Serial == a.LeaderUnit);
+			if (leader != null)
+				res.aUnit[0] = GameLineServer.UnitData(leader, res.aUnit[0]);
+			s.Send(MSGT.GUILD, GUILD_MSG.GUILD_WAR_MATCH_PARTY_RES, res);
 		}
 
 		void OnWarEnemyCheck(Session s, byte[] body)

@@ -1034,6 +1034,8 @@ public class User
         data.byFirstDefeat = (byte)recv.byFirstDefeat;
         
         CpUI_TrayUserInfo.UpdateUI_UserInfo();
+        if( CpUI_GuildStore.IsShow() )
+            CpUI_GuildStore.m_This.UpdateUI();  // 길드 상점 구매의 응답: 길드 코인
     }
 
     // 유저 정보 수신

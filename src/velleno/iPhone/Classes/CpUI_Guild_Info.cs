@@ -17,6 +17,8 @@ public class CpUI_Guild_Info : MonoBehaviour
 	public UILabel			m_ulPoint;			// 내 길드 포인트
 	public GameObject		m_goBtnManager;		// 길드마스터/부길드마스터만
 	public UILabel			m_ulWarGuild;		// 길드전 상대 길드
+	public GameObject		m_goWarList;		// 길드전 상대 길드원: 고르면 그 길드원과 싸운다 (GD_Enter_War_Battle)
+	public CpUI_Guild_Info_Item[]	m_aWarItem = new CpUI_Guild_Info_Item[Def.GUILD_MAX];
 
 	public int				m_nTab = 0;			// 0: 길드원, 1: 길드전 순위, 2: 레이드 기여도
 
@@ -49,15 +51,8 @@ public class CpUI_Guild_Info : MonoBehaviour
 				return null;
 			}
 
-			GameObject goItem = (GameObject)ResourceMgr.Load("UI", "Guild_Info_Item", eLoadType.AssetBundle);
-			for (int i = 0; i < m_This.m_aItem.Length; ++i)
-			{
-				GameObject goRow = (GameObject)Instantiate(goItem);
-				goRow.transform.parent = m_This.m_goList.transform;
-				goRow.transform.localPosition = new Vector3(0f, -90f * i, 0f);
-				goRow.name = i.ToString();
-				m_This.m_aItem[i] = goRow.GetComponent<CpUI_Guild_Info_Item>();
-			}
+			MakeRows("Guild_Info_Item", m_This.m_goList, m_This.m_aItem);
+			MakeRows("Guild_War_Item", m_This.m_goWarList, m_This.m_aWarItem);
 
 			go.transform.parent = UIMgr.UIClipping.transform;
 			go.transform.localPosition = new Vector3(0f, 0f, -100f);
@@ -67,6 +62,22 @@ public class CpUI_Guild_Info : MonoBehaviour
 		m_This.m_nTab = nTab;
 		m_This.UpdateUI();
 		return m_This;
+	}
+
+	// goList 아래에 줄 프리팹(strItem)으로 aItem 의 줄들을 만든다. 줄의 버튼(CpCmd) Value[0] 은 줄 번호
+	public static void MakeRows(string strItem, GameObject goList, CpUI_Guild_Info_Item[] aItem)
+	{
+		GameObject goItem = (GameObject)ResourceMgr.Load("UI", strItem, eLoadType.AssetBundle);
+		for (int i = 0; i < aItem.Length; ++i)
+		{
+			GameObject goRow = (GameObject)Instantiate(goItem);
+			goRow.transform.parent = goList.transform;
+			goRow.transform.localPosition = new Vector3(0f, -90f * i, 0f);
+			goRow.name = i.ToString();
+			aItem[i] = goRow.GetComponent<CpUI_Guild_Info_Item>();
+			foreach (CpCmd cmd in goRow.GetComponentsInChildren<CpCmd>(true))
+				cmd.Value[0] = i;
+		}
 	}
 
 	public void UpdateUI()
@@ -83,6 +94,17 @@ public class CpUI_Guild_Info : MonoBehaviour
 		GUILD_MEMBER_DATA my = Guild.GetMyGuildInfo();
 		Utility.SetTextWithFont(m_ulPoint, my == null ? "0" : my.nGuildPoint.ToString(), true, true);
 		m_goBtnManager.SetActive(my != null && my.nGrade <= (int)eGuildGrade.eGD_ViceMaster);
+
+		// 길드전 상대 길드원, 고른 길드원에 체크
+		for (int i = 0; i < m_aWarItem.Length; ++i)
+		{
+			m_aWarItem[i].gameObject.SetActive(i < Guild.m_WarUserList.Count);
+			if (i >= Guild.m_WarUserList.Count)
+				continue;
+			Utility.SetTextWithFont(m_aWarItem[i].m_ulName, Guild.m_WarUserList[i].strName, true, true);
+			Utility.SetTextWithFont(m_aWarItem[i].m_ulLv, "LV." + Guild.m_WarUserList[i].nLv, true, true);
+			m_aWarItem[i].m_usCheck.spriteName = i == Guild.m_byGW_CurSet ? "Icon_Check" : string.Empty;
+		}
 
 		for (int i = 0; i < m_aItem.Length; ++i)
 		{

@@ -1,13 +1,16 @@
 using UnityEngine;
 using NETWORK.Protocol;
 
-// 길드 관리 창: 공지/소개 수정(탭 0), 가입 신청자 수락/거절(탭 1), 가입 신청 받기 on/off
+// 길드 관리 창: 공지/소개 수정(탭 0), 가입 신청자 수락/거절(탭 1), 길드원 직급 변경/추방과 정렬(탭 2), 가입 신청 받기 on/off
 public class CpUI_Guild_Manager : MonoBehaviour
 {
 	public GameObject		m_goNotice;			// 공지/소개 탭
 	public GameObject		m_goAskList;		// 가입 신청자 탭
 	public GameObject		m_goList;
 	public CpUI_Guild_Info_Item[]	m_aItem = new CpUI_Guild_Info_Item[Def.GUILD_MAX];
+	public GameObject		m_goMember;			// 길드원 탭
+	public GameObject		m_goMemberList;
+	public CpUI_Guild_Info_Item[]	m_aMember = new CpUI_Guild_Info_Item[Def.GUILD_MAX];
 
 	public UILabel			m_ulTitle;
 	public UILabel			m_ulCurText;		// 현재 공지 또는 소개
@@ -46,17 +49,8 @@ public class CpUI_Guild_Manager : MonoBehaviour
 				return null;
 			}
 
-			GameObject goItem = (GameObject)ResourceMgr.Load("UI", "Guild_Ask_Item", eLoadType.AssetBundle);
-			for (int i = 0; i < m_This.m_aItem.Length; ++i)
-			{
-				GameObject goRow = (GameObject)Instantiate(goItem);
-				goRow.transform.parent = m_This.m_goList.transform;
-				goRow.transform.localPosition = new Vector3(0f, -90f * i, 0f);
-				goRow.name = i.ToString();
-				m_This.m_aItem[i] = goRow.GetComponent<CpUI_Guild_Info_Item>();
-				goRow.transform.Find("BtnAccept").GetComponent<CpCmd>().Value[0] = i;
-				goRow.transform.Find("BtnCancle").GetComponent<CpCmd>().Value[0] = i;
-			}
+			CpUI_Guild_Info.MakeRows("Guild_Ask_Item", m_This.m_goList, m_This.m_aItem);
+			CpUI_Guild_Info.MakeRows("Guild_Member_Item", m_This.m_goMemberList, m_This.m_aMember);
 
 			go.transform.parent = UIMgr.UIClipping.transform;
 			go.transform.localPosition = new Vector3(0f, 0f, -150f);
@@ -65,6 +59,7 @@ public class CpUI_Guild_Manager : MonoBehaviour
 		}
 		m_This.m_goNotice.SetActive(nTab == 0);
 		m_This.m_goAskList.SetActive(nTab == 1);
+		m_This.m_goMember.SetActive(nTab == 2);
 		m_This.UpdateUI();
 		return m_This;
 	}
@@ -82,6 +77,19 @@ public class CpUI_Guild_Manager : MonoBehaviour
 			if (i < Guild.m_AskList.Count)
 				CpUI_Guild_Info.UpdateMember(m_aItem[i], Guild.m_AskList[i]);
 		}
+		for (int i = 0; i < m_aMember.Length; ++i)
+		{
+			m_aMember[i].gameObject.SetActive(i < Guild.m_MemberList.Count);
+			if (i < Guild.m_MemberList.Count)
+				CpUI_Guild_Info.UpdateMember(m_aMember[i], Guild.m_MemberList[i]);
+		}
+	}
+
+	// 길드원 탭의 줄(nIdx)의 길드원을 직급 변경/추방 대상(UserProfile.m_strUserName)으로
+	public static void SelectMember(int nIdx)
+	{
+		if (m_This != null && nIdx >= 0 && nIdx < Guild.m_MemberList.Count)
+			UserProfile.m_strUserName = Guild.m_MemberList[nIdx].szName;
 	}
 
 	public static void TapChangeNoticeIntro(int nTab)
@@ -106,5 +114,7 @@ public class CpUI_Guild_Manager : MonoBehaviour
 		}
 		if (CpUI_Guild_Info.IsShow())
 			CpUI_Guild_Info.m_This.UpdateUI();
+		if (m_This != null)
+			m_This.UpdateUI();
 	}
 }

@@ -158,6 +158,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.CT_ChangeChatMode:	Cmd_CT_ChangeChatMode(V(0), V(1));	break;
 		case eCmd.CT_Remove:	Cmd_CT_Remove();	break;
 		case eCmd.CT_Click_Total:	Cmd_CT_Click_Total(V(0));	break;
+		case eCmd.NormalChatPress:	if (CpUI_Chatting.IsShow()) CpUI_Chatting.m_This.PressNormal();	break;
+		case eCmd.GuildChatPress:	if (CpUI_Chatting.IsShow()) CpUI_Chatting.m_This.PressGuild();	break;
 		case eCmd.GI_GiftMsgBoxClose:	Cmd_GI_GiftMsgBoxClose();	break;
 		case eCmd.GI_GiftMsgBoxOpen:	Cmd_GI_GiftMsgBoxOpen();	break;
 		case eCmd.ST_SkipStoreResult:	Cmd_ST_SkipStoreResult();	break;
@@ -255,8 +257,8 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.GD_Refusal:	Cmd_GD_Refusal(V(0));	break;
 		case eCmd.GD_Secede:	Cmd_GD_Secede();	break;
 		case eCmd.GD_NoticeChange:	Cmd_GD_NoticeChange();	break;
-		case eCmd.GD_KickMember:	Cmd_GD_KickMember();	break;
-		case eCmd.GD_ChangeGrade:	Cmd_GD_ChangeGrade();	break;
+		case eCmd.GD_KickMember:	if (MsgBox.bShow == false) CpUI_Guild_Manager.SelectMember(V(0));	Cmd_GD_KickMember();	break;
+		case eCmd.GD_ChangeGrade:	CpUI_Guild_Manager.SelectMember(V(0));	Cmd_GD_ChangeGrade();	break;
 		case eCmd.GD_Store_Open:	Cmd_GD_Store_Open();	break;
 		case eCmd.GD_Store_SelectSlot:	Cmd_GD_Store_SelectSlot(V(0));	break;
 		case eCmd.GD_Enter_Raid:	Cmd_GD_Enter_Raid();	break;
@@ -309,7 +311,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.VIP_Info_Next:	Cmd_VIP_Info_Next(V(0));	break;
 		case eCmd.VIP_Buff_Open:	Cmd_VIP_Buff_Open();	break;
 		case eCmd.VIP_Reward:	Cmd_VIP_Reward();	break;
-		case eCmd.Vertical_Option_Send:	Cmd_Vertical_Option_Send();	break;
+		case eCmd.Vertical_Option_Send:	CpUI_Select_Option.m_nSelect = V(0);	Cmd_Vertical_Option_Send();	break;
 
 		// 이름이 다른 명령
 		case eCmd.RD_SelectRaid:	Cmd_RD_Select_Raid();	break;

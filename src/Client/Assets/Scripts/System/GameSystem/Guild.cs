@@ -113,9 +113,14 @@ public class Guild
 		}
 	}
 
-	// 길드 관리 창 (0: 공지/소개, 1: 가입 신청자)
+	// 길드 관리 창 (0: 공지/소개, 1: 가입 신청자, 2: 길드원). 열려 있을 때 0 은 닫기 (관리 창의 닫기 버튼)
 	public static void GuildMGROpen(int nTab)
 	{
+		if (nTab == 0 && CpUI_Guild_Manager.IsShow())
+		{
+			CpUI_Guild_Manager.Show(false);
+			return;
+		}
 		CpUI_Guild_Manager.Show(true, nTab);
 		if (nTab == 1)
 			SendInfoReq(GUILD_MSG.GUILD_ASK_LIST_REQ, m_Guild.szName);
@@ -479,10 +484,13 @@ public class Guild
 		m_Guild = new GUILD_DATA(recv.GuildData);
 		m_nMoney = recv.nMoney;
 		SetMemberList(m_MemberList, ref recv);
+		m_eToday = (eUIGuildDay)DateTime.Now.DayOfWeek;	// 길드 창을 거치지 않은 생성/가입에도 오늘의 레이드 보스
 
 		User.data.m_szGuildName = m_Guild.szName;
 		User.data.m_nGuildChannel = m_Guild.nSeq;
 		User.data.m_szAskGuildName = string.Empty;
+		if (Chatting.m_nGuildChannel == 0)
+			Chatting.ConnectGuildChannel();	// 새로 만들거나 들어간 길드의 채팅 채널
 
 		if (CpUI_Guild.IsShow() || m_bGuildLoading)
 		{
@@ -838,8 +846,7 @@ public class Guild
 			m_WarEnemyParty.CurParty[i].unit = unit;
 			m_WarEnemyParty.CurParty[i].bLeader = (i == recv.byLeaderIdx);
 		}
-		if (m_byGW_CurSet < m_WarUserList.Count)
-			CpUI_BattleArenaUserInfo.Show(true, m_WarUserList[m_byGW_CurSet]);
+		UpdateUI();	// 고른 상대가 길드전 리스트에 체크된다 (대전 화면은 길드전 스테이지에서)
 	}
 
 	// 상대 유닛 장비 (파티 슬롯별)
