@@ -24,6 +24,7 @@ namespace Tests
 		{
 			m_Game.Click(CHAT + "/Close");
 			m_Game.WaitFor(s => !s.Contains(" Chatting\n"), 10);
+			m_Game.Player.Wait(0.3f);		// a button takes no second tap within CpCmd.m_fProcCmdDelayTime (the lobby's chat)
 		}
 
 		// A message typed in the chat window goes out on the chat line and comes back listed with its sender.
@@ -39,6 +40,52 @@ namespace Tests
 
 			m_Game.WaitFor(s => s.Contains("\"Aldric: hello from the chat test\""), 10);
 			Assert.Equal(nSent + 1, Received(MSGT.CHATTING, CHAT_MSG.CHAT_MSG_REQ));
+			CloseChat();
+		}
+
+		// A message typed on the guild tab goes to the guild channel: it is listed there, not on the normal tab.
+		[Fact]
+		public void MessageSentOnTheGuildTabIsListedThereOnly()
+		{
+			GuildTests.OpenInGuild(m_Game);
+			GuildTests.Return(m_Game, GuildTests.Info);
+			m_Game.Click(LOBBY_CHAT);
+			m_Game.WaitFor(s => s.Contains(" TabGuild\n"), 10);		// once the guild channel is joined
+			int nSent = GuildTests.Received(m_Game, GUILD_MSG.MSG_GUILD_REQ);
+			string msg = "to the guild " + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+
+			m_Game.Click(CHAT + "/TabGuild");
+			m_Game.Player.Type(CHAT + "/Input", msg);
+			m_Game.Click(CHAT + "/Send");
+
+			m_Game.WaitFor(s => s.Contains("\"Aldric: " + msg + "\""), 10);
+			Assert.Equal(nSent + 1, GuildTests.Received(m_Game, GUILD_MSG.MSG_GUILD_REQ));
+			m_Game.Click(CHAT + "/TabNormal");
+			m_Game.WaitFor(s => !s.Contains(msg), 10);
+			CloseChat();
+		}
+
+		// Leaving the guild leaves its chat channel: the chat has no guild tab.
+		[Fact]
+		public void WithoutAGuildTheChatHasNoGuildTab()
+		{
+			GuildTests.OpenWithoutGuild(m_Game);
+			GuildTests.Return(m_Game, GuildTests.Find);
+			m_Game.Click(LOBBY_CHAT);
+			Assert.DoesNotContain(" TabGuild\n", m_Game.WaitFor(s => s.Contains(" TabNormal\n"), 10));
+			CloseChat();
+		}
+
+		// Expanding the chat list shows it alone; collapsing brings back the chat and alarm lists.
+		[Fact]
+		public void ExpandedChatListCollapsesBackToBothLists()
+		{
+			m_Game.Click(LOBBY_CHAT);
+			m_Game.WaitFor(s => s.Contains(" ListAlarm\n"), 10);
+			m_Game.Click(CHAT + "/Multi/BtnTotalNormal");
+			m_Game.WaitFor(s => s.Contains(" Total\n") && !s.Contains(" ListAlarm\n"), 10);
+			m_Game.Click(CHAT + "/Total/BtnMulti");
+			m_Game.WaitFor(s => !s.Contains(" Total\n") && s.Contains(" ListAlarm\n"), 10);
 			CloseChat();
 		}
 

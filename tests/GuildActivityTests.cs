@@ -60,6 +60,95 @@ namespace Tests
 			GuildTests.Return(m_Game, GuildTests.Info);
 		}
 
+		// A gem contribution spends its gems as the tray shows and brings the player its guild points.
+		[Fact]
+		public void AGemContributionSpendsItsGems()
+		{
+			GuildTests.OpenInGuild(m_Game);
+			string screen = m_Game.WaitFor(s => s.Contains("m_ulPoint \""), 10);
+			int point = Point(screen), gems = Number(screen, "Gem");
+			m_Game.Click(GuildTests.Info + "/BtnContributeGem");
+			m_Game.WaitFor(s => Point(s) == point + 30 && Number(s, "Gem") == gems - Def.GUILD_CONTRIBUTE_COST3, 10);
+			GuildTests.Return(m_Game, GuildTests.Info);
+		}
+
+		// A contribution the player can't pay is refused with its message and takes nothing.
+		[Fact]
+		public void AContributionThePlayerCantPayIsRefused()
+		{
+			GuildTests.OpenInGuild(m_Game);
+			GameServer.Account a = m_Game.Server.State.FindByName("Aldric");
+			int gems;
+			lock (m_Game.Server.Lock)
+			{
+				gems = a.Gems;
+				a.Gems = Def.GUILD_CONTRIBUTE_COST3 - 1;
+			}
+			m_Game.Click(GuildTests.Info + "/BtnContributeGem");
+			m_Game.WaitFor(s => s.Contains("Not enough to contribute."), 10);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(Def.GUILD_CONTRIBUTE_COST3 - 1, a.Gems);
+				a.Gems = gems;
+			}
+			m_Game.Click(GuildTests.MsgBox + "/BtnMiddle");
+			GuildTests.Return(m_Game, GuildTests.Info);
+		}
+
+		// A purchase in the guild store lowers the guild coin the store shows by the good's price (a contribution first
+		// brings the coin and the guild points it asks).
+		[Fact]
+		public void AGuildStorePurchaseLowersTheCoinShown()
+		{
+			GuildTests.OpenInGuild(m_Game);
+			m_Game.Click(GuildTests.Info + "/BtnContribute");
+			m_Game.Player.Wait(1);
+			m_Game.Click(GuildTests.Info + "/BtnStore");
+			int coin = Number(m_Game.WaitFor(s => s.Contains("m_ulMoney \""), 10), "m_ulMoney"), cost;
+			lock (m_Game.Server.Lock)
+				cost = m_Game.Server.State.GuildGoods[0].Cost;
+			m_Game.Click("UICamera/UIClipping/GuildStore/List/0");
+			m_Game.Click(GuildTests.MsgBox + "/BtnLeft");
+			m_Game.WaitFor(s => Number(s, "m_ulMoney") == coin - cost && s.Contains("Bought at the guild store."), 10);
+			m_Game.Click(GuildTests.MsgBox + "/BtnLeft");
+			m_Game.Click("UICamera/UIClipping/GuildStore/BtnReturn");
+			GuildTests.Return(m_Game, GuildTests.Info);
+		}
+
+		// The rival's member picked on the war list is checked there, and the war starts in the war's stage (the guild's
+		// points set to the seeded rival's make it the match, with its two members).
+		[Fact]
+		public void TheWarRivalsMemberPickedIsChecked()
+		{
+			string name = GuildTests.OpenInGuild(m_Game);
+			lock (m_Game.Server.Lock)
+				m_Game.Server.State.Guilds.Find(g => g.Name == name).Point = m_Game.Server.State.Guilds.Find(g => g.Name == "Dawnguard").Point;
+			m_Game.Click(GuildTests.Info + "/BtnWar");
+			m_Game.WaitFor(s => s.Contains("WarGuild \"Dawnguard\"") && s.Contains("m_ulName \"Corwin\""), 10);
+			m_Game.Click(GuildTests.Info + "/WarList/1/BtnBattle");
+			m_Game.WaitFor(s => Regex.IsMatch(s, "m_ulName \"Corwin\"(?:(?!m_ulName)[\\s\\S])*m_usCheck <Icon_Check>"), 10);
+			m_Game.Click(GuildTests.Info + "/BtnWarStart");
+			m_Game.WaitFor(s => s.Contains("m_ulStageName \"StageGw00\""), 20);
+			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx") && !s.Contains("Battle(Clone)"), 20);
+		}
+
+		// The raid screen's refresh asks for the guild again and shows the entries left that the server now holds.
+		[Fact]
+		public void TheRaidRefreshShowsTheServersEntries()
+		{
+			string name = GuildTests.OpenInGuild(m_Game);
+			m_Game.Click(GuildTests.Info + "/BtnRaidOpen");
+			int cnt = Number(m_Game.WaitFor(s => s.Contains("RemainCnt \""), 10), "RemainCnt");
+			byte now = (byte)(cnt == 2 ? 1 : 2);
+			lock (m_Game.Server.Lock)
+				m_Game.Server.State.Guilds.Find(g => g.Name == name).Members.Find(m => m.Name == "Aldric").RaidCnt = now;
+			m_Game.Click("UICamera/UIClipping/GuildRaid/BtnRefresh");
+			m_Game.WaitFor(s => Number(s, "RemainCnt") == now, 10);
+			m_Game.Click("UICamera/UIClipping/GuildRaid/BtnReturn");
+			GuildTests.Return(m_Game, GuildTests.Info);
+		}
+
 		// Entering the guild raid from its screen spends one of the player's entries and goes to the raid's stage.
 		[Fact]
 		public void EnteringTheGuildRaidGoesToItsStage()
