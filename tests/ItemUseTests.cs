@@ -1,3 +1,4 @@
+using System.Linq;
 using NETWORK.Protocol;
 using Xunit;
 
@@ -54,7 +55,8 @@ namespace Tests
 				nValue = m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value;
 			}
 			OpenUpgradeWithTheRing();
-			m_Game.Click(INVEN + "List/3");
+			string necklace = m_Game.Screen().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith(" \"Necklace\"")).Split(' ')[0];
+			m_Game.Click(INVEN + "List/" + necklace);
 			m_Game.Click(UPGRADE + "Slot1");
 			Assert.Contains("Label \"Necklace\"", m_Game.WaitFor(s => s.Contains("Select \"\""), 10));
 
