@@ -45,8 +45,9 @@ namespace Tests
 		{
 			UnityEngine.Engine.resourcesFolder = Path.Combine(Root, "src", "Assets", "Resources");	// the server reads the tables too
 			StartServer();
-			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
-				DataFolder = Path.Combine(m_Temp, "data"), Account = account });
+			Settings = new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
+				DataFolder = Path.Combine(m_Temp, "data"), Account = account };
+			Player.Start(Settings);
 			ToLogin();
 		}
 
@@ -101,6 +102,12 @@ namespace Tests
 			return prefix;
 		}
 
+		// The player's settings: the patch server and the data folder a start of this run uses.
+		protected PlayerSettings Settings { get; private set; }
+
+		// The screen with the first start's download prompt.
+		public string DownloadPrompt { get; private set; }
+
 		// The screen as the lobby was reached, before what opened on top of it was closed.
 		public string LoginScreen { get; private set; }
 
@@ -113,7 +120,7 @@ namespace Tests
 			Click("UICamera/Notice(Clone)/Panel/Skip");
 			WaitFor(s => s.Contains("CoporateIdentity"), 30);
 			Click("UICamera/CoporateIdentity(Clone)/Panel/Skip");
-			WaitFor(s => s.Contains("BtnMiddle"), 60);
+			DownloadPrompt = WaitFor(s => s.Contains("BtnMiddle"), 60);
 			Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			WaitFor(s => s.Contains("TouchScreen"), 60);
 			Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");

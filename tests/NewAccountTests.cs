@@ -46,10 +46,11 @@ namespace Tests
 		[Fact]
 		public void UnknownAccountCreatesOneWithTheNameTyped()
 		{
-			m_Game.WaitFor(s => s.Contains("CreateAccountFenvirio"), 60);
+			string screen = m_Game.WaitFor(s => s.Contains("CreateAccountFenvirio"), 60);
+			Assert.Contains("Title \"Choose your nickname\"", screen);
 
 			m_Game.Click(UI + "/CreateAccountFenvirio/OK");
-			m_Game.WaitFor(s => s.Contains("MsgBox"), 10);
+			Assert.Contains("Please check the nickname", m_Game.WaitFor(s => s.Contains("MsgBox"), 10));
 			Assert.Equal(0, Regists());
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			m_Game.WaitFor(s => !s.Contains("MsgBox"), 10);

@@ -19,6 +19,14 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("BtnLogout"), 10);
 			m_Game.Click("UICamera/UINormal/Option/BtnLogout");
 
+			string lobby = LogInAgainFromTitle();
+			Assert.Contains("Name \"Aldric\"", lobby);
+			Assert.DoesNotContain("Patch(Clone)", lobby);		// the title closed with the lobby's opening
+		}
+
+		// The title after a logout: no tray; the guest login and a touch reach the lobby again. The lobby's screen.
+		string LogInAgainFromTitle()
+		{
 			string title = m_Game.WaitFor(s => s.Contains("Patch(Clone)/Guest") || s.Contains("  Guest"), 30);
 			Assert.DoesNotContain("TrayUserInfo", title);
 			m_Game.Click("UICamera/UIClipping/Patch(Clone)/Guest");
@@ -26,12 +34,13 @@ namespace Tests
 			m_Game.Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");
 			m_Game.WaitFor(s => s.Contains("TrayUserInfo"), 60);
 			m_Game.ClosePopups();
-			Assert.Contains("Name \"Aldric\"", m_Game.Screen());
+			return m_Game.Screen();
 		}
 
-		// The account change in the SDK's view (from the options screen) tells the game server the new user type.
+		// The account change in the SDK's view (from the options screen) tells the game server the new user type; the
+		// box's OK takes the player back to the title to log in again.
 		[Fact]
-		public void AccountChangeIsRecordedOnServer()
+		public void AccountChangeIsRecordedOnServerAndLogsInAgain()
 		{
 			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
 			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/Option");
@@ -39,10 +48,10 @@ namespace Tests
 			m_Game.Click("UICamera/UINormal/Option/BtnModifyInfo");
 
 			m_Game.WaitFor(s => s.Contains("Your account was changed"), 10);
-			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
-			m_Game.Click("UICamera/UINormal/Option/BtnClose");
 			lock (m_Game.Server.Lock)
 				Assert.Equal(Auth.UserType, m_Game.Server.State.Accounts[0].UserType);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			LogInAgainFromTitle();
 		}
 	}
 

@@ -26,6 +26,8 @@ namespace Player
 		public void Start(PlayerSettings settings)
 		{
 			m_Settings = settings;
+			m_bStop = false;		// a host that quit starts again as the app is launched again
+			m_Ended.Reset();
 			Engine.Reset();
 			if (settings.ResourcesFolder != null) Engine.resourcesFolder = Path.GetFullPath(settings.ResourcesFolder);
 			Engine.dataFolder = Path.GetFullPath(settings.DataFolder ?? Path.Combine(Path.GetTempPath(), "unity-player-data"));

@@ -122,7 +122,7 @@ public class MsgBox : MonoBehaviour
 		m_This.m_goBtnMiddle.SetActive(bOne);
 		Utility.SetTextWithFont(m_This.m_ulBtnLeft, Text(strBtnLeft, KW.Get("STR_OK")));
 		Utility.SetTextWithFont(m_This.m_ulBtnRight, Text(strBtnRight, KW.Get("STR_CANCLE")));
-		Utility.SetTextWithFont(m_This.m_ulBtnMiddle, Text(strBtnMiddle, KW.Get("STR_OK")));
+		Utility.SetTextWithFont(m_This.m_ulBtnMiddle, Text(strBtnMiddle, Text(strBtnLeft, KW.Get("STR_OK"))));	// 가운데 버튼은 왼쪽 명령: 주어진 왼쪽 글도 받는다
 
 		bool bItem = HasItem(type);
 		m_This.m_goItem.SetActive(bItem);

@@ -74,10 +74,13 @@ public class UIMgr
 	public static void Show(eUI ui, int nSubState, bool bCloseCur = false, int nUnused = 0)
 	{
 		int nIdx = m_lstHistory.FindIndex(h => h.m_UI == ui);
+		if (nIdx < 0 && ui == eUI.Lobby)		// 로비는 기록의 처음: 지나온 화면(다시 로그인할 때의 타이틀)도 모두 닫는다
+			nIdx = 0;
 		if (nIdx >= 0)
 		{
-			for (int i = m_lstHistory.Count - 1; i > nIdx; --i)
-				ShowUI(m_lstHistory[i].m_UI, false, 0);
+			for (int i = m_lstHistory.Count - 1; i >= nIdx; --i)
+				if (m_lstHistory[i].m_UI != ui)
+					ShowUI(m_lstHistory[i].m_UI, false, 0);
 			m_lstHistory.RemoveRange(nIdx, m_lstHistory.Count - nIdx);
 		}
 		else if (bCloseCur && m_CurUIState != eUI.CNT)

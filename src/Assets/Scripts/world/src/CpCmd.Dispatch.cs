@@ -390,6 +390,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.OPT_FRAME:	Option.Send_ChangeOption((int)eOptionType.OPT_FRAME, V(0));	break;
 		case eCmd.OPT_SPECIAL:	Option.Send_ChangeOption((int)eOptionType.OPT_SPECIAL, V(0));	break;
 		case eCmd.OPT_BOSS_OPENING_SKIP:	Option.Send_ChangeOption((int)eOptionType.OPT_BOSS_OPENING_SKIP, V(0));	break;
+		case eCmd.Exp_AttrChange:	// 계정 변경, 중복 로그인 박스의 확인: 로그아웃하고 타이틀에서 다시 로그인
 		case eCmd.OPT_LOGOUT:	LogIn.ProcLogOut();	break;
 		case eCmd.OPT_MODIFY_INFO:	Fenvirio.FenvirioSDK.Auth.showConvertMember();	break;
 		case eCmd.OPT_MOVE_CAFE:	Fenvirio.FenvirioSDK.NaverCafe.openNaverCafeHome();	break;
