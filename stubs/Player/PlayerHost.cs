@@ -26,7 +26,8 @@ namespace Player
 		public void Start(PlayerSettings settings)
 		{
 			m_Settings = settings;
-			m_bStop = false;		// a host that quit starts again as the app is launched again
+			m_Thread?.Join();		// a host that quit starts again, as the app is launched again, once its last frame ended
+			m_bStop = false;
 			m_Ended.Reset();
 			Engine.Reset();
 			if (settings.ResourcesFolder != null) Engine.resourcesFolder = Path.GetFullPath(settings.ResourcesFolder);
