@@ -48,8 +48,9 @@ namespace Tests
 		{
 			UnityEngine.Engine.resourcesFolder = Path.Combine(Root, "src", "Assets", "Resources");	// the server reads the tables too
 			StartServer();
-			Player.Start(new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
-				DataFolder = Path.Combine(m_Temp, "data"), Account = account });
+			Settings = new PlayerSettings { PatchServer = StartCdn(), ResourcesFolder = Path.Combine(Root, "src", "Assets", "Resources"),
+				DataFolder = Path.Combine(m_Temp, "data"), Account = account };
+			Player.Start(Settings);
 			ToDownload();
 			if (bToLogin)
 				ToLogin();
@@ -114,6 +115,12 @@ namespace Tests
 			}) { IsBackground = true }.Start();
 		}
 
+		// The player's settings: the patch server and the data folder a start of this run uses.
+		protected PlayerSettings Settings { get; private set; }
+
+		// The screen with the first start's download prompt.
+		public string DownloadPrompt { get; private set; }
+
 		// The screen as the lobby was reached, before what opened on top of it was closed.
 		public string LoginScreen { get; private set; }
 
@@ -126,7 +133,7 @@ namespace Tests
 			Click("UICamera/Notice(Clone)/Panel/Skip");
 			WaitFor(s => s.Contains("CoporateIdentity"), 30);
 			Click("UICamera/CoporateIdentity(Clone)/Panel/Skip");
-			WaitFor(s => s.Contains("BtnMiddle"), 60);
+			DownloadPrompt = WaitFor(s => s.Contains("BtnMiddle"), 60);
 		}
 
 		void ToLogin()

@@ -26,6 +26,9 @@ namespace Player
 		public void Start(PlayerSettings settings)
 		{
 			m_Settings = settings;
+			m_Thread?.Join();		// a host that quit starts again, as the app is launched again, once its last frame ended
+			m_bStop = false;
+			m_Ended.Reset();
 			Engine.Reset();
 			if (settings.ResourcesFolder != null) Engine.resourcesFolder = Path.GetFullPath(settings.ResourcesFolder);
 			Engine.dataFolder = Path.GetFullPath(settings.DataFolder ?? Path.Combine(Path.GetTempPath(), "unity-player-data"));
