@@ -79,12 +79,17 @@ namespace GameServer
 		public ushort HeroStoneLevel = 1;			// the Hall of Heroes' hero summon
 		public ushort HeroStoneExp;
 		public ushort HeroStoneRemaining;			// summons left
+		public long HeroStoneCoolTime;				// when the next summon may come (Unix seconds)
+		public List<int> HeroRewards = new List<int>();	// the summon rewards waiting to be taken: gold each
 	}
 
 	public class BattleRoom
 	{
 		public long Serial;
 		public ushort StageIdx;						// Stage table Idx
+		public string Master = string.Empty;		// who opened the battle
+		public int Reward;							// the gold its reward gives
+		public bool Rewarded;						// its reward taken
 	}
 
 	public class KingdomWarArea

@@ -117,6 +117,8 @@ namespace GameServer
 			d.wHeroStoneLevel = a.HeroStoneLevel;
 			d.wHeroStoneExp = a.HeroStoneExp;
 			d.wHeroStoneRemainingvalue = a.HeroStoneRemaining;
+			d.tHeroStoneCoolTime = a.HeroStoneCoolTime;
+			d.byHeroStoneRewardCount = (byte)a.HeroRewards.Count;
 			return d;
 		}
 

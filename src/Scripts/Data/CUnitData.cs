@@ -54,4 +54,11 @@ public class CUnitData
 		fDefLv			= row.Float("DefLv");
 		fHPLv			= row.Float("HPLv");
 	}
+
+	// 그 레벨의 공격, 방어, 체력
+	public string Stat(int nLevel)
+	{
+		int nLv = System.Math.Max(1, nLevel) - 1;
+		return "ATK " + (int)(nAtk + fAtkLv * nLv) + " DEF " + (int)(nDef + fDefLv * nLv) + " HP " + (int)(nHP + fHPLv * nLv);
+	}
 }

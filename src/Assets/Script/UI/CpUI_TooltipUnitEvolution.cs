@@ -38,7 +38,6 @@ public class CpUI_TooltipUnitEvolution : MonoBehaviour
 		Utility.SetTextWithFont(m_ulName, unit.tbl.Code);
 		Utility.SetTextWithFont(m_ulLevel, "Lv." + unit.data.byLevel);
 		Utility.SetTextWithFont(m_ulGrade, unit.tbl.grade.ToString());
-		int nLv = Mathf.Max(1, (int)unit.data.byLevel) - 1;
-		Utility.SetTextWithFont(m_ulStat, "ATK " + (int)(unit.tbl.nAtk + unit.tbl.fAtkLv * nLv) + " DEF " + (int)(unit.tbl.nDef + unit.tbl.fDefLv * nLv) + " HP " + (int)(unit.tbl.nHP + unit.tbl.fHPLv * nLv));
+		Utility.SetTextWithFont(m_ulStat, unit.tbl.Stat(unit.data.byLevel));
 	}
 }

@@ -44,6 +44,8 @@ public class CpUI_ItemMake_Popup : MonoBehaviour
 		ItemMake.m_nSelect = -1;
 		if (m_This != null)
 			m_This.UpdateUI();
+		if (CpUI_Book.m_This != null)
+			CpUI_Book.m_This.UpdateSelect();	// 도감의 제작 정보
 	}
 
 	public static void RecvItemMake(ref ITEM_MAKE_RES_S_TO_C recv)

@@ -15,6 +15,7 @@ public class BattleRecord
 	public static float				m_fCanSummonAccumTime;
 	public static int				m_nSelectHero = -1;
 	public static int				m_nSummonRewardType;
+	public static int[]				m_aSummonReward = new int[0];	// 받을 소환 보상: 골드
 
 	public static void ProcOpenBattleRecord(int nValue)
 	{
@@ -27,6 +28,8 @@ public class BattleRecord
 		if (User.BattleRoomList == null || nValue < 0 || nValue >= User.BattleRoomList.Count)
 			return;
 		m_BattleRecordInfo.m_BRData = User.BattleRoomList[nValue].m_BattleRoomData;
+		m_BattleRecordInfo.m_strMaster = string.Empty;
+		Refresh();
 	}
 
 	public static void SendShowBRInfoReq(int nValue, string strValue)
@@ -160,14 +163,18 @@ public class BattleRecord
 
 	public static void RecvShowSummonRewardRes(ref SHOW_SUMMON_REWARD_RES_S_TO_C recv)
 	{
-		if (recv.nResult == (int)NET_RESULT.RES_SUCCESS)
-			CpUI_HallOfHeroes.ShowHeroReward(true, m_nSummonRewardType);
+		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
+			return;
+		m_aSummonReward = new int[recv.byCount];
+		System.Array.Copy(recv.aGold, m_aSummonReward, recv.byCount);
+		CpUI_HallOfHeroes.ShowHeroReward(true, m_nSummonRewardType);
 	}
 
 	public static void RecvReceiveSummonRewardRes(ref RECEIVE_SUMMON_REWARD_RES_S_TO_C recv)
 	{
 		if (recv.nResult != (int)NET_RESULT.RES_SUCCESS)
 			return;
+		User.data.nMoney = recv.nMoney;
 		CpUI_HallOfHeroes.ShowHeroReward(false, 0);
 		Refresh();
 	}

@@ -39,7 +39,13 @@ public class Book
 		UIMgr.Show(eUI.Book, nState);
 	}
 
-	public static void SortList(int nState)		{ m_nSort = nState; }
+	// 목록 순서 (0: 표 순서, 1: 이름순)
+	public static void SortList(int nState)
+	{
+		m_nSort = nState;
+		if (CpUI_Book.m_This != null)
+			CpUI_Book.m_This.UpdateUI();
+	}
 
 	static void Select(eUIState state, int nValue)
 	{
@@ -49,27 +55,40 @@ public class Book
 		m_nLevel = 1;
 		for (int i = 0; i < m_aSkillLevel.Length; ++i)
 			m_aSkillLevel[i] = 1;
+		Refresh();
+	}
+
+	static void Refresh()
+	{
 		if (CpUI_Book.m_This != null)
 			CpUI_Book.m_This.UpdateSelect();
 	}
 
+	// 보이는 목록 순서로 nValue 만큼 다음 것 (끝에서 처음으로)
+	static void Next(int nValue)
+	{
+		if (CpUI_Book.m_This != null && m_nSelect >= 0)
+			Select(m_eUIState, CpUI_Book.m_This.Next(m_nSelect, nValue));
+	}
+
 	public static void ClickUnit(int nValue)	{ Select(eUIState.Unit, nValue); }
 	public static void ClickPet(int nValue)		{ Select(eUIState.Pet, nValue); }
-	public static void ClickItem(int nValue)	{ Select(eUIState.Item, nValue); }
+	public static void ClickItem(int nValue)	{ ItemMake.m_nSelect = nValue; Select(eUIState.Item, nValue); }	// 고른 아이템의 제작 정보
 	public static void ClickCard(int nValue)	{ Select(eUIState.Card, nValue); }
-	public static void ClickClose_Unit()		{ m_nSelect = -1; }
+	public static void ClickClose_Unit()		{ m_nSelect = -1; Refresh(); }
 
-	public static void ClickUpGrade(int nValue)				{ m_nGrade = nValue; }
-	public static void ClickUpGrade_Card(int nValue)		{ m_nGrade = nValue; }
-	public static void ClickUpGrade_SoulStone(int nValue)	{ m_eUIState = eUIState.SoulStone; m_nGrade = nValue; }
-	public static void ClickUpLevel(int nValue)				{ m_nLevel = nValue; }
-	public static void ClickNext(int nValue)				{ m_nSelect += nValue; }
-	public static void ClickNext_Card(int nValue)			{ m_nSelect += nValue; }
+	public static void ClickUpGrade(int nValue)				{ m_nGrade = nValue; Refresh(); }
+	public static void ClickUpGrade_Card(int nValue)		{ m_nGrade = nValue; Refresh(); }
+	public static void ClickUpGrade_SoulStone(int nValue)	{ m_nGrade = nValue; SetUIState((int)eUIState.SoulStone); }	// 그 등급의 소울스톤 목록
+	public static void ClickUpLevel(int nValue)				{ m_nLevel = nValue; Refresh(); }
+	public static void ClickNext(int nValue)				{ Next(nValue); }
+	public static void ClickNext_Card(int nValue)			{ Next(nValue); }
 
 	public static void ClickSkillLevel(int nSkill, int nLevel)
 	{
 		if (nSkill >= 0 && nSkill < m_aSkillLevel.Length)
 			m_aSkillLevel[nSkill] = nLevel;
+		Refresh();
 	}
 
 	public static void SendCanBuyUnit()

@@ -239,9 +239,11 @@ namespace NETWORK.Protocol
     public struct RECEIVE_SUMMON_REWARD_RES_S_TO_C
     {
         public int nResult;
+        public int nMoney;
         public RECEIVE_SUMMON_REWARD_RES_S_TO_C(bool b)
         {
             nResult = 0;
+            nMoney = 0;
         }
     }
     [Serializable]
@@ -285,9 +287,14 @@ namespace NETWORK.Protocol
     public struct SHOW_SUMMON_REWARD_RES_S_TO_C
     {
         public int nResult;
+        public byte byCount;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Def.HERO_REWARD_MAX)]
+        public int[] aGold;
         public SHOW_SUMMON_REWARD_RES_S_TO_C(bool b)
         {
             nResult = 0;
+            byCount = 0;
+            aGold = new int[ Def.HERO_REWARD_MAX ];
         }
     }
     [Serializable]
