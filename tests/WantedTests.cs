@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using NETWORK.Protocol;
 using Xunit;
 
@@ -29,7 +31,7 @@ namespace Tests
 			m_Game.Click(BOARD + "List/1");
 			m_Game.WaitFor(s => s.Contains("SelectFriendStart"), 10);
 			m_Game.Click("UICamera/UIClipping/PartyEx/Buttons/SelectFriendStart");
-			m_Game.WaitFor(s => s.Contains("Battle(Clone)"), 20);
+			m_Game.WaitFor(s => s.Contains("Battle(Clone)") && !s.Contains(" Loading\n"), 20);	// the stage loaded, as a user waits
 			lock (m_Game.Server.Lock)
 				Assert.Equal(nCnt + 1, a.WantedCnt);
 			Assert.Equal(31, Stage.m_Stage.tbl.wIdx);
@@ -70,14 +72,10 @@ namespace Tests
 			lock (m_Game.Server.Lock)
 			{
 				nUnits = a.Units.Count;
+				a.HeroStoneCoolTime = 0;
 				strLeft = "m_ulSummon \"Lv." + a.HeroStoneLevel + " " + a.HeroStoneExp + " " + (a.HeroStoneRemaining - 1) + "\"";
 			}
-			if (!m_Game.Player.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/HallOfHeroes"))
-			{
-				m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
-				m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/HallOfHeroes");
-			}
-			Assert.Contains("9001", m_Game.WaitFor(s => s.Contains("HallOfHeroes(Clone)"), 10));
+			Assert.Contains("9001", OpenHall());
 
 			m_Game.Click(HALL + "Hero1");
 			m_Game.Click(HALL + "BtnSummon");
@@ -87,8 +85,158 @@ namespace Tests
 				Assert.Equal(4, a.Units[a.Units.Count - 1].Idx);
 				Assert.Equal(nUnits + 1, a.Units.Count);
 			}
-			m_Game.Click(HALL + "BtnClose");
-			m_Game.WaitFor(s => !s.Contains("HallOfHeroes(Clone)") && s.Contains("LobbyEx"), 10);
+			CloseHall();
+		}
+
+		string OpenHall()
+		{
+			if (!m_Game.Player.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/HallOfHeroes"))
+			{
+				m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
+				m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/HallOfHeroes");
+			}
+			return m_Game.WaitFor(s => s.Contains("HallOfHeroes(Clone)"), 10);
+		}
+
+		// Back to the lobby by the button given (the hall's close by default); the tray's quick menu closed again.
+		void CloseHall(string strButton = HALL + "BtnClose")
+		{
+			m_Game.Click(strButton);
+			if (m_Game.WaitFor(s => !s.Contains("HallOfHeroes(Clone)") && !s.Contains("m_goMenu_EnterBattle") && s.Contains("LobbyEx"), 10).Contains(" QuickMenu\n"))
+			{
+				m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
+				m_Game.Player.Wait(0.5f);		// a button takes no second tap within 0.3 s
+			}
+		}
+
+		int Received(byte msg)
+		{
+			lock (m_Game.Server.Game.Received)
+				return m_Game.Server.Game.Received.Count(r => r == (MSGT.BATTLE, msg));
+		}
+
+		int Tray(string strWhat) { return int.Parse(Regex.Match(m_Game.Screen(), strWhat + " \"(\\d+)\"").Groups[1].Value); }
+
+		// A record picked shows its stage and who opened it, as the server answers; joining opens the party screen for
+		// its battle.
+		[Fact]
+		public void ARecordShowsWhoOpenedItAndJoinsItsBattle()
+		{
+			OpenHall();
+			m_Game.Click(HALL + "Records/0");
+			m_Game.WaitFor(s => s.Contains("Info \"StageHh00 Brenna\""), 10);
+			m_Game.Click(HALL + "RecordInfo/BtnJoin");
+			m_Game.WaitFor(s => s.Contains("m_goMenu_EnterBattle"), 10);
+			CloseHall("UICamera/UIClipping/PartyEx/Buttons/ToLobby");
+		}
+
+		// A record's reward gives its gold once (the second take changes nothing); take-all opens the "in development" box.
+		[Fact]
+		public void ARecordsRewardGivesItsGoldOnce()
+		{
+			GameServer.BattleRoom room = m_Game.Server.State.Accounts[0].BattleRooms[0];
+			lock (m_Game.Server.Lock)
+				room.Rewarded = false;
+			OpenHall();
+			int nGold = Tray("Gold");
+			m_Game.Click(HALL + "Records/0/Reward");
+			m_Game.WaitFor(s => Tray("Gold") == nGold + room.Reward, 10);
+			int nReq = Received(BATTLE_MSG.BATTLE_RECORD_REWARD_REQ);
+			m_Game.Player.Wait(0.5f);
+			m_Game.Click(HALL + "Records/0/Reward");
+			m_Game.WaitFor(s => Received(BATTLE_MSG.BATTLE_RECORD_REWARD_REQ) == nReq + 1, 10);
+			m_Game.Player.Wait(0.5f);
+			Assert.Equal(nGold + room.Reward, Tray("Gold"));
+			m_Game.Click(HALL + "BtnRewardAll");
+			m_Game.WaitFor(s => s.Contains("[BUG]"), 10);
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
+			m_Game.WaitFor(s => !s.Contains("[BUG]"), 10);
+			CloseHall();
+		}
+
+		// A summon in the cooldown is refused; the summon info's resets, each confirmed in its box: the count back to full,
+		// the cooldown ended, the level back to 1, for 10, 10 and 100 gems; back to the records.
+		[Fact]
+		public void TheSummonResetsChangeTheHeroStone()
+		{
+			GameServer.Account a = m_Game.Server.State.Accounts[0];
+			int nUnits;
+			lock (m_Game.Server.Lock)
+			{
+				a.HeroStoneRemaining = 1;
+				a.HeroStoneLevel = 3;
+				a.HeroStoneCoolTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+				nUnits = a.Units.Count;
+			}
+			OpenHall();
+			m_Game.Click(HALL + "Hero0");
+			m_Game.Click(HALL + "BtnSummon");			// refused in the cooldown: the stone's state comes back as it was
+			m_Game.Click(HALL + "BtnSummonInfo");
+			m_Game.WaitFor(s => Regex.IsMatch(s, "Info \"1/5 3[56]\\d\\ds\""), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(nUnits, a.Units.Count);
+			int nGem = Tray("Gem");
+			foreach (string strReset in new[] { "ResetCount", "ResetCooldown", "ResetLevel" })
+			{
+				m_Game.Click(HALL + "SummonInfo/" + strReset);
+				m_Game.WaitFor(s => s.Contains("BtnLeft"), 10);
+				m_Game.Click("UICamera/UITop/MsgBox/Box/BtnLeft");
+				m_Game.WaitFor(s => !s.Contains("BtnLeft"), 10);
+			}
+			m_Game.WaitFor(s => s.Contains("Info \"5/5 0s\"") && s.Contains("m_ulSummon \"Lv.1 0 5\""), 10);
+			Assert.Equal(nGem - 120, Tray("Gem"));
+			m_Game.Click(HALL + "SummonInfo/BtnClose");
+			m_Game.WaitFor(s => !s.Contains(" SummonInfo\n"), 10);
+			CloseHall();
+		}
+
+		// A reset with too few gems changes nothing.
+		[Fact]
+		public void AResetWithTooFewGemsChangesNothing()
+		{
+			GameServer.Account a = m_Game.Server.State.Accounts[0];
+			int nGems;
+			lock (m_Game.Server.Lock)
+			{
+				nGems = a.Gems;
+				a.Gems = 5;
+				a.HeroStoneRemaining = 1;
+			}
+			OpenHall();
+			int nReq = Received(BATTLE_MSG.RESET_SUMMON_COUNT_REQ);
+			m_Game.Click(HALL + "BtnSummonInfo");
+			m_Game.Click(HALL + "SummonInfo/ResetCount");
+			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnLeft");
+			m_Game.WaitFor(s => Received(BATTLE_MSG.RESET_SUMMON_COUNT_REQ) == nReq + 1, 10);
+			lock (m_Game.Server.Lock)
+			{
+				Assert.Equal(1, a.HeroStoneRemaining);
+				Assert.Equal(5, a.Gems);
+				a.Gems = nGems;
+			}
+			CloseHall();
+		}
+
+		// The summon rewards waiting, as the server lists them (refresh lists them again); a reward taken gives its gold.
+		[Fact]
+		public void ASummonRewardTakenGivesItsGold()
+		{
+			GameServer.Account a = m_Game.Server.State.Accounts[0];
+			lock (m_Game.Server.Lock)
+				a.HeroRewards = new System.Collections.Generic.List<int> { 1000, 3000 };
+			OpenHall();
+			int nGold = Tray("Gold");
+			m_Game.Click(HALL + "BtnReward");
+			m_Game.WaitFor(s => s.Contains("Reward1 \"3000 Gold\"") && !s.Contains("Reward2"), 10);
+			lock (m_Game.Server.Lock)
+				a.HeroRewards.Add(2000);
+			m_Game.Click(HALL + "HeroReward/BtnRefresh");
+			m_Game.WaitFor(s => s.Contains("Reward2 \"2000 Gold\""), 10);
+			m_Game.Click(HALL + "HeroReward/Reward1");
+			m_Game.WaitFor(s => Tray("Gold") == nGold + 3000 && !s.Contains("HeroReward"), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(new[] { 1000, 2000 }, a.HeroRewards);
+			CloseHall();
 		}
 	}
 }

@@ -356,7 +356,8 @@ public class Party
 
 		m_eParty = eParty.Normal;
 		m_TempParty.Copy(User.aParty[(int)m_eParty]);
-		m_CpUI_Party = CpUI_PartyEx.Show(true, m_BattleRoomSerial != 0 ? CpUI_PartyEx.eState.EnterHallOfHeroes : CpUI_PartyEx.eState.SelectFriend);
+		UIMgr.Show(eUI.Party, (int)(m_BattleRoomSerial != 0 ? CpUI_PartyEx.eState.EnterHallOfHeroes : CpUI_PartyEx.eState.SelectFriend));	// 로비 버튼이 닫는 화면
+		m_CpUI_Party = CpUI_PartyEx.m_This;
 	}
 
 	public static void RecvSellUnit(ref SELL_UNIT_RES_S_TO_C recv)
