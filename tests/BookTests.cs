@@ -74,7 +74,7 @@ namespace Tests
 			m_Game.Click(BOOK + "/UnitInfo/Skill5");
 			m_Game.WaitFor(s => s.Contains("Info \"Knight01 Magic Lv.10 ATK 81 DEF 57 HP 810 Smash Lv.5\""), 10);
 			m_Game.Click(BOOK + "/UnitInfo/Prev");
-			m_Game.WaitFor(s => s.Contains("Info \"Upslime03 Legend Lv.1 "), 10);
+			m_Game.WaitFor(s => s.Contains("Info \"EventCh09 Normal Lv.1 "), 10);
 			m_Game.Click(BOOK + "/UnitInfo/BtnClose");
 			Assert.DoesNotContain("UnitInfo", m_Game.WaitFor(s => s.Contains("Select \"\""), 10));
 			Close();
