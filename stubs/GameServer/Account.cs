@@ -32,6 +32,7 @@ namespace GameServer
 		public ulong Tutorial1;						// and of eTutorial_1
 		public byte AttendanceState;
 		public byte AttendanceCnt;
+		public long AttendanceDay;					// the Unix day (UTC) the attendance was last taken
 		public byte NewAttendanceCnt;				// day of the new-player calendar (1..8; else none)
 		public byte ComeBackAttendanceCnt;			// of the come-back calendar
 		public byte EventAttendanceCnt;				// of the event calendar

@@ -17,7 +17,6 @@ namespace GameServer
 		public const int REFRESH_GOLD = 1000;		// a new list of opponents
 		public const int COOLTIME = 600;			// seconds after a battle
 		public const ushort ARENA_STAGE = 100;		// the arena's stage (StageBa00)
-		public const ushort GEM_ITEM = 30;			// the gem's item index (IGem00000)
 
 		readonly GameServerHost m_Host;
 
@@ -404,8 +403,8 @@ namespace GameServer
 			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_BATTLE_SEASON_GIFT_RES, res);
 		}
 
-		// The daily reward for the rank, once a day: the gems of the data file's ArenaReward row for the rank (the
-		// client takes a money reward's count as the new total).
+		// The daily reward for the rank, once a day: the gems of the data file's ArenaReward row for the rank, answered
+		// as StoreServer.AddMoney answers money (the count gained), the new balance following.
 		void OnReceiveReward(Session s, byte[] body)
 		{
 			Account a = s.Account;
@@ -419,13 +418,13 @@ namespace GameServer
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
 				if (reward != null)
 				{
-					a.Gems += reward.Gems;
+					StoreServer.AddMoney(a, eRewardType.Gem, reward.Gems);
 					res.aGacha[0].byType = (byte)eRewardType.Gem;
-					res.aGacha[0].wIdx = GEM_ITEM;
-					res.aGacha[0].nCnt = a.Gems;
+					res.aGacha[0].nCnt = reward.Gems;
 				}
 			}
 			s.Send(MSGT.BATTLEARENA, BATTLEARENA_MSG.RECEIVE_BATTLE_ARENA_REWARD_RES, res);
+			StoreServer.SendMoney(s);
 		}
 	}
 }

@@ -235,6 +235,7 @@ namespace GameServer
 			res.nResult = Result(s.Account);
 			if (s.Account != null)
 			{
+				AttendanceServer.Attend(m_Host.State, s.Account);
 				res.u = UserData(s.Account, res.u);
 				res.chNationCode = s.Account.Nation;
 				res.tCurSeverTime = Now();

@@ -1,5 +1,6 @@
 // Stand-in for the game server's gift box (not the real server): RECEIVE_GIFT_REQ takes one of the account's gifts out
-// of the box and gives it (an item or unit into the inventory, gold or gems onto the account), answering the reward.
+// of the box and gives it (an item or unit into the inventory, gold or gems onto the account), answering the reward
+// (money as StoreServer.AddMoney answers it, the new balance following).
 using System;
 using NETWORK.Protocol;
 
@@ -28,7 +29,7 @@ namespace GameServer
 				a.Gifts.Remove(g);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				res.reward.byType = (byte)g.RewardType;
-				res.reward.wIdx = g.Index;
+				res.reward.wIdx = g.Index;		// a money gift's is 0, as StoreServer.AddMoney says
 				res.reward.nCnt = g.Count;
 				res.reward.tDate = now;
 				switch ((eRewardType)g.RewardType)
@@ -46,6 +47,8 @@ namespace GameServer
 				}
 			}
 			s.Send(MSGT.GIFT, GIFT_MSG.RECEIVE_GIFT_RES, res);
+			if (g != null)
+				StoreServer.SendMoney(s);
 		}
 	}
 }

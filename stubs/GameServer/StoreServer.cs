@@ -1,7 +1,7 @@
 // Stand-in for the game server's store (not the real server): goods bought with game money (USE_STORE_REQ: the Store
 // table's price taken, the goods or gacha draws granted), real-money receipts (PAY_REQ and RECEIPT_REQ chunks; the
 // goods granted on the whole receipt), the mileage gift and gifts to friends. Goods, prices and draws are the game's
-// own tables (Store, Gacha, RandBox, Mileage, Item, Unit), read as the client reads them.
+// own tables (Store, Gacha, RandBox, Package, Mileage, Item, Unit), read as the client reads them.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -18,6 +18,7 @@ namespace GameServer
 		readonly Dictionary<int, CStoreData> m_mapGoods = new Dictionary<int, CStoreData>();
 		readonly Dictionary<string, List<TblRow>> m_mapGacha = TblFile.LoadByCode("Gacha");
 		readonly Dictionary<string, List<TblRow>> m_mapRandBox = TblFile.LoadByCode("RandBox");
+		readonly Dictionary<string, List<TblRow>> m_mapPackage = TblFile.LoadByCode("Package");	// a package's contents
 		readonly List<CMileageData> m_lstMileage = new List<CMileageData>();
 		readonly Dictionary<string, int> m_mapItemIdx = new Dictionary<string, int>();
 		readonly Dictionary<string, int> m_mapUnitIdx = new Dictionary<string, int>();
@@ -75,12 +76,33 @@ namespace GameServer
 			return true;
 		}
 
-		// One unit, pet, item or card into the account's state, as the REWARD_S the client adds.
+		// Money of a reward kind onto the account; false (nothing added) when the kind is not money. The client reads a
+		// money reward with wIdx 0, so that User.AddReward leaves the balance to USER_DATA_UPDATE_RES (SendMoney, after
+		// the answer), and nCnt the amount gained, which the reward screens show.
+		internal static bool AddMoney(Account a, eRewardType type, int count)
+		{
+			switch (type)
+			{
+			case eRewardType.Gold:		a.Gold += count;		break;
+			case eRewardType.Gem:		a.Gems += count;		break;
+			case eRewardType.HeroCoin:	a.HCoin += count;		break;
+			case eRewardType.GP:		a.Gp += count;			break;
+			case eRewardType.GCoin:		a.GuildCoin += count;	break;
+			case eRewardType.SP:		a.Sp += count;			break;
+			case eRewardType.AP:		a.Ap += count;			break;
+			default:					return false;
+			}
+			return true;
+		}
+
+		// Money, or one unit, pet, item or card into the account's state, as the REWARD_S the client adds.
 		REWARD_S Grant(Account a, eRewardType type, string code, int count)
 		{
 			REWARD_S r = Packet.New<REWARD_S>();
 			r.byType = (byte)type;
 			r.nCnt = count;
+			if (AddMoney(a, type, count))
+				return r;
 			r.tDate = Now();
 			r.Serial = m_Host.State.NewSerial();
 			int idx;
@@ -115,16 +137,23 @@ namespace GameServer
 			return rows[rows.Count - 1];
 		}
 
-		// The goods themselves (not a gacha) into the account: money, or an item.
+		// The goods themselves (not a gacha) into the account: money, an item, or a package's contents (the Package
+		// table's rows of the goods' GachaCode: RewardType, RewardCode, Cnt).
 		REWARD_S GrantGoods(Account a, CStoreData goods)
 		{
 			REWARD_S r = Packet.New<REWARD_S>();
 			r.byType = (byte)goods.itemType;
+			List<TblRow> contents;
 			switch (goods.itemType)
 			{
-			case eRewardType.Gold:	a.Gold += (int)goods.fValue;	r.nCnt = a.Gold;	break;
-			case eRewardType.Gem:	a.Gems += (int)goods.fValue;	r.nCnt = a.Gems;	break;
-			case eRewardType.Item:	r = Grant(a, eRewardType.Item, goods.GachaCode, (int)goods.fValue);	break;
+			case eRewardType.Gold:
+			case eRewardType.Gem:
+			case eRewardType.Item:	r = Grant(a, goods.itemType, goods.GachaCode, (int)goods.fValue);	break;
+			case eRewardType.Package:
+				if (m_mapPackage.TryGetValue(goods.GachaCode, out contents))
+					foreach (TblRow row in contents)
+						Grant(a, row.Enum<eRewardType>("RewardType"), row.Str("RewardCode"), row.Int("Cnt"));
+				break;
 			}
 			return r;
 		}

@@ -84,6 +84,8 @@ public class Store
 				break;
 			}
 		}
+		else
+			CpUI_HelpMsgBox.Show(false);
 
 		m_CpUI_Store = CpUI_Store.Show(bShow, nState);
 	}
@@ -765,7 +767,7 @@ public class Store
 			}
 			else if (MsgBox.bShow == false && CpUI_Store.m_UIState == eStore.Subscrible)
 			{
-				CpUI_HelpMsgBox.Show(true, (int)eStringTable.SUBSCRIBE_USE_POPUP_TITLE, 0);
+				CpUI_HelpMsgBox.Show(true, (int)eStringTable.SUBSCRIBE_USE_POPUP_TITLE, storeTbl.nIdx - StoreTbl.GetData("PaStore09").nIdx);
 			}
 		}
 	}

@@ -56,6 +56,12 @@ public class CpUI_TrayUserInfo : MonoBehaviour
 		UpdateConnectReward();
 	}
 
+	// 접속 보상 남은 시간은 매 프레임 줄어든다
+	void Update()
+	{
+		UpdateConnectReward();
+	}
+
 	// 접속 보상: 다음 보상까지 남은 시간 (마지막 수령 + 1시간 - 지금 서버 시간), 받을 수 있으면 보상 문구
 	void UpdateConnectReward()
 	{

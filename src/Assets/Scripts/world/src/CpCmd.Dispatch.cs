@@ -362,7 +362,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.StoreHelp:	Store.StoreHelp(V(0), V(1));	break;
 		case eCmd.CloseStoreReward:	Store.CloseStoreReward();	break;
 		case eCmd.Tuto_Gacha:	Store.SendUseStore_Tuto(V(0));	break;
-		case eCmd.OpenStoreFriendList:	Store.ShowFriendList(true);	break;
+		case eCmd.OpenStoreFriendList:	CpUI_Store.m_nCurrDataIdx = Store.m_CpUI_Store.m_CpUIList.GetDataIdx(V(0));	Store.ShowFriendList(true);	break;
 		case eCmd.SelectFriendFromFriendList:	Store.SelectFriendFromFriendList(V(0));	break;
 		case eCmd.OpenGiftBox:	Store.ShowGiftBox(true, (eStoreUIState)V(0));	break;
 		case eCmd.SendUseStore:	Store.SendUseStoreReq(V(0), V(1));	break;
@@ -460,10 +460,17 @@ public partial class CpCmd : IgnoreTimeScale
 		Store.SendUseStore(nValue);
 	}
 
-	// 선물 확인 박스의 보내기 버튼: 고른 상품(Store.m_StoreData)을 고른 친구에게
+	// 선물 확인 박스의 보내기 버튼: 고른 상품(Store.m_StoreData)을 고른 친구에게.
+	// 현금 상품은 받을 친구를 User.PayData 에 두고 플랫폼 결제로 (결제 응답 뒤 FenvirioSDKListener 가 지운다)
 	public static void Cmd_GI_SendGift()
 	{
 		MsgBox.Close(false);
+		if (Store.m_StoreData.emoney == eMoneyType.Cash)
+		{
+			User.PayData.szFriendName = User.FriendList[Store.m_nFriendIndex].data.szFriendName;
+			Store.SendUseStore(Store.m_StoreData.nIdx - StoreTbl.GetData("PaStore09").nIdx);	// 정기 구독이면 그 상품 그대로
+			return;
+		}
 		NETWORK.Protocol.SEND_GIFT_REQ_C_TO_S packet = new NETWORK.Protocol.SEND_GIFT_REQ_C_TO_S(true);
 		packet.wStoreIdx = (ushort)Store.m_StoreData.nIdx;
 		packet.szFriendName = User.FriendList[Store.m_nFriendIndex].data.szFriendName;

@@ -393,8 +393,11 @@ public class Party
 		for (int i = 0; i < recv.wCount; ++i)
 		{
 			ITEM_DATA data = new ITEM_DATA(recv.aEssence[i]);
+			ITEM_DATA gained = new ITEM_DATA(recv.aEssence[i]);	// 받은 것은 가진 수 전부, 결과 창에는 얻은 수
+			CItem had = User.GetEssence(data.Serial);
+			gained.nCount -= had != null ? had.m_Data.nCount : 0;
 			User.AddEssence(data);
-			CpUI_Reward_ExtractUnit.m_lEssence.Add(data);
+			CpUI_Reward_ExtractUnit.m_lEssence.Add(gained);
 		}
 		CpUI_Reward_ExtractUnit.Show(true);
 		if (IsShow())

@@ -80,6 +80,7 @@ public class CpUI_Store : MonoBehaviour
             m_This.m_aItem[i].m_goBtnFree.GetComponent<CpCmd>().Value[0] = i;
             m_This.m_aItem[i].m_goBottomBtn.GetComponent<CpCmd>().Value[0] = i;
             m_This.m_aItem[i].m_goHelp.GetComponent<CpCmd>().Value[0] = i;
+            m_This.m_aItem[i].m_goGift.GetComponent<CpCmd>().Value[0] = i;
         }
 
         // Store_List

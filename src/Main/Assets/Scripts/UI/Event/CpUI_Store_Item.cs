@@ -8,6 +8,7 @@ public class CpUI_Store_Item : MonoBehaviour
 	public GameObject	m_goBtnFree;
 	public GameObject	m_goBottomBtn;
 	public GameObject	m_goHelp;
+	public GameObject	m_goGift;		// 친구에게 선물 (eCmd.OpenStoreFriendList)
 	public GameObject	m_goTimeLabel;
 	public UILabel		m_ulTime;
 	public UILabel		m_uIBtnText;
