@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using GameServer;
 using NETWORK.Protocol;
@@ -175,17 +176,43 @@ namespace Tests
 			Close();
 		}
 
-		// The level-up package from the quest screen: bought for gems, the screen then shows it bought.
+		// The gift button of the potion tab's third good: the friend picked, the gift box names that good and sending it
+		// takes that good's price in gold (the tab's first good costs gems).
+		[Fact]
+		public void GiftOfAChosenGoodSendsThatGood()
+		{
+			Open("Potion");
+			m_Game.WaitFor(s => s.Contains("AP Potion x3"), 10);
+			int nGold = Tray("Gold"), nGem = Tray("Gem");
+			m_Game.Click(STORE + "/Clipping/List/2/Gift");
+			m_Game.WaitFor(s => s.Contains("Pick a friend"), 10);
+			m_Game.Click("UICamera/UIClipping/Store_FriendList/List/0");
+			m_Game.WaitFor(s => s.Contains("Title \"AP Potion x3\"") && s.Contains("Send this to Brenna as a gift?"), 10);
+			m_Game.Click(MSG + "/BtnLeft");
+			m_Game.WaitFor(s => s.Contains("The gift was sent."), 10);
+			m_Game.WaitFor(s => Tray("Gold") == nGold - (int)StoreTbl.GetData("PoStore02").fCost && Tray("Gem") == nGem, 10);
+			m_Game.Click(MSG + "/BtnMiddle");
+			NoMsgBox();
+			Close();
+		}
+
+		// The level-up package from the quest screen: bought for gems, the screen then shows it bought, and the package's
+		// contents (Package table, the goods' GachaCode) reach the account and the tray.
 		[Fact]
 		public void LevelUpPackageIsBoughtFromTheQuestScreen()
 		{
 			NoMsgBox();
-			int nGems = Account(a => a.Gems);
+			CStoreData goods = StoreTbl.GetData("LvStore00");
+			int nGain = TblFile.Load("Package").FindAll(r => r.Str("Code") == goods.GachaCode && r.Str("RewardType") == "Gold").Sum(r => r.Int("Cnt"));
+			int nGems = Account(a => a.Gems), nGold = Account(a => a.Gold) + nGain;
+			Assert.True(nGain > 0);
 			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/LvUpPack");
 			m_Game.WaitFor(s => s.Contains("m_ulLvUpPack \"Buy\""), 10);
 			m_Game.Click("UICamera/UIClipping/Quest/LvUpPack/BtnBuy");
 			m_Game.WaitFor(s => s.Contains("Purchased.") && s.Contains("m_ulLvUpPack \"Purchased\""), 10);
-			Assert.Equal(nGems - (int)StoreTbl.GetData("LvStore00").fCost, Account(a => a.Gems));
+			Assert.Equal(nGems - (int)goods.fCost, Account(a => a.Gems));
+			Assert.Equal(nGold, Account(a => a.Gold));
+			m_Game.WaitFor(s => Tray("Gold") == nGold, 10);
 			m_Game.Click(MSG + "/BtnMiddle");
 			NoMsgBox();
 			m_Game.Click("UICamera/UIClipping/Quest/LvUpPack/BtnClose");
