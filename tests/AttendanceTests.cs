@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using GameServer;
 using Xunit;
 
 namespace Tests
@@ -22,6 +23,19 @@ namespace Tests
 			Assert.Contains("EffectToday", screen);
 			for (int i = 0; i < nCnt; ++i)
 				Assert.Equal(i < nCnt - 1, Slot(screen, i).Contains("Mask <"));
+		}
+
+		// The day's first login advances the count and grants that day's reward (a gold day after the seeded count) before
+		// the user data goes out: the lobby's tray shows the seeded gold and the day's.
+		[Fact]
+		public void FirstLoginOfTheDayGrantsTheDaysReward()
+		{
+			Account seed = ServerState.Load(GameServerHost.DefaultDataFile).Accounts[0];
+			CAttendanceData day = new CAttendanceData(TblFile.Load("Attendance").Find(r => r.Int("Day") == seed.AttendanceCnt + 1));
+			Assert.Equal(eREWARD_TYPE.ITEM, day.rewardType);
+			Assert.Contains("Gold \"" + (seed.Gold + day.nRewardValue) + "\"", m_Game.LoginScreen);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(seed.AttendanceCnt + 1, m_Game.Server.State.Accounts[0].AttendanceCnt);
 		}
 
 		// The lines of the normal calendar's slot i (the Grid's child named i).

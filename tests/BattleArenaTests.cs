@@ -137,7 +137,8 @@ namespace Tests
 			m_Game.Click("UICamera/UINormal/BattleArena_Preview/BtnBattle");
 		}
 
-		// The daily reward is granted once: the second take shows its message and grants nothing.
+		// The daily reward is granted once: the reward box shows the gems gained and the tray the new total; the second
+		// take shows its message and grants nothing.
 		[Fact]
 		public void DailyRewardTakenTwiceIsRefused()
 		{
@@ -149,12 +150,14 @@ namespace Tests
 			}
 			OpenArena();
 			m_Game.Click(ARENA + "/BtnDailyReward");
-			m_Game.WaitFor(s => s.Contains("Reward_Quest"), 10);
-			m_Game.Click("UICamera/UIClipping/Reward_Quest(Clone)/BtnOk");
+			string box = m_Game.WaitFor(s => s.Contains("Reward_Quest"), 10);
 			int granted;
 			lock (m_Game.Server.Lock)
 				granted = m_Game.Server.State.Accounts[0].Gems;
 			Assert.True(granted > gems);
+			Assert.Contains("Gem x" + (granted - gems) + "\\n", box);
+			m_Game.WaitFor(s => s.Contains("Gem \"" + granted + "\""), 10);
+			m_Game.Click("UICamera/UIClipping/Reward_Quest(Clone)/BtnOk");
 			m_Game.Click(ARENA + "/BtnDailyReward");
 			m_Game.WaitFor(s => s.Contains("MsgBox") && s.Contains("[Test]"), 10);
 			lock (m_Game.Server.Lock)

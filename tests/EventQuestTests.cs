@@ -13,9 +13,9 @@ namespace Tests
 
 		public EventQuestTests(GameSession game) { m_Game = game; }
 
-		// The event-quest screen from the lobby: the finished special event (left slot 1, its alarm on) is claimed through
-		// its reward button: the reward is shown and the server grants it, the alarm goes; a second claim is refused by
-		// the server and the screen says so, granting nothing.
+		// The event-quest screen from the lobby: an event not yet complete (left slot 2) shows no reward button; the
+		// finished special event (left slot 1, its alarm on) is claimed through its reward button: the reward is shown and
+		// the server grants it, the alarm goes and the quest shows claimed, its reward button gone.
 		[Fact]
 		public void ClaimingAFinishedEventQuestGrantsItsReward()
 		{
@@ -25,8 +25,10 @@ namespace Tests
 			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/EventQuest");
 			Assert.Contains("Alarm", Slot(m_Game.WaitFor(s => s.Contains("SlotList"), 10), 1));
 
+			m_Game.Click(UI + "SlotList/2");
+			Assert.DoesNotContain("BtnReward", m_Game.WaitFor(s => s.Contains("In progress"), 10));
 			m_Game.Click(UI + "SlotList/1");
-			m_Game.WaitFor(s => s.Contains("Reward ready"), 10);
+			m_Game.WaitFor(s => s.Contains("BtnReward"), 10);
 			m_Game.Click(UI + "QuestSlot/BtnReward");
 			string screen = m_Game.WaitFor(s => s.Contains("Wooden Sword X 1"), 10);
 			Assert.DoesNotContain("Alarm", Slot(screen, 1));
@@ -36,13 +38,7 @@ namespace Tests
 				Assert.Equal((byte)eQuestState.Clear, m_Game.Server.State.Accounts[0].Quests.Find(q => q.Type == 20).State);
 			}
 			m_Game.Click(MSG_OK);
-			m_Game.WaitFor(s => !s.Contains("Wooden Sword X 1"), 10);
-
-			m_Game.Click(UI + "QuestSlot/BtnReward");
-			m_Game.WaitFor(s => s.Contains("already received"), 10);
-			lock (m_Game.Server.Lock)
-				Assert.Equal(nItems + 1, m_Game.Server.State.Accounts[0].Items.Count);
-			m_Game.Click(MSG_OK);
+			Assert.DoesNotContain("BtnReward", m_Game.WaitFor(s => !s.Contains("Wooden Sword X 1") && s.Contains("Claimed"), 10));
 			m_Game.Click(UI + "BtnClose");
 			m_Game.WaitFor(s => !s.Contains("SlotList"), 10);
 		}

@@ -47,11 +47,7 @@ namespace Tests
 			}
 			Assert.True(nMember >= 0);
 
-			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
-			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
-			m_Game.Click(UI + "Buttons/SortDate");
-			m_Game.Click(UI + "Buttons/StartSellUnit");
-			m_Game.Click(UI + "m_CpUIList_Unit/" + nMember);
+			PickByDate("StartSellUnit", nMember);
 			Assert.Contains("m_lbMenu_SellHero_Count \"0/10\"", m_Game.Screen());
 			m_Game.Click(UI + "Buttons/SellUnit");
 			m_Game.Player.Wait(1);
@@ -62,6 +58,36 @@ namespace Tests
 			}
 
 			m_Game.Click(UI + "Buttons/CancleSellUnit");
+			m_Game.Click(UI + "Buttons/ToLobby");
+			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
+		}
+
+		// The party screen from the lobby, its list sorted by date, in a pick mode (its Buttons/ button): row nIdx tapped.
+		void PickByDate(string mode, int nIdx)
+		{
+			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Party");
+			m_Game.WaitFor(s => s.Contains("m_CpUIList_Unit"), 10);
+			m_Game.Click(UI + "Buttons/SortDate");
+			m_Game.Click(UI + "Buttons/" + mode);
+			m_Game.Click(UI + "m_CpUIList_Unit/" + nIdx);
+		}
+
+		// Extracting a unit that is in no party: the result box shows the one essence gained, not the essences now held
+		// (every attribute's essence is held already).
+		[Fact]
+		public void ExtractShowsTheEssenceGained()
+		{
+			Account a = m_Game.Server.State.Accounts[0];
+			int nUnit;
+			lock (m_Game.Server.Lock)	// the list sorted by date (newest first)
+				nUnit = a.Units.OrderByDescending(u => u.Serial).ToList().FindIndex(u => !a.Parties.Exists(p => p.Units.Contains(u.Serial)));
+			Assert.True(nUnit >= 0);
+
+			PickByDate("StartExtractUnit", nUnit);
+			m_Game.Click(UI + "Buttons/ApplyExtractUnit");
+			Assert.Matches(@"m_ulEssence ""[^""\\]+ x1\\n""", m_Game.WaitFor(s => s.Contains("Reward_ExtractUnit"), 10));
+
+			m_Game.Click("UICamera/UIClipping/Reward_ExtractUnit(Clone)/Close");
 			m_Game.Click(UI + "Buttons/ToLobby");
 			m_Game.WaitFor(s => s.Contains("LobbyEx(Clone)") && !s.Contains("m_CpUIList_Unit"), 10);
 		}

@@ -10,10 +10,14 @@ namespace Tests
 
 		public SdkTests(GameSession game) { m_Game = game; }
 
-		// Logout from the options screen goes through the SDK back to the title screen; a new login reaches the lobby.
+		// Logout from the options screen goes through the SDK back to the title screen; a new login reaches the lobby, the
+		// day's attendance already taken (no calendar, the count as it was).
 		[Fact]
 		public void LogoutReturnsToTitleAndNewLoginReachesLobby()
 		{
+			int nCnt;
+			lock (m_Game.Server.Lock)
+				nCnt = m_Game.Server.State.Accounts[0].AttendanceCnt;
 			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/BtnQuickMenu");
 			m_Game.Click("UICamera/UIClipping/TrayUserInfo(Clone)/QuickMenu/Option");
 			m_Game.WaitFor(s => s.Contains("BtnLogout"), 10);
@@ -25,6 +29,10 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("TouchScreen"), 30);
 			m_Game.Click("UICamera/UIClipping/Patch(Clone)/TouchScreen");
 			m_Game.WaitFor(s => s.Contains("TrayUserInfo"), 60);
+			m_Game.Player.Wait(3);		// the calendar follows the lobby when it shows
+			Assert.DoesNotContain("EffectToday", m_Game.Screen());
+			lock (m_Game.Server.Lock)
+				Assert.Equal(nCnt, m_Game.Server.State.Accounts[0].AttendanceCnt);
 			m_Game.ClosePopups();
 			Assert.Contains("Name \"Aldric\"", m_Game.Screen());
 		}

@@ -16,7 +16,7 @@ namespace Tests
 			string screen = m_Game.LoginScreen;		// as the lobby was reached: later tests change the money
 			Assert.Contains("LobbyEx", screen);
 			Assert.Contains("Name \"Aldric\"", screen);
-			Assert.Contains("Gold \"1052300\"", screen);
+			Assert.Contains("Gold \"1056300\"", screen);		// the seeded 1052300 and the day's attendance (day 4: 4000)
 		}
 	}
 }
