@@ -26,6 +26,8 @@ namespace Tests
 			string lobby = LogInAgainFromTitle();
 			Assert.Contains("Name \"Aldric\"", lobby);
 			Assert.DoesNotContain("Patch(Clone)", lobby);		// the title closed with the lobby's opening
+			lock (m_Game.Server.Lock)
+				Assert.Equal(nCnt, m_Game.Server.State.Accounts[0].AttendanceCnt);
 		}
 
 		// The title after a logout: no tray; the guest login and a touch reach the lobby again. The lobby's screen.
@@ -39,8 +41,6 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("TrayUserInfo"), 60);
 			m_Game.Player.Wait(3);		// the calendar follows the lobby when it shows
 			Assert.DoesNotContain("EffectToday", m_Game.Screen());
-			lock (m_Game.Server.Lock)
-				Assert.Equal(nCnt, m_Game.Server.State.Accounts[0].AttendanceCnt);
 			m_Game.ClosePopups();
 			return m_Game.Screen();
 		}
