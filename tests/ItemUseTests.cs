@@ -48,14 +48,15 @@ namespace Tests
 		[Fact]
 		public void ItemUpgradeRaisesThePickedItemForGoldAndItsMaterial()
 		{
-			int nGold, nValue;
+			int nGold, nValue, nNecklaces;
 			lock (m_Game.Server.Lock)
 			{
 				nGold = m_Game.Server.State.Accounts[0].Gold;
 				nValue = m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value;
+				nNecklaces = m_Game.Server.State.Accounts[0].Items.FindAll(i => i.Idx == 3).Count;
 			}
 			OpenUpgradeWithTheRing();
-			string necklace = m_Game.Screen().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith(" \"Necklace\"")).Split(' ')[0];
+			string necklace = m_Game.Screen().Split('\n').Select(l => l.Trim()).First(l => l.Length > 0 && char.IsDigit(l[0]) && l.EndsWith(" \"Necklace\"")).Split(' ')[0];
 			m_Game.Click(INVEN + "List/" + necklace);
 			m_Game.Click(UPGRADE + "Slot1");
 			Assert.Contains("Label \"Necklace\"", m_Game.WaitFor(s => s.Contains("Select \"\""), 10));
@@ -63,12 +64,11 @@ namespace Tests
 			m_Game.Click(UPGRADE + "BtnUpgrade");
 			string screen = m_Game.WaitFor(s => s.Contains("0 \"Ring +" + (nValue + 1) + "\""), 10);
 			Assert.Contains("Label \"Ring +" + (nValue + 1) + "\"", screen);
-			Assert.DoesNotContain("Necklace", screen);
 			lock (m_Game.Server.Lock)
 			{
 				Assert.Equal(nGold - 1000 * (nValue + 1), m_Game.Server.State.Accounts[0].Gold);
 				Assert.Equal(m_Game.Server.State.Accounts[0].Gold.ToString(), Label(screen, "Gold"));
-				Assert.Null(m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 106));
+				Assert.Equal(nNecklaces - 1, m_Game.Server.State.Accounts[0].Items.FindAll(i => i.Idx == 3).Count);
 			}
 			CloseUpgrade();
 		}
