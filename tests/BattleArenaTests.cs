@@ -168,17 +168,26 @@ namespace Tests
 			}
 		}
 
-		// The season reward box shows the text its reward code names (or the settlement's message, 00:00 to 02:00).
+		// The season reward box shows the text its reward code names (or the settlement's message, 00:00 to 02:00), and
+		// the champion of the season gets the gems of the row that the box names.
 		[Fact]
 		public void SeasonRewardBoxShowsItsText()
 		{
-			int season;
+			GameServer.Account a = m_Game.Server.State.Accounts[0];
+			int nGems;
 			lock (m_Game.Server.Lock)
-				season = m_Game.Server.State.Accounts[0].Arena.SeasonRank;
+			{
+				a.Arena.SeasonRank = User.BattleArenaData.nSeasonOldRanking = 1;	// as the login's arena state says
+				nGems = a.Gems;
+			}
 			OpenArena();
 			m_Game.Click(ARENA + "/BtnSeasonGift");
-			string text = BattleArena.CheckCalculateTime() ? KW.Get("STR_CHECK000") : KW.Get(BArenaGiftTbl.GetDataByRank(season - 1).strSeasonRewardCode);
+			bool bSettling = BattleArena.CheckCalculateTime();
+			CBArenaGiftData gift = BArenaGiftTbl.GetDataByRank(0);
+			string text = bSettling ? KW.Get("STR_CHECK000") : KW.Get(gift.strSeasonRewardCode);
 			m_Game.WaitFor(s => s.Contains("Msg \"" + text + "\""), 10);
+			lock (m_Game.Server.Lock)
+				Assert.Equal(nGems + (bSettling ? 0 : gift.nValue), a.Gems);
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			BackToLobby();
 		}

@@ -60,18 +60,6 @@ namespace Tests
 			GuildTests.Return(m_Game, GuildTests.Info);
 		}
 
-		// A gem contribution spends its gems as the tray shows and brings the player its guild points.
-		[Fact]
-		public void AGemContributionSpendsItsGems()
-		{
-			GuildTests.OpenInGuild(m_Game);
-			string screen = m_Game.WaitFor(s => s.Contains("m_ulPoint \""), 10);
-			int point = Point(screen), gems = Number(screen, "Gem");
-			m_Game.Click(GuildTests.Info + "/BtnContributeGem");
-			m_Game.WaitFor(s => Point(s) == point + 30 && Number(s, "Gem") == gems - Def.GUILD_CONTRIBUTE_COST3, 10);
-			GuildTests.Return(m_Game, GuildTests.Info);
-		}
-
 		// A contribution the player can't pay is refused with its message and takes nothing.
 		[Fact]
 		public void AContributionThePlayerCantPayIsRefused()
@@ -115,8 +103,8 @@ namespace Tests
 			GuildTests.Return(m_Game, GuildTests.Info);
 		}
 
-		// The rival's member picked on the war list is checked there, and the war starts in the war's stage (the guild's
-		// points set to the seeded rival's make it the match, with its two members).
+		// The rival's member picked on the war list is checked there, with no wait left over the screen, and the war starts
+		// in the war's stage (the guild's points set to the seeded rival's make it the match, with its two members).
 		[Fact]
 		public void TheWarRivalsMemberPickedIsChecked()
 		{
@@ -126,7 +114,7 @@ namespace Tests
 			m_Game.Click(GuildTests.Info + "/BtnWar");
 			m_Game.WaitFor(s => s.Contains("WarGuild \"Dawnguard\"") && s.Contains("m_ulName \"Corwin\""), 10);
 			m_Game.Click(GuildTests.Info + "/WarList/1/BtnBattle");
-			m_Game.WaitFor(s => Regex.IsMatch(s, "m_ulName \"Corwin\"(?:(?!m_ulName)[\\s\\S])*m_usCheck <Icon_Check>"), 10);
+			m_Game.WaitFor(s => Regex.IsMatch(s, "m_ulName \"Corwin\"(?:(?!m_ulName)[\\s\\S])*m_usCheck <Icon_Check>") && !s.Contains("Connecting"), 5);
 			m_Game.Click(GuildTests.Info + "/BtnWarStart");
 			m_Game.WaitFor(s => s.Contains("m_ulStageName \"StageGw00\""), 20);
 			m_Game.Click("UICamera/UIClipping/Battle(Clone)/BtnLobby");

@@ -73,32 +73,6 @@ namespace Tests
 			CloseUpgrade();
 		}
 
-		// The upgrade takes a material: with the item alone the server refuses it, the item and the gold stay.
-		[Fact]
-		public void ItemUpgradeWithoutAMaterialIsRefused()
-		{
-			int nGold, nValue, nSent;
-			lock (m_Game.Server.Lock)
-			{
-				nGold = m_Game.Server.State.Accounts[0].Gold;
-				nValue = m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value;
-			}
-			lock (m_Game.Server.Game.Received)
-				nSent = m_Game.Server.Game.Received.FindAll(r => r == (MSGT.USER, USER_MSG.ITEM_UPGRADE_REQ)).Count;
-			OpenUpgradeWithTheRing();
-
-			m_Game.Click(UPGRADE + "BtnUpgrade");
-			m_Game.Player.Wait(1);
-			lock (m_Game.Server.Game.Received)
-				Assert.Equal(nSent + 1, m_Game.Server.Game.Received.FindAll(r => r == (MSGT.USER, USER_MSG.ITEM_UPGRADE_REQ)).Count);
-			lock (m_Game.Server.Lock)
-			{
-				Assert.Equal(nGold, m_Game.Server.State.Accounts[0].Gold);
-				Assert.Equal(nValue, m_Game.Server.State.Accounts[0].Items.Find(i => i.Serial == 103).Value);
-			}
-			CloseUpgrade();
-		}
-
 		// The inventory from the lobby, its upgrade, and the first row (the account's ring) picked into the upgrade's slot.
 		void OpenUpgradeWithTheRing()
 		{

@@ -197,7 +197,7 @@ namespace Tests
 		}
 
 		// The level-up package from the quest screen: bought for gems, the screen then shows it bought, and the package's
-		// contents (Package table, the goods' GachaCode) reach the account and the tray.
+		// contents (Package table, the goods' GachaCode) reach the account and the tray; the other pack from the store.
 		[Fact]
 		public void LevelUpPackageIsBoughtFromTheQuestScreen()
 		{
@@ -217,6 +217,28 @@ namespace Tests
 			NoMsgBox();
 			m_Game.Click("UICamera/UIClipping/Quest/LvUpPack/BtnClose");
 			m_Game.WaitFor(s => !s.Contains("\n    Quest\n"), 10);
+
+			// The store's Package tab shows the packs' gem costs and sells the other pack; the Premium Pass the account
+			// holds is refused there as owned.
+			Open("Package");
+			string screen = m_Game.WaitFor(s => s.Contains("Name \"Level-up Pack 2\""), 10);
+			Assert.Matches("1\n\\s+Name \"Level-up Pack 1\"[^\\n]*\\n(?:.*\\n)*?\\s+Cost \"100\"", screen);
+			Assert.Matches("2\n\\s+Name \"Level-up Pack 2\"[^\\n]*\\n(?:.*\\n)*?\\s+Cost \"200\"", screen);
+			nGems = Account(a => a.Gems);
+			m_Game.Click(STORE + "/Clipping/List/2/BottomBtn");
+			m_Game.WaitFor(s => s.Contains("Buy this package?"), 10);
+			m_Game.Click(MSG + "/BtnLeft");
+			m_Game.WaitFor(s => s.Contains("Purchased."), 10);
+			Assert.Equal(nGems - (int)StoreTbl.GetData("LvStore01").fCost, Account(a => a.Gems));
+			m_Game.Click(MSG + "/BtnMiddle");
+			NoMsgBox();
+			m_Game.Click(STORE + "/Tabs/Subscrible");
+			m_Game.WaitFor(s => s.Contains("Name \"Premium Pass\""), 10);
+			m_Game.Click(STORE + "/Clipping/List/1/BottomBtn");
+			m_Game.WaitFor(s => s.Contains("Title \"Premium Pass\"") && s.Contains("You already own this product."), 10);
+			m_Game.Click(MSG + "/BtnMiddle");
+			NoMsgBox();
+			Close();
 		}
 	}
 }

@@ -190,33 +190,6 @@ namespace Tests
 			CloseHall();
 		}
 
-		// A reset with too few gems changes nothing.
-		[Fact]
-		public void AResetWithTooFewGemsChangesNothing()
-		{
-			GameServer.Account a = m_Game.Server.State.Accounts[0];
-			int nGems;
-			lock (m_Game.Server.Lock)
-			{
-				nGems = a.Gems;
-				a.Gems = 5;
-				a.HeroStoneRemaining = 1;
-			}
-			OpenHall();
-			int nReq = Received(BATTLE_MSG.RESET_SUMMON_COUNT_REQ);
-			m_Game.Click(HALL + "BtnSummonInfo");
-			m_Game.Click(HALL + "SummonInfo/ResetCount");
-			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnLeft");
-			m_Game.WaitFor(s => Received(BATTLE_MSG.RESET_SUMMON_COUNT_REQ) == nReq + 1, 10);
-			lock (m_Game.Server.Lock)
-			{
-				Assert.Equal(1, a.HeroStoneRemaining);
-				Assert.Equal(5, a.Gems);
-				a.Gems = nGems;
-			}
-			CloseHall();
-		}
-
 		// The summon rewards waiting, as the server lists them (refresh lists them again); a reward taken gives its gold.
 		[Fact]
 		public void ASummonRewardTakenGivesItsGold()

@@ -60,12 +60,13 @@ namespace GameServer
 		public List<Gift> Gifts = new List<Gift>();
 		public List<Note> Notes = new List<Note>();
 		public Options Option = new Options();
-		public List<long> PeriodTime = new List<long>();	// end time per period-goods slot (eEventCode)
+		public List<long> PeriodTime = new List<long>();	// end time per period-goods slot (ePeriodIndex)
 		public List<RefreshStore> RefreshStores = new List<RefreshStore>();	// per eRefreshStore
 		public long StoreFreeUnit;					// next free store draw per free timer (unit, item, card)
 		public long StoreFreeItem;
 		public long StoreFreeCard;
 		public List<string> Receipts = new List<string>();	// the real-money receipts granted
+		public List<string> LvUpPacks = new List<string>();	// the level-up packages bought, each once (Store codes)
 		public ArenaInfo Arena = new ArenaInfo();	// the battle arena
 		public bool EndlessRun;						// a run in the endless dungeon goes on
 		public bool EndlessRewardTaken;				// the endless dungeon's reward taken

@@ -386,17 +386,19 @@ namespace GameServer
 			return m_Host.State.ArenaRewards.Find(w => w.StartRank <= nRank && nRank <= w.EndRank);
 		}
 
-		// The last season's gift, once: the gems of the ArenaReward row for the rank the season ended with.
+		// The last season's gift, once: the gems of the BArenaGift table's row that the client's box shows for the rank
+		// the season ended with (BattleArena reads it at the rank less one: row 0 is the champion's).
 		void OnSeasonGift(Session s, byte[] body)
 		{
 			Account a = s.Account;
 			ARENA_BATTLE_SEASON_GIFT_RES_S_TO_C res = Packet.New<ARENA_BATTLE_SEASON_GIFT_RES_S_TO_C>();
 			res.nResult = (int)NET_RESULT.RES_FAILED;
-			ArenaReward reward = RewardFor(a.Arena.SeasonRank);
-			if (a.Arena.SeasonRank > 0 && !a.Arena.SeasonGiftTaken && reward != null)
+			int nRow = a.Arena.SeasonRank - 1;
+			TblRow gift = TblFile.Load("BArenaGift").Find(r => r.Int("StartRank") <= nRow && nRow <= r.Int("EndRank"));
+			if (a.Arena.SeasonRank > 0 && !a.Arena.SeasonGiftTaken && gift != null)
 			{
 				a.Arena.SeasonGiftTaken = true;
-				a.Gems += reward.Gems;
+				a.Gems += gift.Int("Value");
 				StoreServer.SendMoney(s);
 				res.nResult = (int)NET_RESULT.RES_SUCCESS;
 			}

@@ -190,7 +190,8 @@ namespace GameServer
 			Account a = s.Account;
 			USE_STORE_REQ_C_TO_S req = Packet.Parse<USE_STORE_REQ_C_TO_S>(body);
 			CStoreData goods;
-			if (a == null || !m_mapGoods.TryGetValue(req.wStoreIdx, out goods) || goods.emoney == eMoneyType.Cash)
+			if (a == null || !m_mapGoods.TryGetValue(req.wStoreIdx, out goods) || goods.emoney == eMoneyType.Cash
+				|| a.LvUpPacks.Contains(goods.Code))
 				return;
 
 			bool free = req.nTimeType == 1 && goods.nTimeType >= 1 && goods.nTimeType <= 3 && FreeTime(a, goods.nTimeType) <= Now();
@@ -230,7 +231,7 @@ namespace GameServer
 			SendMoney(s);
 		}
 
-		// The goods granted (USE_STORE_RES): the level-up packages answer with their own result.
+		// The goods granted (USE_STORE_RES): the level-up packages answer with their own result, and are sold once.
 		void SendGoods(Session s, CStoreData goods)
 		{
 			USE_STORE_RES_S_TO_C res = Packet.New<USE_STORE_RES_S_TO_C>();
@@ -239,6 +240,8 @@ namespace GameServer
 				res.nResult = (int)NET_RESULT.RES_STORE_LV_UP_PACK_0;
 			else if (goods.Code == "LvStore01")
 				res.nResult = (int)NET_RESULT.RES_STORE_LV_UP_PACK_1;
+			if (goods.Code == "LvStore00" || goods.Code == "LvStore01")
+				s.Account.LvUpPacks.Add(goods.Code);
 			res.reward = GrantGoods(s.Account, goods);
 			s.Send(MSGT.STORE, STORE_MSG.USE_STORE_RES, res);
 		}

@@ -71,5 +71,5 @@ public enum eCrewAbility
 //
 public enum eEventCode
 {
-	CNT = 16
+	CNT = ePeriodIndex.CNT
 }

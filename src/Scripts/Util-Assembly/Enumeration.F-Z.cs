@@ -386,11 +386,14 @@ public enum eParty
 }
 
 //
-// PeriodIndex (period goods)
+// PeriodIndex (period goods): the slots of User.m_aPeriodTime. Slots 0 and 7 are the pass's periods that Store.TimeCheck
+// and CpCmd read by number.
 //
 public enum ePeriodIndex
 {
-	First = 0,
+	Period = 0,
+
+	First,
 
 	Event,
 
@@ -401,6 +404,8 @@ public enum ePeriodIndex
 	HeroFirst,
 
 	HeroSecond,
+
+	PremiumPeriod = 7,
 
 	HeroThird,
 
@@ -426,23 +431,23 @@ public enum ePeriodIndex
 }
 
 //
-// PeriodType (period goods window)
+// PeriodType (period goods window): the same slots under the window's names
 //
 public enum ePeriodType
 {
-	Level = 0,
+	Level = ePeriodIndex.LevelUp,
 
-	Power,
+	Power = ePeriodIndex.PowerUp,
 
-	DailyPayment,
+	DailyPayment = ePeriodIndex.Happiness,
 
-	OneMonth,
+	OneMonth = ePeriodIndex.Month,
 
-	Bonus,
+	Bonus = ePeriodIndex.Substance,
 
-	UserPeriod,
+	UserPeriod = ePeriodIndex.Period,
 
-	PremiumPeriod,
+	PremiumPeriod = ePeriodIndex.PremiumPeriod,
 }
 
 //

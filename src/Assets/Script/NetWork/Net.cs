@@ -3608,6 +3608,7 @@ namespace NETWORK
 		// 매칭 적 정보
 		public static bool Net_GuildWarEnemyPartyRes(byte[] ar)
 		{
+			Connecting.Show(false, 10.0f);
 			GUILD_WAR_MATCH_PARTY_RES_S_TO_C recv = NetUtil.PACKET<GUILD_WAR_MATCH_PARTY_RES_S_TO_C>(ar);
 			
 			switch((NET_RESULT)(recv.nResult))

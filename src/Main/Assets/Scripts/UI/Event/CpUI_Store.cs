@@ -748,6 +748,8 @@ public class CpUI_Store : MonoBehaviour
                 else {
                     CStoreData tbl = StoreTbl.GetData(Store.m_aItem[(int)m_UIState][nDataIdx].nIdx);
                     CheckPID(tbl);
+                    if (tbl.emoney != eMoneyType.Cash)
+                        m_sbBottomGem.AppendFormat("{0}", tbl.fCost.ToString("n0"));
                     Utility.SetTextWithFont(m_aItem[nListIdx].m_ulBottomCost, m_sbBottomGem.ToString(), true, true);
                 }
 				m_aItem[nListIdx].m_goTopBtn.SetActive(false);
