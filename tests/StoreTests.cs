@@ -176,11 +176,23 @@ namespace Tests
 			Close();
 		}
 
-		// The gift button of the potion tab's third good: the friend picked, the gift box names that good and sending it
-		// takes that good's price in gold (the tab's first good costs gems).
+		// The gift button of the potion tab's third good: the friend list's close closes it, and closing the store takes
+		// an open list with it; the friend picked, the gift box names that good and sending it takes that good's price in
+		// gold (the tab's first good costs gems).
 		[Fact]
 		public void GiftOfAChosenGoodSendsThatGood()
 		{
+			Open("Potion");
+			m_Game.WaitFor(s => s.Contains("AP Potion x3"), 10);
+			m_Game.Click(STORE + "/Clipping/List/2/Gift");
+			m_Game.WaitFor(s => s.Contains("Pick a friend"), 10);
+			m_Game.Click("UICamera/UIClipping/Store_FriendList/BtnClose");
+			m_Game.WaitFor(s => !s.Contains("Store_FriendList") && s.Contains("\n    Store\n"), 10);
+			m_Game.Player.Wait(0.3f);
+			m_Game.Click(STORE + "/Clipping/List/2/Gift");
+			m_Game.WaitFor(s => s.Contains("Pick a friend"), 10);
+			Close();
+			Assert.DoesNotContain("Store_FriendList", m_Game.Screen());
 			Open("Potion");
 			m_Game.WaitFor(s => s.Contains("AP Potion x3"), 10);
 			int nGold = Tray("Gold"), nGem = Tray("Gem");

@@ -872,6 +872,8 @@ public enum eCmd
 
 	SelectFriendFromFriendList,
 
+	CloseStoreFriendList,
+
 	OpenGiftBox,
 
 	SendUseStore,

@@ -85,7 +85,10 @@ public class Store
 			}
 		}
 		else
+		{
 			CpUI_HelpMsgBox.Show(false);
+			m_CpUI_Store_FriendList = CpUI_Store_FriendList.Show(false);
+		}
 
 		m_CpUI_Store = CpUI_Store.Show(bShow, nState);
 	}
