@@ -87,8 +87,9 @@ namespace Tests
 
 		public PatchRetryTests(TitleSession game) { m_Game = game; }
 
-		// The patch server stops before the download: the download fails and offers its retry; once the server is back
-		// the retry checks the patch again, offers the download and it completes to "Touch to start".
+		// The patch server stops before the download: the download fails and offers its retry; the retry, tapped before
+		// the server is back, checks the patch again, and the failed version check is tried again until the server is
+		// back; then it offers the download and it completes to "Touch to start".
 		[Fact]
 		public void FailedDownloadRetriesOnceThePatchServerIsBack()
 		{
@@ -97,8 +98,11 @@ namespace Tests
 			m_Game.WaitFor(s => s.Contains("Retry"), 30);
 			Assert.DoesNotContain("TouchScreen", m_Game.Screen());
 
-			m_Game.StartCdnAgain();
 			m_Game.Click(TitleSession.UI + "PatchOK/Retry");
+			m_Game.Player.Wait(3);
+			Assert.DoesNotContain("BtnMiddle", m_Game.Screen());
+
+			m_Game.StartCdnAgain();
 			Assert.DoesNotContain("Retry", m_Game.WaitFor(s => s.Contains("BtnMiddle"), 30));
 			m_Game.Click("UICamera/UITop/MsgBox/Box/BtnMiddle");
 			m_Game.WaitFor(s => s.Contains("TouchScreen"), 30);

@@ -167,6 +167,8 @@ public	class	PatchManager :	MonoBehaviour
 			{
 				CpDebug.Log( "ERROR - " + www.error );
 
+				yield return new WaitForSeconds( 1f );
+				m_bPatching	=	false;
 				StartCoroutine( StartPatch() );
 			}
 			else
