@@ -96,8 +96,6 @@ namespace GameServer
 			d.byCardSlotCnt = a.CardSlots;
 			d.bySoulStoneSlotCnt = a.SoulStoneSlots;
 			d.byAttendanceState = a.AttendanceState;
-			d.byLvUpPack_0 = (byte)(a.LvUpPacks.Contains("LvStore00") ? 1 : 0);
-			d.byLvUpPack_1 = (byte)(a.LvUpPacks.Contains("LvStore01") ? 1 : 0);
 			d.byAttendanceCnt = a.AttendanceCnt;
 			d.byNewAttendanceCnt = a.NewAttendanceCnt;
 			d.byComeBackAttendanceCnt = a.ComeBackAttendanceCnt;
@@ -114,6 +112,8 @@ namespace GameServer
 			d.tLastStoreFreeUnit = a.StoreFreeUnit;
 			d.tLastStoreFreeItem = a.StoreFreeItem;
 			d.tLastStoreFreeCard = a.StoreFreeCard;
+			d.byLvUpPack_0 = (byte)(a.LvUpPacks.Contains("LvStore00") ? 1 : 0);
+			d.byLvUpPack_1 = (byte)(a.LvUpPacks.Contains("LvStore01") ? 1 : 0);
 			d.byWantedCnt = a.WantedCnt;
 			d.byRealRaidCnt = a.RealRaidCnt;
 			d.wHeroStoneLevel = a.HeroStoneLevel;

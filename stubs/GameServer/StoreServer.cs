@@ -236,12 +236,11 @@ namespace GameServer
 		{
 			USE_STORE_RES_S_TO_C res = Packet.New<USE_STORE_RES_S_TO_C>();
 			res.nResult = (int)NET_RESULT.RES_SUCCESS;
-			if (goods.Code == "LvStore00")
-				res.nResult = (int)NET_RESULT.RES_STORE_LV_UP_PACK_0;
-			else if (goods.Code == "LvStore01")
-				res.nResult = (int)NET_RESULT.RES_STORE_LV_UP_PACK_1;
 			if (goods.Code == "LvStore00" || goods.Code == "LvStore01")
+			{
+				res.nResult = (int)(goods.Code == "LvStore00" ? NET_RESULT.RES_STORE_LV_UP_PACK_0 : NET_RESULT.RES_STORE_LV_UP_PACK_1);
 				s.Account.LvUpPacks.Add(goods.Code);
+			}
 			res.reward = GrantGoods(s.Account, goods);
 			s.Send(MSGT.STORE, STORE_MSG.USE_STORE_RES, res);
 		}

@@ -369,7 +369,7 @@ public partial class CpCmd : IgnoreTimeScale
 		case eCmd.Tuto_Gacha:	Store.SendUseStore_Tuto(V(0));	break;
 		case eCmd.OpenStoreFriendList:	CpUI_Store.m_nCurrDataIdx = Store.m_CpUI_Store.m_CpUIList.GetDataIdx(V(0));	Store.ShowFriendList(true);	break;
 		case eCmd.SelectFriendFromFriendList:	Store.SelectFriendFromFriendList(V(0));	break;
-		case eCmd.CloseStoreFriendList:	Store.m_CpUI_Store_FriendList = CpUI_Store_FriendList.Show(false);	break;
+		case eCmd.CloseStoreFriendList:	Store.ShowFriendList(false);	break;
 		case eCmd.OpenGiftBox:	Store.ShowGiftBox(true, (eStoreUIState)V(0));	break;
 		case eCmd.SendUseStore:	Store.SendUseStoreReq(V(0), V(1));	break;
 		case eCmd.GI_SendGift:	Cmd_GI_SendGift();	break;
