@@ -151,6 +151,19 @@ public class CpUI_BattleArena_Efx : MonoBehaviour
 #endregion
 
 #region MonoBehaviour
+	void Awake()
+	{
+		m_This = this;
+	}
+
+	void OnDestroy()
+	{
+		if( m_This == this )
+		{
+			m_This = null;
+		}
+	}
+
 	void Update()
 	{
 		if( m_goThis == null )
