@@ -63,6 +63,8 @@ namespace Tests
 				ECHO_TEST_DATA sent = Sample();
 				byte[] replyBody = null;
 				int wrongHandlerCalls = 0;
+				byte[] noticeBody = null;
+				net.AddHandler(MSGT.LOGIN, LOGIN_MSG.SERVER_INFO_NOTICE, body => { noticeBody = body; return true; });
 				net.AddHandler(MSGT.LOGIN, LOGIN_MSG.LOGIN_RES, body => { replyBody = body; return true; });
 				net.AddHandler(MSGT.LOGIN, LOGIN_MSG.REGIST_RES, body => { wrongHandlerCalls++; return true; });
 				net.AddHandler(MSGT.USER, LOGIN_MSG.LOGIN_RES, body => { wrongHandlerCalls++; return true; });
@@ -87,6 +89,15 @@ namespace Tests
 				NetSecurity.Decrypt(PACKET_VERSION.PV_LOCAL_KEY, 0, body, body, bodySize);
 				AssertSame(sent, NetUtil.PACKET<ECHO_TEST_DATA>(body));
 
+				// a frame with no body comes first: the line stays up and its handler gets an empty body
+				var notice = new PACKET();
+				notice.head.H.m_byType = (byte)MSGT.LOGIN;
+				notice.head.H.m_byMsg = LOGIN_MSG.SERVER_INFO_NOTICE;
+				notice.head.H.m_wSize = (ushort)headSize;
+				byte[] noticeBytes = null;
+				NetUtil.ObjectToByte(ref noticeBytes, notice.head);
+				peer.Send(noticeBytes);
+
 				// and answers with the same struct as LOGIN_RES
 				var reply = new PACKET();
 				reply.head.H.m_byType = (byte)MSGT.LOGIN;
@@ -105,6 +116,7 @@ namespace Tests
 					Thread.Sleep(5);
 				}
 				Assert.NotNull(replyBody);
+				Assert.Empty(noticeBody);
 				AssertSame(sent, NetUtil.PACKET<ECHO_TEST_DATA>(replyBody));
 				Assert.Equal(0, wrongHandlerCalls);
 				peer.Close();

@@ -232,6 +232,7 @@ public struct _MSG_HEADER_EX
 			catch (Exception e)
 			{
                 CpDebug.Log("Connect" + e.ToString());
+                m_eConnectState = CONNECT_STATE.DISCONNECT;
                 return false;
 			}
         }
@@ -408,7 +409,7 @@ public struct _MSG_HEADER_EX
 
                     packet.byData = new byte[bodySize];
 
-                    retCheck = Receive(ref packet.byData, bodySize);
+                    retCheck = (bodySize > 0) ? Receive(ref packet.byData, bodySize) : 1;
                     if (retCheck == 0)
                     {
                         continue;
