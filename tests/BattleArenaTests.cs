@@ -43,7 +43,8 @@ namespace Tests
 			m_Game.WaitFor(s => !s.Contains("TargetList"), 10);
 		}
 
-		// The arena through its command lists the five opponents the server matches, each with its rank.
+		// The arena through its command lists the five opponents the server matches, each with its rank; once their
+		// equipment is in, it asks for its tries once.
 		[Fact]
 		public void OpeningTheArenaListsTheServersFiveOpponents()
 		{
@@ -54,7 +55,14 @@ namespace Tests
 				for (int i = 0; i < ArenaServer.MATCH_CNT; ++i)
 					matched.Add(state.ArenaRivals[(state.Accounts[0].Arena.MatchFrom + i) % state.ArenaRivals.Count]);
 			}
+			int UpdateCountAsked()
+			{
+				lock (m_Game.Server.Game.Received)
+					return m_Game.Server.Game.Received.FindAll(m => m == (MSGT.BATTLEARENA, BATTLEARENA_MSG.ARENA_UPDATE_COUNT_REQ)).Count;
+			}
+			int nAsked = UpdateCountAsked();
 			string screen = OpenArena();
+			Assert.Equal(nAsked + 1, UpdateCountAsked());
 			foreach (ArenaRival r in matched)
 			{
 				Assert.Contains("m_ulName \"Lv." + r.Level + " " + r.Name + "\"", screen);

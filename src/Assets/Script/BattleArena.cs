@@ -815,6 +815,7 @@ public class BattleArena
                                 SendBattleArenaFindMatchItemReq(m_byPacketIdx_Enemy, m_byPacketIdx_Party);
                                 m_byPacketIdx_Party++;
                             }
+                            break;
                         }
                         else
                         {
@@ -824,7 +825,7 @@ public class BattleArena
                                 SendBattleArenaCountUpdateReq(2);
                                 
                                 if (UIMgr.CurUIState == eUI.BattleArena)
-                                    continue;
+                                    break;
                                  
                                 if (UIMgr.CurUIState == eUI.Battle)
                                 {
@@ -834,6 +835,7 @@ public class BattleArena
                                 {
                                     UIMgr.Show(eUI.BattleArena, 0, true, 0);
                                 }
+                                break;
                             }
                         }                        
                     }
