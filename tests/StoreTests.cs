@@ -147,11 +147,13 @@ namespace Tests
 			Close();
 		}
 
-		// The gacha pop-up's single draw (SendUseGaChaReq): its price box, the result, the gems taken.
+		// The gacha pop-up's single draw (SendUseGaChaReq), opened on the potion tab: its price box, the drawn hero, the gems
+		// taken.
 		[Fact]
 		public void GachaPopUpDrawsOnce()
 		{
-			Open(null);
+			Open("Potion");
+			m_Game.WaitFor(s => s.Contains("AP Potion x3"), 10);
 			int nGem = Tray("Gem");
 			m_Game.Click(STORE + "/BtnGacha");
 			m_Game.WaitFor(s => s.Contains("List \"Hero Gacha\""), 10);

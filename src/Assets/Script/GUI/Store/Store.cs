@@ -966,9 +966,7 @@ public class Store
 			else
 			{
 				SoundMgr.PlayUIEffectSound("Shop_Buy", 0f, 1f, -1f, eLoadType.AssetBundle);
-				MsgBox.Open(eMsgBoxType.ConfirmItem,
-								KW.Get("STR_MESSAGE_27_17"), m_ItemTbl.aName[(int)Main.m_eLanguage], eCmd.CloseMsgBox, eCmd.CloseMsgBox,
-								"default", "default", "default", -1, -1, m_ItemTbl.iconResCode, (eGrade)m_ItemTbl.nGrade);
+				CpUI_Store_Reward.Show(true, eRewardType.Unit);
 			}
 			break;
 		case eRewardType.Item:
