@@ -363,7 +363,7 @@ public class Main : MonoBehaviour
 		if( Application.platform == RuntimePlatform.WindowsEditor ||
 			Application.platform == RuntimePlatform.WindowsPlayer )
 		{
-            if( !Input.anyKeyDown ) return;
+            if( !Input.anyKeyDown ) { Update_Input_Mouse(); return; }
 
 
 			if( Input.GetKeyDown( KeyCode.F1 ) )
