@@ -188,7 +188,7 @@ public	class	PatchManager :	MonoBehaviour
 						{
 							int nVersion	=	int.Parse(strLineParser[1]);
 							
-							if ( nVersion >= PlayerPrefs.GetInt( "Patch" + nVersion.ToString() ) )
+							if ( nVersion > PlayerPrefs.GetInt( "Patch" + nVersion.ToString() ) )
 							{
 								MsgBox.Open( eMsgBoxType.TwoButton, KWStoreUpdate(), "default", eCmd.GoogleStore, eCmd.CloseMsgBox, "Store", "OK" );
 								
@@ -229,6 +229,9 @@ public	class	PatchManager :	MonoBehaviour
 			if ( !string.IsNullOrEmpty( www.error ) )
 			{
 				CpDebug.Log( "ERROR - " + www.error );
+
+				yield return new WaitForSeconds( 1f );
+				StartCoroutine( DownLoadControlFileInfo() );
 			}
 			else
 			{
@@ -360,6 +363,12 @@ public	class	PatchManager :	MonoBehaviour
 			CpUI_Patch.SetProgressStep( m_aBundleInfo[i].m_strAssetBundleName, i + 1, m_aBundleInfo.Count, "VersionCheck" );
 
 			yield return StartCoroutine( m_aBundleInfo[i].LoadFromCacheOrDownload(false) );
+
+			if	(!m_aBundleInfo[i].m_bLoadComplete)
+			{	//	로드 실패: 다시 받기 (m_goPatchOK → Cmd_ReStartPatch)
+				CpUI_Patch.m_This.m_goPatchOK.SetActive( true );
+				yield break;
+			}
 		}
 
 		CpUI_Patch.m_This.m_usCurrentAssetBundleGauge.gameObject.SetActive( false );
