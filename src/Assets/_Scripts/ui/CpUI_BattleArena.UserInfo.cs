@@ -36,6 +36,15 @@ public class CpUI_BattleArena_UserInfo : MonoBehaviour
     [HideInInspector]
     public CpUI_UnitIcon[] m_cpUnitIcon = new CpUI_UnitIcon[30];
 
+    private float m_fBG_SmallBaseY;
+    private float m_fBG_BigBaseY;
+
+    void Awake()
+    {
+        m_fBG_SmallBaseY = m_usBG_Small.transform.localScale.y;
+        m_fBG_BigBaseY = m_usBG_Big.transform.localScale.y;
+    }
+
     public static CpUI_BattleArena_UserInfo m_This = null;
     public static CpUI_BattleArena_UserInfo Show(bool bShow, eInfoType eType = eInfoType.RANK, int nValue = -1)
     {
@@ -326,8 +335,8 @@ public class CpUI_BattleArena_UserInfo : MonoBehaviour
             }
         }
 
-        m_usBG_Small.transform.localScale = new Vector3(m_usBG_Small.transform.localScale.x, m_usBG_Small.transform.localScale.y - (92 * (5 - party_cnt)), 1f);
-        m_usBG_Big.transform.localScale = new Vector3(m_usBG_Big.transform.localScale.x, m_usBG_Big.transform.localScale.y - (92 * (5 - party_cnt)), 1f);
+        m_usBG_Small.transform.localScale = new Vector3(m_usBG_Small.transform.localScale.x, m_fBG_SmallBaseY - (92 * (5 - party_cnt)), 1f);
+        m_usBG_Big.transform.localScale = new Vector3(m_usBG_Big.transform.localScale.x, m_fBG_BigBaseY - (92 * (5 - party_cnt)), 1f);
         m_goRoot.transform.localPosition = new Vector3(m_goRoot.transform.localPosition.x, -(46 * (5 - party_cnt)), m_goRoot.transform.localPosition.z);
     }
 }
