@@ -211,7 +211,7 @@ public class CpUI_BattleArenaUserInfo : MonoBehaviour {
 		Utility.SetTextWithFont(m_ulTargetPower_Title, "Power", true, true);
 		for( int i = 0; i < 6; ++i )
 		{
-			if( Guild.m_WarEnemyParty.CurParty[i].unit != null )
+			if( Guild.m_WarEnemyParty != null && Guild.m_WarEnemyParty.CurParty != null && Guild.m_WarEnemyParty.CurParty[i].unit != null )
 				fTotal += CUnit.Calc_Power( Guild.m_WarEnemyParty.CurParty[i].unit );
 		}
 		Utility.SetTextWithFont(m_ulTargetPower_Value, ((int)fTotal).ToString(), true, true);
@@ -283,7 +283,7 @@ public class CpUI_BattleArenaUserInfo : MonoBehaviour {
 			Utility.SetTextWithFont(m_ulTargetPower_Title, "Power", true, true);
 			for( int i = 0; i < 6; ++i )
 			{
-				if( BattleArena.m_Enemy.CurParty[i].unit != null )
+				if( BattleArena.m_Enemy != null && BattleArena.m_Enemy.CurParty != null && BattleArena.m_Enemy.CurParty[i].unit != null )
 					fTotal += CUnit.Calc_Power( BattleArena.m_Enemy.CurParty[i].unit );
 			}
 			Utility.SetTextWithFont(m_ulTargetPower_Value, ((int)fTotal).ToString(), true, true);
