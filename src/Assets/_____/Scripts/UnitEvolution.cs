@@ -1196,7 +1196,30 @@ public class UnitEvolution
         {
             case CpUI_MaterialSlot.eClickState.Delete:
                 {
-                    CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Evolution_BaseUnit;
+                    m_MaterialUnit = 0;
+                    switch (CpUI_UnitEvolution.UIState)
+                    {
+                        case CpUI_UnitEvolution.eState.Awaken_BaseUnit:
+                        case CpUI_UnitEvolution.eState.Awaken_Material:
+                        case CpUI_UnitEvolution.eState.Awaken_Result:
+                        case CpUI_UnitEvolution.eState.Awaken_Default:
+                            {
+                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Awaken_BaseUnit;
+                            } break;
+
+                        case CpUI_UnitEvolution.eState.Change_BaseUnit:
+                        case CpUI_UnitEvolution.eState.Change_Material:
+                        case CpUI_UnitEvolution.eState.Change_Result:
+                        case CpUI_UnitEvolution.eState.Change_Default:
+                            {
+                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Change_BaseUnit;
+                            } break;
+
+                        default:
+                            {
+                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Evolution_BaseUnit;
+                            } break;
+                    }
                     if (m_CpUI_UnitEvolution != null)
                     {
                         m_CpUI_UnitEvolution.UpdateUI();
