@@ -120,6 +120,7 @@ class CpUI_Exchange_Essence : MonoBehaviour
 
 		m_This.m_Type = (eExChageType)nValue;
 		m_This.UpdateUI();
+		if( m_This == null ){ return;}
 		m_This.UpdateUI_KW();
 	}
 
