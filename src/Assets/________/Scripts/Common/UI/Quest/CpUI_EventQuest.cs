@@ -10,7 +10,7 @@ public class CpUI_EventQuest : MonoBehaviour
 
 	public CpUI_EventQuest_Slot	m_SelectSlot;			// 왼쪽 슬롯(2)가 선택된 왼쪽슬롯
 	[HideInInspector]
-	public CpUI_EventQuest_Slot[]	m_LeftSlot = new CpUI_EventQuest_Slot[5];				// 왼쪽 슬롯(1)
+	public CpUI_EventQuest_Slot[]	m_LeftSlot = new CpUI_EventQuest_Slot[6];				// 왼쪽 슬롯(1)
 	[HideInInspector]
 	public int				m_nSlotIdx;				// 왼쪽 슬롯(1) 중 선택된 인덱스 번호 [0]: 이벤트 진행중인 퀘스트, [1~5]: 이벤트 퀘스트(표에서)
 
@@ -41,7 +41,7 @@ public class CpUI_EventQuest : MonoBehaviour
 		}
 
 		GameObject resHotTimeEventSlot = ( ResourceMgr.Load( "UI", "EventQuest_Slot", eLoadType.AssetBundle ) as GameObject );
-		for( int i = 0; i < QuestTbl.m_aEventQuest.Count; ++i )
+		for( int i = 0; i < m_This.m_LeftSlot.Length; ++i )
 		{
 			GameObject eventSlot = GameObject.Instantiate( resHotTimeEventSlot ) as GameObject;
 			eventSlot.transform.parent = m_This.m_goSlotList.transform;
@@ -89,7 +89,7 @@ public class CpUI_EventQuest : MonoBehaviour
 	}
 
 	public void UpdateUI(){
-		bool[] aLive = new bool[5] {false, false, false, false, false};
+		bool[] aLive = new bool[6] {false, false, false, false, false, false};
 		
 		// 임시
 		aLive[0] = true;
@@ -134,7 +134,7 @@ public class CpUI_EventQuest : MonoBehaviour
 			}
 		}
 			
-		for( int i=0; i<5; ++i )
+		for( int i=0; i<m_LeftSlot.Length; ++i )
 		{
 			m_LeftSlot[i].gameObject.SetActive( aLive[i] );
 		}
