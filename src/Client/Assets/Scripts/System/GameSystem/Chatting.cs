@@ -263,6 +263,7 @@ public class Chatting
 	    
 	    if(!CpUI_Chatting.IsShow())
 	    {
+		    if(Message.m_nChatLine == 1) AddChattingMessage(ChatSecondLine);
 		    switch(UIMgr.CurUIState)
 		    {
 		    case eUI.Lobby:
@@ -279,6 +280,7 @@ public class Chatting
 	    {
 		    if((Message.m_eType == eChatting.Guild) ^ (CpUI_Chatting.m_This.m_eChatTab == eChatTab.Guild))
 		    {
+				if(Message.m_nChatLine == 1) AddChattingMessage(ChatSecondLine);
 				return;
 		    }
 		    
@@ -340,6 +342,7 @@ public class Chatting
 			
 			int nCutIdx;
 			nCutIdx = (int)( 1135f / m_UI.m_ulTempLabel.transform.localScale.x );
+			nCutIdx = Mathf.Min(nCutIdx, TempString.Length);
 			
 			TempStringF = TempString.Substring(0, nCutIdx);
 			m_UI.m_ulTempLabel.text = TempStringF;
