@@ -89,6 +89,7 @@ public class VirtualServer
         p.head.H.m_byMsg = (byte)msg;
         int size = NETWORK.Util.NetUtil.ObjectToByte(ref p.byData, data);
         p.head.H.m_wSize = (ushort)(size + p.head.GetSize());
+        m_Net.AddRecvPacket(p);
         return true;
     }
 
