@@ -65,6 +65,11 @@ public class HeadInfo : MonoBehaviour
         {
             m_aHeadInfo[i].transform.localScale = new Vector3(fScale, fScale, fScale);
         }
+        HeadInfo[] aActive = FindObjectsOfType<HeadInfo>();
+        for (int i = 0; i < aActive.Length; ++i)
+        {
+            aActive[i].transform.localScale = new Vector3(fScale, fScale, fScale);
+        }
     }
 
     public static void Add()
