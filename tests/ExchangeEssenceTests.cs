@@ -23,7 +23,7 @@ namespace Tests
 				nFrom = m_Game.Server.State.Accounts[0].Essences[0].Count;
 				nTo = m_Game.Server.State.Accounts[0].Essences[1].Count;
 			}
-			int nGive = nFrom / 3 * 3, nGet = nGive / 3 * 2;
+			int nGive = nFrom / Def.CHANGE_ESSENCE_CNT * Def.CHANGE_ESSENCE_CNT, nGet = nGive / Def.CHANGE_ESSENCE_CNT * Def.RESULT_ESSENCE_CNT;
 
 			m_Game.Click("UICamera/UIClipping/LobbyEx(Clone)/Menu/Essence");
 			m_Game.WaitFor(s => s.Contains("Essence3"), 10);

@@ -43,7 +43,7 @@ namespace Tests
 				nGold = a.Gold;
 				nUnits = a.Units.Count;
 				// the list sorted by date (newest first): the index of a unit of the normal or arena party
-				nMember = a.Units.OrderByDescending(u => u.Serial).ToList().FindIndex(u => a.Parties.Exists(p => (p.Party == 0 || p.Party == 2) && p.Units.Contains(u.Serial)));
+				nMember = a.Units.OrderByDescending(u => u.Serial).ToList().FindIndex(u => a.Parties.Exists(p => (p.Party == (byte)eParty.Normal || p.Party == (byte)eParty.BattleArena) && p.Units.Contains(u.Serial)));
 			}
 			Assert.True(nMember >= 0);
 
@@ -215,11 +215,11 @@ namespace Tests
 
 		static long[] Members(Account a, int nPreset)
 		{
-			PartySlot slot = a.Parties.Find(p => p.Party == 0 && p.Area == nPreset);
+			PartySlot slot = a.Parties.Find(p => p.Party == (byte)eParty.Normal && p.Area == nPreset);
 			return slot == null ? new long[0] : slot.Units.Where(u => u != 0).ToArray();
 		}
 
-		static PartySlot Saved(Account a) { return a.Parties.Find(p => p.Party == 0 && p.Area == 0); }
+		static PartySlot Saved(Account a) { return a.Parties.Find(p => p.Party == (byte)eParty.Normal && p.Area == 0); }
 
 		// The party slots that show a unit (its level).
 		static int Members(string screen)

@@ -10,12 +10,12 @@ namespace GameServer
 {
 	public class ArenaServer
 	{
-		public const int MATCH_CNT = 5;				// opponents per list (BattleArena.MAX_TARGETCNT)
-		public const int PARTY_CNT = 5;				// parties per player
-		public const int TRIES = 10;				// tries a day
-		public const int RESET_GEMS = 10;			// a reset of the tries or the cooldown
+		public const int MATCH_CNT = BattleArena.MAX_TARGETCNT;	// opponents per list
+		public const int PARTY_CNT = BattleArena.MAX_PARTYCNT;				// parties per player
+		public const int TRIES = Def.BATTLE_ARENA_REMAIN_CNT;				// tries a day
+		public const int RESET_GEMS = Def.BATTLE_ARENA_INIT_COST_GEM;			// a reset of the tries or the cooldown
 		public const int REFRESH_GOLD = 1000;		// a new list of opponents
-		public const int COOLTIME = 600;			// seconds after a battle
+		public const int COOLTIME = Def.BATTLE_ARENA_COOL_TIME;			// seconds after a battle
 		public const ushort ARENA_STAGE = 100;		// the arena's stage (StageBa00)
 
 		readonly GameServerHost m_Host;

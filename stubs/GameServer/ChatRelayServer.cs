@@ -8,7 +8,7 @@ namespace GameServer
 {
 	public class ChatRelayServer
 	{
-		const int GUILD_CHAT_HISTORY = 41;				// GUILD_CHAT_INFO_RES aGuildChatData
+		const int GUILD_CHAT_HISTORY = Def.GUILD_CHATTING_CNT;				// GUILD_CHAT_INFO_RES aGuildChatData
 
 		readonly GameServerHost m_Host;
 		readonly Line m_Chat;

@@ -7,8 +7,8 @@ namespace GameServer
 {
 	public class ConnectRewardServer
 	{
-		public const int TAKE_TIME = 3600;				// seconds between two takes
-		public const int MAX_CNT = 5;					// takes a day
+		public const int TAKE_TIME = Def.CONNECTREWARD_TAKE_TIME;				// seconds between two takes
+		public const int MAX_CNT = Def.CONNECTREWARD_MAX_CNT;					// takes a day
 		const int REWARD_IDX = 4;						// the item each take grants (Item table Idx; a code short enough for szRewardCode)
 		const int REWARD_CNT = 1;
 

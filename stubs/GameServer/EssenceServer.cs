@@ -31,7 +31,7 @@ namespace GameServer
 			Item from = a?.Essences.Find(x => x.Idx == req.wChangeIdx);
 			int nGive = req.ChangeEssence.wCnt;
 			if (from != null && req.wChangedEssenceIdx != req.wChangeIdx && IsEssence(req.wChangedEssenceIdx)
-				&& nGive > 0 && nGive % 3 == 0 && req.wChangedEssenceCount == nGive / 3 * 2 && from.Count >= nGive)
+				&& nGive > 0 && nGive % Def.CHANGE_ESSENCE_CNT == 0 && req.wChangedEssenceCount == nGive / Def.CHANGE_ESSENCE_CNT * Def.RESULT_ESSENCE_CNT && from.Count >= nGive)
 			{
 				Item to = a.Essences.Find(x => x.Idx == req.wChangedEssenceIdx);
 				if (to == null)

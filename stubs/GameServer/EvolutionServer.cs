@@ -71,7 +71,7 @@ namespace GameServer
 			if (result != null && nGold >= 0 && a.Gold >= nGold)
 			{
 				a.Gold -= nGold;
-				for (int i = 0, k = 0; req.MatType != 1 && i < 3; ++i)
+				for (int i = 0, k = 0; req.MatType != 1 && i < Def.EV_MATERIAL_ITEM_CNT; ++i)
 				{
 					TblRow itemRow = Row("Item", "Code", rule.Str("Item_" + i));
 					if (itemRow == null || rule.Int("Cnt_" + i) <= 0)

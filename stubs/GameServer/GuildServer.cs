@@ -18,7 +18,7 @@ namespace GameServer
 		static readonly int[] s_aContributeCoin = { 100, 200, 300 };		// guild coin
 		const int LV_UP_EXP = 100;			// exp a level-up spends, times the level
 		const int RAID_CNT = 3;				// raid entries a day
-		const int RAID_CNT_GEM = 50;		// gems to restore them (STR_GUILDRAID_MSG01)
+		const int RAID_CNT_GEM = Def.GUILD_INIT_RAID_CNT_COST;		// gems to restore them (STR_GUILDRAID_MSG01)
 		const int ATTEND_REWARD_POINT = 10;
 		const int WAR_REWARD_GOLD = 10000;
 		const int RAID_REWARD_GOLD = 10000;
@@ -526,7 +526,7 @@ namespace GameServer
 			GUILD_SKILL_UP_RES_S_TO_C res = Packet.New<GUILD_SKILL_UP_RES_S_TO_C>();
 			int idx = req.bySkillIdx;
 			res.bySkillIdx = req.bySkillIdx;
-			if (g == null || idx >= 15)
+			if (g == null || idx >= Def.GUILD_SKILL_MAX)
 				res.nResult = (int)NET_RESULT.RES_GUILD_SKILL_UP_FAILED;
 			else
 			{

@@ -9,7 +9,7 @@ namespace GameServer
 {
 	public class WorldServer
 	{
-		const int KINGDOM_WAR_AREA_CNT = 7;
+		const int KINGDOM_WAR_AREA_CNT = Def.KINGDOM_WAR_AREA_MAX;
 		static readonly ushort[] RAID_REWARD = { 20, 21, 4 };		// the raid reward's items (Item table Idx)
 
 		readonly GameServerHost m_Host;
