@@ -74,13 +74,13 @@ public class HeadInfo : MonoBehaviour
 
     public static void Add()
     {
-        GameObject a_object = ResourceMgr.Instantiate("UI", "HeadInfo_Default");
-        if (a_object == null)
+        GameObject go = ResourceMgr.Instantiate("UI", "HeadInfo_Default");
+        if (go == null)
         {
             CpDebug.Log("Instantiate 실패 Prefabs/UI/HeadInfo");
             return;
         }
-        HeadInfo headInfo = a_object.GetComponent<HeadInfo>();
+        HeadInfo headInfo = go.GetComponent<HeadInfo>();
 
         headInfo.m_ClickCollider.enabled = false;
 
@@ -152,10 +152,10 @@ public class HeadInfo : MonoBehaviour
 
         ulVec = goGage_HP.transform.localScale; ulVec.x = (105 / nGageLength); goGage_HP.transform.localScale = ulVec;
 
-        // 다이나믹 파티클 설정.
-        CpCmd kCondition = headInfo.GetComponent<CpCmd>();
-        kCondition.Value[0] = (int)headInfo.m_Unit.UnitType;
-        kCondition.Value[1] = (int)headInfo.m_Unit.m_ePartyPos;
+        // 클릭 명령(CpCmd) 값: 유닛 종류, 파티 위치
+        CpCmd cpCmd = headInfo.GetComponent<CpCmd>();
+        cpCmd.Value[0] = (int)headInfo.m_Unit.UnitType;
+        cpCmd.Value[1] = (int)headInfo.m_Unit.m_ePartyPos;
         if( headInfo.m_Unit.Tbl.unitDataType !=eUnitDataType.Pet)
         {
             headInfo.Show();
@@ -549,22 +549,22 @@ public class HeadInfo : MonoBehaviour
         {
             isBufType = false;
         }
-        GameObject itwxOb = ResourceMgr.Instantiate("UI", "Buff_Ment");
-        if (itwxOb != null)
+        GameObject goBuffMent = ResourceMgr.Instantiate("UI", "Buff_Ment");
+        if (goBuffMent != null)
         {
-            itwxOb.transform.parent = m_HeadInfoRoot.transform;
-            itwxOb.transform.localPosition = Vector3.zero;
-            itwxOb.transform.localScale = Vector3.one;
+            goBuffMent.transform.parent = m_HeadInfoRoot.transform;
+            goBuffMent.transform.localPosition = Vector3.zero;
+            goBuffMent.transform.localScale = Vector3.one;
 
 
-            CpTweenCmd.Texture(itwxOb.transform.FindChild("texture_font").gameObject, "UITexture_Etc", name, 0f, false, eShader.Alpha);
-            CpTweenCmd.Alpha(itwxOb.transform.FindChild("texture_font").gameObject, 0.5f, 0f, 0.5f);
-            Object.Destroy(itwxOb, 1f);
+            CpTweenCmd.Texture(goBuffMent.transform.FindChild("texture_font").gameObject, "UITexture_Etc", name, 0f, false, eShader.Alpha);
+            CpTweenCmd.Alpha(goBuffMent.transform.FindChild("texture_font").gameObject, 0.5f, 0f, 0.5f);
+            Object.Destroy(goBuffMent, 1f);
 
             if (isBufType)
-                CpTweenCmd.Position(itwxOb, 0.5f, new Vector3(0f, 40f, 0f), 0.5f);
+                CpTweenCmd.Position(goBuffMent, 0.5f, new Vector3(0f, 40f, 0f), 0.5f);
             else
-                CpTweenCmd.Position(itwxOb, 0.5f, new Vector3(0f, -40f, 0f), 0.5f);
+                CpTweenCmd.Position(goBuffMent, 0.5f, new Vector3(0f, -40f, 0f), 0.5f);
         }
         
 

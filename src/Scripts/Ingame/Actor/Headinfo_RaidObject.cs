@@ -67,10 +67,10 @@ public class Headinfo_RaidObject : MonoBehaviour
 
         ulVec = goGage_HP.transform.localScale; ulVec.x = (105 / nGageLength); goGage_HP.transform.localScale = ulVec;
         
-        // 다이나믹 파티클 설정.
-        CpCmd kCondition = headInfo.GetComponent<CpCmd>();
-        kCondition.Value[0] = (int)headInfo.m_Unit.UnitType;
-        kCondition.Value[1] = (int)headInfo.m_Unit.m_ePartyPos;
+        // 클릭 명령(CpCmd) 값: 유닛 종류, 파티 위치
+        CpCmd cpCmd = headInfo.GetComponent<CpCmd>();
+        cpCmd.Value[0] = (int)headInfo.m_Unit.UnitType;
+        cpCmd.Value[1] = (int)headInfo.m_Unit.m_ePartyPos;
 
         return headInfo;
     }

@@ -309,14 +309,14 @@ public class Chatting
 		string TempStringF			= string.Empty;
 		string TempStringL			= string.Empty;
 
-		string strID				= string.Empty;
+		string strLine				= string.Empty;
 		string FirstLineID			= string.Empty;
 		string SecondLineID			= string.Empty;
 		
-		strID = ChatFistLine.m_strID + ": " + ChatFistLine.m_strMsg;
-		m_UI.m_ulTempLabel.text = strID;
+		strLine = ChatFistLine.m_strID + ": " + ChatFistLine.m_strMsg;
+		m_UI.m_ulTempLabel.text = strLine;
 		
-		TempString	= strID;
+		TempString	= strLine;
 		FirstLineID	= ChatFistLine.m_strID;
 
 		float fSelectRelativeSize	= 0;
@@ -398,9 +398,9 @@ public class Chatting
 	{
 		CpUI_Chatting.UpdateUI_PopUp(nValue, eChatListType.Alarm);
 	}
-	public static void Click_PU_Menu(eChatPopMenu nIdx)
+	public static void Click_PU_Menu(eChatPopMenu eMenu)
 	{
-		switch(nIdx)
+		switch(eMenu)
 		{
 		case eChatPopMenu.Info: // 유저정보
 			if(UIMgr.CurUIState == eUI.Battle)

@@ -305,10 +305,10 @@ public class Stage
 		SendEnterStage(true);
 	}
 
-	public static void EnterRaid(string strArea)
+	public static void EnterRaid(string strStageCode)
 	{
 		User.CurArea = null;
-		if (SetStage(strArea) == false)
+		if (SetStage(strStageCode) == false)
 			return;
 		Party.m_eParty = eParty.Raid;
 		SendEnterStage(true);

@@ -149,7 +149,7 @@ public class Tutorial
 	}
 
 	// 진화 결과 : 진화 튜토리얼 단계 완료
-	public static void RecvTutorial_IgnoreQuater(ref EVOLUTION_UNIT_RES_S_TO_C recv)
+	public static void RecvEvolutionUnit(ref EVOLUTION_UNIT_RES_S_TO_C recv)
 	{
 		ProcTutorial();
 	}

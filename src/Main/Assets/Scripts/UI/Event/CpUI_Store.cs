@@ -680,26 +680,26 @@ public class CpUI_Store : MonoBehaviour
         else
             m_aItem[nListIdx].m_goHelp.SetActive(true);
 
-        long tLastfreeUnit = 0;
+        long tLastFree = 0;
         
         m_aItem[nListIdx].m_nValue = Store.m_aItem[(int)m_UIState][nDataIdx].nTimeType;
         switch (m_aItem[nListIdx].m_nValue)
         {
             case 1:
-                tLastfreeUnit = User.data.tLastStoreFreeUnit;
+                tLastFree = User.data.tLastStoreFreeUnit;
                 break;
             case 2:
-                tLastfreeUnit = User.data.tLastStoreFreeItem;
+                tLastFree = User.data.tLastStoreFreeItem;
                 break;
             case 3:
-                tLastfreeUnit = User.data.tLastStoreFreeCard;
+                tLastFree = User.data.tLastStoreFreeCard;
                 break;
             default:
                 break;
         }
 
         //무료 시간 체크
-        if (tLastfreeUnit - User.m_tCurServerTime <= 0)
+        if (tLastFree - User.m_tCurServerTime <= 0)
         {
             m_aItem[nListIdx].m_goTimeLabel.SetActive(false);
             if (m_aItem[nListIdx].m_nValue == 0)
@@ -970,11 +970,11 @@ public class CpUI_Store : MonoBehaviour
 		m_goMileage.SetActive(true);
 		Utility.SetTextWithFont(m_ulMileageTitle, KW.Get("STR_MILEAGE_00"), true, true);
 		
-    	string strStore	 = "UITexture_Icon_Item";
-    	string strItem   = "Icon_Store_M_Blackbox";
+    	string strBundle	 = "UITexture_Icon_Item";
+    	string strIcon   = "Icon_Store_M_Blackbox";
 		if (Store.m_possibleMileageData == null)
 		{
-	    	CpTweenCmd.Texture(m_mileageItem.m_Icon.gameObject, strStore, strItem, 0.0f, false);
+	    	CpTweenCmd.Texture(m_mileageItem.m_Icon.gameObject, strBundle, strIcon, 0.0f, false);
 			m_usMileageIcon.gameObject.SetActive(true);
 			m_usMileageIcon.spriteName = "Img_Store_M_N";
 		}
@@ -986,41 +986,41 @@ public class CpUI_Store : MonoBehaviour
     		switch(Store.m_possibleMileageData.wIdx)
     		{
     			case 1:
-  		  			strItem = "Icon_Store_M_bronzebox";
+  		  			strIcon = "Icon_Store_M_bronzebox";
 					m_usMileageIcon.spriteName = "Img_Store_M_B";
 			    break;
 			    case 2:
-  		  			strItem = "Icon_Store_M_Silverbox";
+  		  			strIcon = "Icon_Store_M_Silverbox";
 					m_usMileageIcon.spriteName = "Img_Store_M_A";
 			    break;
 			    case 3:
-  		  			strItem = "Icon_Store_M_Goldbox";
+  		  			strIcon = "Icon_Store_M_Goldbox";
 					m_usMileageIcon.spriteName = "Img_Store_M_S";
 			    break;
 			    default:
 			    break;
     		}
     		
-    		CpTweenCmd.Texture(m_mileageItem.m_Icon.gameObject, strStore, strItem, 0.0f, false);
+    		CpTweenCmd.Texture(m_mileageItem.m_Icon.gameObject, strBundle, strIcon, 0.0f, false);
 		}
 		
 		if (Store.m_nextMileageData == null)
 		{
 			m_usMileageGage.fillAmount = 1;
-  		  	strItem = "Icon_Store_M_Goldbox";
+  		  	strIcon = "Icon_Store_M_Goldbox";
 			m_usMileageIcon.spriteName = "Img_Store_M_S";
 		}
 		else
 		{
-			float t_dValue1 = User.data.nMileage;
-			float t_dValue2 = Store.m_nextMileageData.nMileage;
+			float fGained = User.data.nMileage;
+			float fRange = Store.m_nextMileageData.nMileage;
 			if (Store.m_possibleMileageData != null)
 			{
-				t_dValue1 -= Store.m_possibleMileageData.nMileage;
-				t_dValue2 -= Store.m_possibleMileageData.nMileage;
+				fGained -= Store.m_possibleMileageData.nMileage;
+				fRange -= Store.m_possibleMileageData.nMileage;
 			}
 			
-			m_usMileageGage.fillAmount = t_dValue1 / t_dValue2;
+			m_usMileageGage.fillAmount = fGained / fRange;
 		}
 	}
 
