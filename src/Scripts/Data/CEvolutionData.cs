@@ -14,7 +14,7 @@ public class CEvolutionData
 	{
 		public string			unit;			// 재료 유닛 코드
 		public int				nGold;
-		public CMaterialItem[]	aItem = new CMaterialItem[3];
+		public CMaterialItem[]	aItem = new CMaterialItem[Def.EV_MATERIAL_ITEM_CNT];
 	}
 
 	public class CInfo

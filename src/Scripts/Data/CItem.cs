@@ -9,9 +9,9 @@ public class CItem
 	public ITEM_DATA		m_Data;
 	public CItemData		m_Tbl;
 	public CSetItemData		m_SetTbl;
-	public CCard[]			m_aCard			= new CCard[2];
-	public CONT_EFFECT[]	m_aOption		= new CONT_EFFECT[4];
-	public CONT_EFFECT[]	m_aUpExOption	= new CONT_EFFECT[3];
+	public CCard[]			m_aCard			= new CCard[Def.ITEM_CARD_SLOT_CNT];
+	public CONT_EFFECT[]	m_aOption		= new CONT_EFFECT[Def.ITEM_OPTION_CNT];
+	public CONT_EFFECT[]	m_aUpExOption	= new CONT_EFFECT[Def.ITEM_UP_EX_OPT_CNT];
 
 	public CItem()
 	{

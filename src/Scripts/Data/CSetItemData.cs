@@ -5,7 +5,7 @@
 public class CSetItemData
 {
 	public string			Code;
-	public CONT_EFFECT[]	EffData = new CONT_EFFECT[4];
+	public CONT_EFFECT[]	EffData = new CONT_EFFECT[Def.SET_ITEM_OPTION_COUNT];
 
 	public CSetItemData(TblRow row)
 	{

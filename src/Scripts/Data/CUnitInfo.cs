@@ -73,12 +73,12 @@ public class CUnitInfo
 	{
 		switch (grade)
 		{
-			case eGrade.Normal:	return 20;
-			case eGrade.Magic:	return 30;
-			case eGrade.Rare:	return 40;
-			case eGrade.Master:	return 50;
-			case eGrade.Unique:	return 60;
-			default:			return 70;
+			case eGrade.Normal:	return Def.LV_MAX_NORMAL;
+			case eGrade.Magic:	return Def.LV_MAX_MAGIC;
+			case eGrade.Rare:	return Def.LV_MAX_RARE;
+			case eGrade.Master:	return Def.LV_MAX_MASTER;
+			case eGrade.Unique:	return Def.LV_MAX_UNIQUE;
+			default:			return Def.LV_MAX_LEGEND;
 		}
 	}
 

@@ -12,7 +12,7 @@ public class CVipData
 	}
 
 	public int			nGrade;
-	public CBenefit[]	aBenefit = new CBenefit[3];
+	public CBenefit[]	aBenefit = new CBenefit[Def.VIP_BENEFIT_SIZE];
 
 	public CVipData(TblRow row)
 	{

@@ -97,7 +97,7 @@ public class CSoulScroll
 
 
 			// 패시브 스킬은 적용x(장비만 적용) , 서버랑 동일하게 맞춤
-			for ( int j=0 ; j<4 ; ++j )
+			for ( int j=0 ; j<Def.ITEM_OPTION_CNT ; ++j )
 			{
 				if ( item.m_aOption[j].eEffect != eContEff.ImmuneSkill )
 				{

@@ -6,7 +6,7 @@ using NETWORK.Protocol;
 // 새로고침 상점: 탭(eRefreshStore)별 상품 목록(User.m_RefeshStore), 상품 뽑기/갱신/구매
 public class RefreshStore
 {
-	public static eRefreshStore		m_Type = (eRefreshStore)0;
+	public static eRefreshStore		m_Type = eRefreshStore.Normal;
 	public static int				m_nBuyIdx = -1;
 	public static CpUI_RefreshStore	m_CpUI_Store = null;
 	public static List<CStoreData>	m_GoodsList = new List<CStoreData>();

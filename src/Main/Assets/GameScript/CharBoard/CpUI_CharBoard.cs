@@ -141,7 +141,7 @@ public class CpUI_CharBoard : MonoBehaviour
 			m_aCharBoardItem[nListIdx].gameObject.SetActive(true);
 		}
 
-		if (CharBoard.m_ContentsList[nDataIdx].byLast == 1 && CharBoard.m_ContentsList.Count < 150)
+		if (CharBoard.m_ContentsList[nDataIdx].byLast == (int)CCharBoardDefine.eLast_Member && CharBoard.m_ContentsList.Count < Def.CHAR_BOARD_CONTENTS_MAX)
 		{
 			Utility.SetTextWithFont(m_aCharBoardItem[nListIdx].m_ulBtnMore, KW.Get("STR_Review13"), true, true);
 			m_aCharBoardItem[nListIdx].m_goContents.SetActive(false);

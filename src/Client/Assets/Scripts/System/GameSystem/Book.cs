@@ -19,7 +19,7 @@ public class Book
 	public static int		m_nSelect = -1;		// 선택한 목록 인덱스
 	public static int		m_nGrade;			// 보고 있는 등급(진화 단계)
 	public static int		m_nLevel = 1;		// 보고 있는 레벨
-	public static int[]		m_aSkillLevel = new int[7];
+	public static int[]		m_aSkillLevel = new int[Def.UNIT_SKILL_CNT];
 	public static bool		m_bCanBuy;
 
 	public static void Init()

@@ -452,7 +452,7 @@ public class Chatting
 			case eChatListType.Normal:
 			{
 				int idx = CpUI_Chatting.m_This.m_CpUIList.GetDataIdx(nValue);
-				if((int)CpUI_Chatting.m_This.m_eChatTab == 0)
+				if(CpUI_Chatting.m_This.m_eChatTab == eChatTab.Normal)
 				{
 					m_PU_UserData = m_ChatList[idx];				
 				}

@@ -35,7 +35,7 @@ public class ItemUpgrade
 
 	public static void SendUpgradeItem()
 	{
-		CItem baseItem = m_aSlot[0];
+		CItem baseItem = m_aSlot[(int)eIUSlot.Base];
 		if (baseItem == null || baseItem.IsValid() == false)
 			return;
 
@@ -59,7 +59,7 @@ public class ItemUpgrade
 			m_aSlot[i] = null;
 		}
 		User.AddItem(new ITEM_DATA(recv.Item), false);
-		m_aSlot[0] = User.GetItem(new ITEM_DATA(recv.Item).Serial);
+		m_aSlot[(int)eIUSlot.Base] = User.GetItem(new ITEM_DATA(recv.Item).Serial);
 		User.data.nMoney = recv.nMoney;
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();
 		CpUI_ItemUpgrade.Show(true);

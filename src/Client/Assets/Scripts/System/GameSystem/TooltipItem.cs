@@ -18,13 +18,13 @@ public class TooltipItem
 		CNT,
 	}
 
-	public static CItem[]		aItem = new CItem[2];
-	public static eItemTT[]		aTTType = new eItemTT[2];
-	static GameObject[]			m_aUI = new GameObject[2];
+	public static CItem[]		aItem = new CItem[(int)eTTSide.CNT];
+	public static eItemTT[]		aTTType = new eItemTT[(int)eTTSide.CNT];
+	static GameObject[]			m_aUI = new GameObject[(int)eTTSide.CNT];
 
 	public static void Init()
 	{
-		for (int i = 0; i < 2; ++i)
+		for (int i = 0; i < (int)eTTSide.CNT; ++i)
 		{
 			aItem[i] = null;
 			aTTType[i] = eItemTT.CNT;
@@ -90,7 +90,7 @@ public class TooltipItem
 	static void Refresh(ITEM_DATA data)
 	{
 		User.AddItem(data, false);
-		for (int i = 0; i < 2; ++i)
+		for (int i = 0; i < (int)eTTSide.CNT; ++i)
 			if (aItem[i] != null && aItem[i].m_Data.Serial == data.Serial)
 				Show(aItem[i], aTTType[i] == eItemTT.Default ? eUIState.Default : eUIState.UnitEvolution_Material, (eTTSide)i);
 		CpUI_TrayUserInfo.UpdateUI_UserInfo();

@@ -11,7 +11,7 @@ public class CpUI_RefreshStore : MonoBehaviour
 	public UILabel					m_ulTitle;
 	public UILabel					m_ulRefreshTime;
 
-	public static eRefreshStore		m_eType = (eRefreshStore)0;
+	public static eRefreshStore		m_eType = eRefreshStore.Normal;
 	public static CpUI_RefreshStore	m_This = null;
 
 	public static CpUI_RefreshStore Show(bool bShow, int nTab = 0)

@@ -685,13 +685,13 @@ public class CpUI_Store : MonoBehaviour
         m_aItem[nListIdx].m_nValue = Store.m_aItem[(int)m_UIState][nDataIdx].nTimeType;
         switch (m_aItem[nListIdx].m_nValue)
         {
-            case 1:
+            case (int)eFreeType.Unit:
                 tLastFree = User.data.tLastStoreFreeUnit;
                 break;
-            case 2:
+            case (int)eFreeType.Item:
                 tLastFree = User.data.tLastStoreFreeItem;
                 break;
-            case 3:
+            case (int)eFreeType.Card:
                 tLastFree = User.data.tLastStoreFreeCard;
                 break;
             default:

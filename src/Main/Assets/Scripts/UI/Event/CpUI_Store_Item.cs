@@ -28,9 +28,9 @@ public class CpUI_Store_Item : MonoBehaviour
 	{
 		switch (m_nValue)
 		{
-		case 1:	return User.data.tLastStoreFreeUnit;
-		case 2:	return User.data.tLastStoreFreeItem;
-		case 3:	return User.data.tLastStoreFreeCard;
+		case (int)eFreeType.Unit:	return User.data.tLastStoreFreeUnit;
+		case (int)eFreeType.Item:	return User.data.tLastStoreFreeItem;
+		case (int)eFreeType.Card:	return User.data.tLastStoreFreeCard;
 		}
 		return 0;
 	}

@@ -6,7 +6,7 @@ public class CpUI_VipInfo : MonoBehaviour
 	public UILabel		m_ulMyGrade;
 	public UILabel		m_ulExp;
 	public UILabel		m_ulShowGrade;
-	public UILabel[]	m_aBenefit = new UILabel[3];
+	public UILabel[]	m_aBenefit = new UILabel[Def.VIP_BENEFIT_SIZE];
 
 	public static CpUI_VipInfo m_This = null;
 
