@@ -155,7 +155,7 @@ public class HeadInfo : MonoBehaviour
         // 클릭 명령(CpCmd) 값: 유닛 종류, 파티 위치
         CpCmd cpCmd = headInfo.GetComponent<CpCmd>();
         cpCmd.Value[0] = (int)headInfo.m_Unit.UnitType;
-        cpCmd.Value[1] = (int)headInfo.m_Unit.m_ePartyPos;
+        cpCmd.Value[1] = headInfo.m_Unit.m_ePartyPos;
         if( headInfo.m_Unit.Tbl.unitDataType !=eUnitDataType.Pet)
         {
             headInfo.Show();

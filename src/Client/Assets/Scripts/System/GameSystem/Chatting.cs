@@ -68,7 +68,7 @@ public class Chatting
 		{			
 			yield return new WaitForSeconds(120f);
 			LIVE_REQ_C_TO_S send = new LIVE_REQ_C_TO_S(true);
-			Net.Send(LINE.CHAT, MSGT.CHATTING, (byte)CHAT_MSG.CHAT_LIVE_REQ, send);
+			Net.Send(LINE.CHAT, MSGT.CHATTING, CHAT_MSG.CHAT_LIVE_REQ, send);
 			yield return null;
 		}
 	}
@@ -110,7 +110,7 @@ public class Chatting
 		{
 			CHANGE_CHANNEL_REQ_C_TO_S send = new CHANGE_CHANNEL_REQ_C_TO_S(true);
         	send.wNewChannel = wChannel;
-        	Net.Send ( LINE.CHAT, MSGT.CHATTING,( byte )CHAT_MSG.CHAT_CHANGE_CHANNEL_REQ, send );
+        	Net.Send ( LINE.CHAT, MSGT.CHATTING,CHAT_MSG.CHAT_CHANGE_CHANNEL_REQ, send );
 		}
 		else
 		{
@@ -184,10 +184,10 @@ public class Chatting
 		send.szMsg	= str;
 		send2.szMsg	= str;
 		
-		Net.Send ( LINE.CHAT, MSGT.CHATTING,( byte )CHAT_MSG.CHAT_MSG_REQ, send );
+		Net.Send ( LINE.CHAT, MSGT.CHATTING,CHAT_MSG.CHAT_MSG_REQ, send );
 		
 		if(type == eChatting.Guild)
-			Net.Send ( LINE.GAME, MSGT.GUILD,( byte )GUILD_MSG.MSG_GUILD_REQ, send2 );
+			Net.Send ( LINE.GAME, MSGT.GUILD,GUILD_MSG.MSG_GUILD_REQ, send2 );
 	}
 	public static void RecvNoticeMsg(ref NOTICE_MSG_S_TO_C recv)
 	{
@@ -372,12 +372,12 @@ public class Chatting
 	{
 		CHAT_GUILD_DISCONNECT_REQ_C_TO_S send = new CHAT_GUILD_DISCONNECT_REQ_C_TO_S(true);
 		send.nChannel = m_nGuildChannel;
-		Net.Send(LINE.CHAT, MSGT.CHATTING, (byte)CHAT_MSG.GUILD_DISCONNECT_REQ, send);
+		Net.Send(LINE.CHAT, MSGT.CHATTING, CHAT_MSG.GUILD_DISCONNECT_REQ, send);
 	}
 	public static void ConnectGuildChannel()
 	{
 		CHAT_GUILD_CONNECT_REQ_C_TO_S send = new CHAT_GUILD_CONNECT_REQ_C_TO_S(true);
-		Net.Send(LINE.CHAT, MSGT.CHATTING, (byte)CHAT_MSG.GUILD_CONNECT_REQ, send);
+		Net.Send(LINE.CHAT, MSGT.CHATTING, CHAT_MSG.GUILD_CONNECT_REQ, send);
 	}	
 	public static void Click_Chat_Normal(int nValue)
 	{

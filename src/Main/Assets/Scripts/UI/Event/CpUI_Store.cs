@@ -85,7 +85,7 @@ public class CpUI_Store : MonoBehaviour
 
         // Store_List
         m_This.m_CpUIList.Init();
-        m_This.m_CpUIList.onUpdateList = (CpUIList.OnUpdateList)m_This.UpdateUI_Slot;
+        m_This.m_CpUIList.onUpdateList = m_This.UpdateUI_Slot;
 		m_This.m_CpUIList.Reposition ();
 
 
