@@ -777,7 +777,7 @@ public class BattleArena
         {
             case NET_RESULT.RES_SUCCESS:
                 {
-                    bool isNotFound = false;
+                    bool bFound = false;
                     for (int i = 0; i < m_aEnemy.Count; i++)
                     {
                         if (m_aEnemy[i].strName == recv.szName)
@@ -793,10 +793,10 @@ public class BattleArena
                                 m_aEnemy[i].m_SoulScroll.m_aEquip[j].UpdateItem(new ITEM_DATA(recv.aSoulStone[j]), pData);
                             }
 
-                            isNotFound = true;
+                            bFound = true;
                         }
 
-                        if (isNotFound == true)
+                        if (bFound == true)
                             break;
                     }
 

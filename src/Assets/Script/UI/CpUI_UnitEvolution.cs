@@ -645,9 +645,9 @@ public class CpUI_UnitEvolution : MonoBehaviour
 
 			m_Result_TouchScreen.gameObject.SetActive(true);
 			m_Result_TouchScreen.alpha = 0.0f;
-			TweenAlpha	tishi = TweenAlpha.Begin( m_Result_TouchScreen.gameObject , 0.6f , 1.0f);
-			tishi.style = UITweener.Style.PingPong;
-			tishi.method = UITweener.Method.EaseInOut;
+			TweenAlpha	taTouchScreen = TweenAlpha.Begin( m_Result_TouchScreen.gameObject , 0.6f , 1.0f);
+			taTouchScreen.style = UITweener.Style.PingPong;
+			taTouchScreen.method = UITweener.Method.EaseInOut;
 
 			if(UnitEvolution.m_MaterialUnit == 0)
 			{

@@ -484,22 +484,22 @@ public class Option
 
     public static int GetFrameRate()
     {
-        int eFrameVal = 60;
+        int nFrameRate = 60;
         int nFrameType = Get_OptionValue((int) eOptionType.OPT_FRAME);
         switch (nFrameType)
         {
             case 0:
-                eFrameVal = 60;
+                nFrameRate = 60;
                 break;
             case 1:
-                eFrameVal = 40;
+                nFrameRate = 40;
                 break;
             case 2:
-                eFrameVal = 20;
+                nFrameRate = 20;
                 break;
         }
 
-        return eFrameVal;
+        return nFrameRate;
     }
 
     public static bool GetSpecialSkill()
