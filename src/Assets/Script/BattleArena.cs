@@ -234,7 +234,7 @@ public class BattleArena
     // 0 : 초기화 버튼(전투전), 1 : 도전하기 버튼(전투전), 2 : 도전하기 버튼(대전목록에서 바로)
     public static void SendBattleArenaCountUpdateReq(int nType, int nEnemyIdx = -1)
     {
-        if (User.data.nGem - 10 < 0 && nType != 2)
+        if (User.data.nGem - Def.BATTLE_ARENA_INIT_COST_GEM < 0 && nType != 2)
         {
             MsgBox.Open(eMsgBoxType.OneButton, KW.Get("STR_MESSAGE_27_6"), "default", eCmd.CloseMsgBox);
             return;
@@ -246,12 +246,12 @@ public class BattleArena
             {
                 case 0:
                     string szDes = "";
-                    szDes = string.Format(KW.Get("STR_MSG_HOH05"), 10);
+                    szDes = string.Format(KW.Get("STR_MSG_HOH05"), Def.BATTLE_ARENA_INIT_COST_GEM);
                     MsgBox.Open(eMsgBoxType.TwoButton, szDes, "default", eCmd.BA_Init_CoolTime, eCmd.CloseMsgBox);
                     return;
                 case 1:
                     string szDes2 = "";
-                    szDes2 = string.Format(KW.Get("STR_MSG_BATTLEARENA_01"), 10);
+                    szDes2 = string.Format(KW.Get("STR_MSG_BATTLEARENA_01"), Def.BATTLE_ARENA_INIT_COST_GEM);
                     MsgBox.Open(eMsgBoxType.TwoButton, szDes2, "default", eCmd.BA_Init_RemainCnt, eCmd.CloseMsgBox);
                     return;
                 case 2:
@@ -300,7 +300,7 @@ public class BattleArena
 
                     if (recv.byType == 2)
                     {
-                        if(m_nEnemyIdx >= 0 && m_nEnemyIdx < 5)
+                        if(m_nEnemyIdx >= 0 && m_nEnemyIdx < MAX_TARGETCNT)
                         {
                             if(Check_InitBtn(eInitType.Remain))
                             {
@@ -759,10 +759,10 @@ public class BattleArena
 
     public static void SendBattleArenaFindMatchItemReq(byte byEnemyIdx, byte byPartyIdx)
     {
-        if (byEnemyIdx < 0 || byEnemyIdx >= 5)
+        if (byEnemyIdx < 0 || byEnemyIdx >= MAX_TARGETCNT)
             return;
 
-        if (byPartyIdx < 0 || byPartyIdx >= 5)
+        if (byPartyIdx < 0 || byPartyIdx >= MAX_PARTYCNT)
             return;
 
         ARENA_FIND_MATCH_ITEM_REQ_C_TO_S send = new ARENA_FIND_MATCH_ITEM_REQ_C_TO_S(true);

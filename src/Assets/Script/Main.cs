@@ -734,9 +734,9 @@ public class Main : MonoBehaviour
 
 	public void OnApplicationQuit()
 	{
-        if (((4 * 60 * 60) - GoldTree.m_tTakeFlow) > 0)
+        if ((GoldTree.FULL_TIME - GoldTree.m_tTakeFlow) > 0)
 		{
-			GCMManager.GetInstance().LocalPush("GrandChaseM",KW.Get("STR_MSG_CONNECTINGREWARD03"),((int)((4 * 60 * 60) - GoldTree.m_tTakeFlow)),0);
+			GCMManager.GetInstance().LocalPush("GrandChaseM",KW.Get("STR_MSG_CONNECTINGREWARD03"),((int)(GoldTree.FULL_TIME - GoldTree.m_tTakeFlow)),0);
 		}
 		RealTimeRaid.Release();
 		NETWORK.Net.Release();

@@ -17,7 +17,7 @@ public class ConnectReward
 
     public static void SendConnectRewardTakeReq()
     {
-		if( User.data.nConnectRewardCnt >= 5 )
+		if( User.data.nConnectRewardCnt >= Def.CONNECTREWARD_MAX_CNT )
         {
             MsgBox.Open( eMsgBoxType.OneButton, KW.Get( "STR_CONNECT_REWARD_04" ), KW.Get( "STR_CONNECT_REWARD_00" ),
 						 eCmd.CloseMsgBox, eCmd.CloseMsgBox, "default", "default", "default"	, -1, -1, "default", 
@@ -79,20 +79,20 @@ public class ConnectReward
                     return;
 				}
 				
-				System.DateTime rewardTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)(User.data.tLastConnectReward + 3600));
+				System.DateTime rewardTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)(User.data.tLastConnectReward + Def.CONNECTREWARD_TAKE_TIME));
                 System.DateTime curTime = new System.DateTime(1970, 1, 1, 9, 0, 0).AddSeconds((double)(User.m_tLoginServerTime + ((long)Time.realtimeSinceStartup - User.m_tLoginClientTime)));
 		        System.TimeSpan differ = rewardTime - curTime;
                 string notstr = string.Empty;
                 if (differ.Minutes > 0)
                 {
-                    notstr = string.Format(KW.Get("STR_CONNECT_REWARD_01"), differ.Minutes, differ.Seconds, 5
-                                                                            - User.data.nConnectRewardCnt, 5, 
+                    notstr = string.Format(KW.Get("STR_CONNECT_REWARD_01"), differ.Minutes, differ.Seconds, Def.CONNECTREWARD_MAX_CNT
+                                                                            - User.data.nConnectRewardCnt, Def.CONNECTREWARD_MAX_CNT, 
 							                                                itemInfoN.aName[(int)Main.m_eLanguage]);
                 }
                 else
                 {
-                    notstr = string.Format(KW.Get("STR_CONNECT_REWARD_02"), differ.Seconds, 5
-                                                                            - User.data.nConnectRewardCnt, 5, 
+                    notstr = string.Format(KW.Get("STR_CONNECT_REWARD_02"), differ.Seconds, Def.CONNECTREWARD_MAX_CNT
+                                                                            - User.data.nConnectRewardCnt, Def.CONNECTREWARD_MAX_CNT, 
 							                                                itemInfoN.aName[(int)Main.m_eLanguage]);
                 }
                 if (!MsgBox.bShow)

@@ -522,7 +522,7 @@ public class UnitEvolution
         req.EvoUnit = unitVal.data.Serial;
         req.byIdx = 0;
         req.byType = byType;
-        NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.USER, 66, req);
+        NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.USER, NETWORK.Protocol.USER_MSG.EVOLUTION_UNIT_REQ, req);
         m_bCheck = false;
     }
 

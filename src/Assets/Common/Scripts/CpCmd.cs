@@ -463,10 +463,10 @@ public partial class CpCmd : IgnoreTimeScale
 	{
 		if( User.data.wHeroStoneLevel > 1 )
 		{
-			string strText = string.Format( KW.Get("STR_MSG_HOH10"), 100 );
+			string strText = string.Format( KW.Get("STR_MSG_HOH10"), Def.HERO_SUMMON_RESET_LEVEL_COST );
 			MsgBox.Open( eMsgBoxType.ConfirmItem_TwoBtn, strText, KW.Get("STR_MSG_HOH09"),
 				eCmd.BR_ResetSummonLevel, eCmd.CloseMsgBox, "default", "default", "default", 
-				100, -1, "IGem00000", eGrade.Normal );
+				Def.HERO_SUMMON_RESET_LEVEL_COST, -1, "IGem00000", eGrade.Normal );
 		}
 		else
 		{
@@ -477,15 +477,15 @@ public partial class CpCmd : IgnoreTimeScale
 
 	public static void Cmd_BR_ShowResetSummonCount( )
 	{
-		string strText = string.Format( KW.Get("STR_MSG_HOH03"), 10 );
+		string strText = string.Format( KW.Get("STR_MSG_HOH03"), Def.HERO_SUMMON_RESET_COUNT_COST );
 		MsgBox.Open( eMsgBoxType.ConfirmItem_TwoBtn, strText, KW.Get("STR_MSG_HOH02"),
 				eCmd.BR_ResetSummonCount, eCmd.CloseMsgBox, "default", "default", "default", 
-				10, -1, "IGem00000", eGrade.Normal );
+				Def.HERO_SUMMON_RESET_COUNT_COST, -1, "IGem00000", eGrade.Normal );
 	}
 
 	public static void Cmd_BR_ShowResetSummonCooldown( )
 	{
-		string strText = string.Format( KW.Get("STR_MSG_HOH05"), 10 );
+		string strText = string.Format( KW.Get("STR_MSG_HOH05"), Def.HERO_SUMMON_RESET_COOLTIME_COST );
 		MsgBox.Open( eMsgBoxType.TwoButtonWithImg, strText, KW.Get("STR_MSG_HOH04"),
 			eCmd.BR_ResetSummonCooldown, eCmd.CloseMsgBox, "default", "default", "default", 
 			-1, -1, "default", eGrade.CNT );
@@ -567,7 +567,7 @@ public partial class CpCmd : IgnoreTimeScale
 				return;
 			}
 
-			CpUI_Patch.Show( true, 9 );
+			CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.Language );
 			PlayerPrefs.SetInt( "Install", ( int )Main.m_eLanguage );
 		}
 		else

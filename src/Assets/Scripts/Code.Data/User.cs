@@ -237,7 +237,7 @@ public class User
                 if( newArea.tbl.StageCode[ i ] == string.Empty )
                     break;
 
-                if( newArea.tbl.StageCode[ i ].Length != 9 )
+                if( newArea.tbl.StageCode[ i ].Length != Def.CODE_LENGTH )
                     break;
 
                 CStageData stageData = StageTbl.GetData( newArea.tbl.StageCode[ i ] );
@@ -551,7 +551,7 @@ public class User
             bool bEquipItem = false;
             for( int j = 0; j < m_aUnit.Count; ++j )    // 유닛이 장착한 경우를 찾기
             {
-                for( int k = 0; k < 4; ++k )
+                for( int k = 0; k < Def.UNIT_EQUIP_SLOT_CNT; ++k )
                 {
                     if( m_aUnit[ j ].data.Equip[ k ] == 0 || m_aUnit[ j ].data.Equip[ k ] != recv.aItem[i].Serial )
                         continue;
@@ -584,12 +584,12 @@ public class User
             bool bEquipCard = false;
             for( int j = 0; j < m_aUnit.Count; ++j ) // 유닛이 장착한 경우를 찾기
             {
-                for( int k = 0; k < 4; ++k )
+                for( int k = 0; k < Def.UNIT_EQUIP_SLOT_CNT; ++k )
                 {
                     if( m_aUnit[ j ].data.Equip[ k ] == 0 )
                        continue;
 
-                    for( int l = 0; l < 2; l++ )
+                    for( int l = 0; l < Def.ITEM_CARD_SLOT_CNT; l++ )
                     {
                         if( m_aUnit[ j ].equip[ k ].m_Data.CardSerial[ l ] == 0 || 
                             m_aUnit[ j ].equip[ k ].m_Data.CardSerial[ l ] != recv.aCard[ i ].Serial )
@@ -617,7 +617,7 @@ public class User
             {   // 부모 아이템이 장착중 안된 경우 -> 인벤에 새로 넣기
                 foreach( var item in Item )
                 {
-                    for( int j = 0; j < 2; j++ )
+                    for( int j = 0; j < Def.ITEM_CARD_SLOT_CNT; j++ )
                     {
                         if( item.m_Data.CardSerial[ j ] == 0 || item.m_Data.CardSerial[ j ] != recv.aCard[ i ].Serial )
                             continue;
@@ -888,7 +888,7 @@ public class User
 	// 선물 정보
 	public static void RecvGiftInfo( ref GIFTINFO_RES_S_TO_C recv )
 	{
-        if( recv.nResult == 107 )    // 새로 보낸 리스트
+        if( recv.nResult == (int)NET_RESULT.RES_REFRESH_GIFT )    // 새로 보낸 리스트
         {
             GiftList.Clear();
         }
@@ -911,7 +911,7 @@ public class User
             SortingGift();
 		}
 
-        if( recv.nResult == 107 )    // 새로 보낸 리스트
+        if( recv.nResult == (int)NET_RESULT.RES_REFRESH_GIFT )    // 새로 보낸 리스트
         {
             if( GiftNote.m_CpUI_GiftNoteBox != null)
                 GiftNote.m_CpUI_GiftNoteBox.UpdateUI();                                                    
@@ -1270,7 +1270,7 @@ public class User
                 data.byTrialtower_HCnt      = recv.byTrialHCnt;
                 data.tLastBattleArena       = recv.lLastBattleArena;
                 data.tHeroStoneCoolTime     = recv.tHeroStoneCoolTime;
-                for ( int i = 0; i < 5; ++i )
+                for ( int i = 0; i < Def.REFRESH_STORE_MAX; ++i )
                 {
                     m_RefeshStore.refreshInfo[ i ].tTime = recv.tRefreshStoreTime[i];
                 }
@@ -2014,14 +2014,14 @@ public class User
 
         if( bAddValue )
         {
-            for( int i = 0; i < 4; ++i )
+            for( int i = 0; i < Def.ITEM_OPTION_CNT; ++i )
             {
                 if( item.m_aOption[ i ].eEffect == eff )
                 {
                     fResult += item.m_aOption[ i ].fAddValue;
                 }
             }
-            for( int i = 0; i < 3; ++i )
+            for( int i = 0; i < Def.ITEM_UP_EX_OPT_CNT; ++i )
             {
                 if( item.m_aUpExOption[ i ].eEffect == eff )
                 {
@@ -2029,7 +2029,7 @@ public class User
                 }
             }
 
-            for( int i = 0; i < 2; ++i )
+            for( int i = 0; i < Def.ITEM_CARD_SLOT_CNT; ++i )
             {   // 장착 카드
                 if( item.m_aCard[ i ].m_Tbl == null )
                     continue;
@@ -2056,7 +2056,7 @@ public class User
         }
         else
         {
-            for( int i = 0; i < 4; ++i )
+            for( int i = 0; i < Def.ITEM_OPTION_CNT; ++i )
             {
                 if( item.m_aOption[ i ].eEffect == eff )
                 {
@@ -2064,7 +2064,7 @@ public class User
                 }
             }
 
-            for( int i = 0; i < 3; ++i )
+            for( int i = 0; i < Def.ITEM_UP_EX_OPT_CNT; ++i )
             {
                 if( item.m_aUpExOption[ i ].eEffect == eff )
                 {
@@ -2072,7 +2072,7 @@ public class User
                 }
             }
 
-            for( int i = 0; i < 2; ++i )
+            for( int i = 0; i < Def.ITEM_CARD_SLOT_CNT; ++i )
             {   // 장착 카드
                 if( item.m_aCard[ i ].m_Tbl == null )
                     continue;

@@ -943,6 +943,6 @@ public class CpUI_Patch : MonoBehaviour
         m_This.m_goLanguageBG.SetActive(false);
         m_This.m_DragablePanel.gameObject.SetActive(false);
         m_This.m_goChannel.SetActive( false );
-        m_This.UpdateUI(9);
+        m_This.UpdateUI((int)eUIState.Language);
     }
 }

@@ -92,7 +92,7 @@ public	class	PatchManager :	MonoBehaviour
 		SoundMgr.PlayGameEffectSound( "Lire0_Skill_Hit", 1f, 1f, 1.5f, eLoadType.Resource );
 		SoundMgr.PlayGameEffectSound( "Mari0_Skill2_Hit", 2f, 1f, 1.5f, eLoadType.Resource );
 
-		CpUI_Patch.Show( true, 1 );
+		CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.DownLoadAssetBundleVersionInfo );
 
 		yield return new WaitForSeconds( 4f );
 
@@ -260,7 +260,7 @@ public	class	PatchManager :	MonoBehaviour
 		while( Caching.ready == false )
 			yield return null;
 
-		CpUI_Patch.Show( true, 2 );
+		CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.CompareAssetBundleVersion );
 
 		CpDebug.Log( "CompareVersionInfo - Start" );
 		
@@ -307,7 +307,7 @@ public	class	PatchManager :	MonoBehaviour
 	
 	IEnumerator	LoadFromCacheOrDownload()
 	{
-		CpUI_Patch.Show( true, 3 );
+		CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.AssetBundleDownLoading );
 
 		int i = 0;
 		while	(i < m_aLoad.Count)
@@ -340,7 +340,7 @@ public	class	PatchManager :	MonoBehaviour
 			}
 		}
 
-		CpUI_Patch.Show( true, 4 );
+		CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.LoadCaching );
 
 		yield return StartCoroutine ( LoadCaching() );
 	}
@@ -381,7 +381,7 @@ public	class	PatchManager :	MonoBehaviour
 			m_aBundleInfo.Clear();
 			m_aLoad.Clear();
 
-			CpUI_Patch.Show( true, 1 );
+			CpUI_Patch.Show( true, (int)CpUI_Patch.eUIState.DownLoadAssetBundleVersionInfo );
 			CpUI_Patch.m_This.m_usCurrentAssetBundleGauge.gameObject.SetActive( true );
 			CpUI_Patch.m_This.m_usDataGauge.gameObject.SetActive( true );
 

@@ -199,7 +199,7 @@ public partial class CpCmd : IgnoreTimeScale
         QUEST_REWARD_REQ_C_TO_S data = new QUEST_REWARD_REQ_C_TO_S(true);
         data.byQuestType = Quest.m_CompleteQuest.m_Data.byType;
 
-        NETWORK.Net.Send(NETWORK.LINE.GAME, MSGT.QUEST, 2, data);
+        NETWORK.Net.Send(NETWORK.LINE.GAME, MSGT.QUEST, QUEST_MSG.QUEST_REWARD_REQ, data);
     }
 
     public static void Cmd_QU_PopupClose()
@@ -974,7 +974,7 @@ public partial class CpCmd : IgnoreTimeScale
 
         if ( data.byRaidCnt <= 0 )
         {
-            string szMsg = string.Format(KW.Get("STR_GUILDRAID_MSG01"), 50);
+            string szMsg = string.Format(KW.Get("STR_GUILDRAID_MSG01"), Def.GUILD_INIT_RAID_CNT_COST);
             MsgBox.Open(eMsgBoxType.TwoButton, szMsg, "default", eCmd.GD_InitRemainRaidCnt, eCmd.CloseMsgBox);
             return;
         }

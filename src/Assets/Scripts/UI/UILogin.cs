@@ -163,7 +163,7 @@ public class LogIn : MonoBehaviour {
         PlayerPrefs.SetInt("SERVER_CHANNEL", Channel.m_nRecentChannel);
         send.nChannel = 2;
 
-        Net.Send(LINE.LOGIN, MSGT.LOGIN, 1, send);
+        Net.Send(LINE.LOGIN, MSGT.LOGIN, LOGIN_MSG.LOGIN_REQ, send);
     }
 
     public static void ProcLogOut()
@@ -208,7 +208,7 @@ public class LogIn : MonoBehaviour {
         PlayerPrefs.SetInt("SERVER_CHANNEL", Channel.m_nRecentChannel);
         send.nChannel = 2;
 
-        Net.Send(LINE.LOGIN, MSGT.LOGIN, 3/*REQ_REGIST_USER*/, send);
+        Net.Send(LINE.LOGIN, MSGT.LOGIN, LOGIN_MSG.REGIST_REQ, send);
 	}
 
     public static void GameVersionCheck(int nVersion)
@@ -217,7 +217,7 @@ public class LogIn : MonoBehaviour {
       
         send.nVersionCode               = nVersion;                      
 
-        Net.Send(LINE.LOGIN, MSGT.LOGIN, 8/*REQ_GAME_VERSION*/, send);      
+        Net.Send(LINE.LOGIN, MSGT.LOGIN, LOGIN_MSG.GAME_VERSION_CHECK_REQ, send);      
     }            
 
     public void RestartGoogleLogin()

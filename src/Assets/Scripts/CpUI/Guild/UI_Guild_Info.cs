@@ -39,6 +39,6 @@ public class CpUI_Guild_Info_Item : MonoBehaviour
 		// 보내기
 		VISIT_USER_REQ_C_TO_S request = new VISIT_USER_REQ_C_TO_S(true);
 		request.szUserName = m_ulName.text;		
-		NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.USER, 138, request);
+		NETWORK.Net.Send(NETWORK.LINE.GAME, NETWORK.Protocol.MSGT.USER, USER_MSG.VISIT_USER_REQ, request);
 	}	
 }	

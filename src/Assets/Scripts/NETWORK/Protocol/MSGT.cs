@@ -3,9 +3,7 @@ namespace NETWORK.Protocol
 	// Message ids, one table for client and server alike.
 	// A header carries MSGT (m_byType, below 22: the handler tables are [22,256]) and the id within its group (m_byMsg).
 	// Each message holds a pair of ids: X_REQ = n, X_RES = n + 1 (a server notice holds one id); where only one
-	// side is named yet, the other number stays free for it. Values the code writes as numbers keep them:
-	// LOGIN_REQ 1, REGIST_REQ 3, GAME_VERSION_CHECK_REQ 8, EVOLUTION_UNIT_REQ 66, VISIT_USER_REQ 138,
-	// EXCHANGE_ESSENCE_REQ 166, QUEST_REWARD_REQ 2.
+	// side is named yet, the other number stays free for it.
 	public enum MSGT
 	{
 		SYSTEM = 0,

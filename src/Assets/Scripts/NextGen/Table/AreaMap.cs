@@ -270,7 +270,7 @@ public class AreaMap
 
                     KingdomWarAreaList.Clear();
 
-                    for (int i = 0; i < 7; ++i)
+                    for (int i = 0; i < Def.KINGDOM_WAR_AREA_MAX; ++i)
                     {
 
                         KingdomWarAreaList.Add(new KINGDOM_WAR_AREA_DATA(recv.aAreaData[i]));

@@ -484,18 +484,18 @@ public class Option
 
     public static int GetFrameRate()
     {
-        int nFrameRate = 60;
+        int nFrameRate = Def.FRAME_HIGH;
         int nFrameType = Get_OptionValue((int) eOptionType.OPT_FRAME);
         switch (nFrameType)
         {
-            case 0:
-                nFrameRate = 60;
+            case (int)eOption.HIGH:
+                nFrameRate = Def.FRAME_HIGH;
                 break;
-            case 1:
-                nFrameRate = 40;
+            case (int)eOption.MID:
+                nFrameRate = Def.FRAME_MID;
                 break;
-            case 2:
-                nFrameRate = 20;
+            case (int)eOption.LOW:
+                nFrameRate = Def.FRAME_LOW;
                 break;
         }
 

@@ -141,7 +141,7 @@ public class CpUI_BattleArena : MonoBehaviour {
         Utility.SetTextWithFont(m_This.m_ulSeasonRankBtn, KW.Get("STR_BA_SEASONRANK00"), true, true);
         Utility.SetTextWithFont(m_This.m_ulBattleArenaTitle, KW.Get("STR_SEASON_INFO"), true, true);
         
-        Utility.SetTextWithFont(m_This.m_ulCoolTimeGem, "x" + 10.ToString(), true, true);
+        Utility.SetTextWithFont(m_This.m_ulCoolTimeGem, "x" + Def.BATTLE_ARENA_INIT_COST_GEM.ToString(), true, true);
     }
 	
 	public static void UpdateUI()

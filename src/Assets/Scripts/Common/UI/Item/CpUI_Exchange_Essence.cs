@@ -465,7 +465,7 @@ class CpUI_Exchange_Essence : MonoBehaviour
 		req.wChangeIdx = m_SelectEssence.m_Tbl.wIdx;
 		req.wChangedEssenceIdx = m_ChageEssence.m_Tbl.wIdx;
 		
-		Net.Send(LINE.GAME, MSGT.USER, 166, req);
+		Net.Send(LINE.GAME, MSGT.USER, USER_MSG.EXCHANGE_ESSENCE_REQ, req);
 	}
 
 	/// <summary>

@@ -121,7 +121,7 @@ public class CpUI_EventQuest : MonoBehaviour
 				m_LeftSlot[m_nSpecialSlotIdx].m_usLeftSlot.spriteName		= QuestTbl.m_aEventQuest[i].strEventQuestIcon;
 
 
-				if( User.QuestInfo[17][i].m_Data.byState == 1 ) {
+				if( User.QuestInfo[17][i].m_Data.byState == (byte)eQuestState.Complete ) {
 					// 알리미 표시
 					m_LeftSlot[m_nSpecialSlotIdx].m_goAlarm.SetActive( true );
 

@@ -197,7 +197,7 @@ public class CpUI_BattleArenaUserInfo : MonoBehaviour {
 		
 		Utility.SetTextWithFont(m_ulMyPower_Title, "Power", true, true);
 		float fTotal = 0.0f;
-		CPartyInfo.CParty cParty = User.aParty[2].CurParty;
+		CPartyInfo.CParty cParty = User.aParty[(int)eParty.BattleArena].CurParty;
 		for( int i = 0; i < 6; ++i )
 		{
 			if( cParty[i].unit != null )
@@ -269,7 +269,7 @@ public class CpUI_BattleArenaUserInfo : MonoBehaviour {
 		case eStageType.BattleArena:
 			Utility.SetTextWithFont(m_ulMyPower_Title, "Power", true, true);
 			float fTotal = 0.0f;
-			CPartyInfo.CParty cParty = User.aParty[2].CurParty;
+			CPartyInfo.CParty cParty = User.aParty[(int)eParty.BattleArena].CurParty;
 			for( int i = 0; i < 6; ++i )
 			{
 				if( cParty[i].unit != null )
