@@ -112,7 +112,7 @@ namespace NETWORK
 					enterWait.nID_Fenvirio = User.data.nID_Fenvirio;
 					enterWait.nStageIdx = RealTimeRaid.m_SeletedStage.wIdx;					
 					
-					Net.Send(LINE.BATTLE, MSGT.RAID, (byte)RAID_MSG.RAID_INDUN_ENTER_WAIT_REQ, enterWait);
+					Net.Send(LINE.BATTLE, MSGT.RAID, RAID_MSG.RAID_INDUN_ENTER_WAIT_REQ, enterWait);
 					break;
 				}
 			}

@@ -1024,14 +1024,14 @@ public class User
     // 유저 정보 갱신
     public static void RecvUserData( ref USER_DATA_UPDATE_RES_S_TO_C recv )
     {
-        data.nSp        = ( int )recv.nSp;
-        data.nAp        = ( int )recv.nAp;
-        data.nMoney     = ( int )recv.nMoney;
-        data.nHCoin     = ( int )recv.nHCoin;
-        data.nGem       = ( int )recv.nGem;
-        data.nGp        = ( int )recv.nGp;
-        data.nGuildCoin = ( int )recv.nGuildCoin;
-        data.byFirstDefeat = (byte)recv.byFirstDefeat;
+        data.nSp        = recv.nSp;
+        data.nAp        = recv.nAp;
+        data.nMoney     = recv.nMoney;
+        data.nHCoin     = recv.nHCoin;
+        data.nGem       = recv.nGem;
+        data.nGp        = recv.nGp;
+        data.nGuildCoin = recv.nGuildCoin;
+        data.byFirstDefeat = recv.byFirstDefeat;
         
         CpUI_TrayUserInfo.UpdateUI_UserInfo();
         if( CpUI_GuildStore.IsShow() )
@@ -1583,7 +1583,7 @@ public class User
 
                 CGift _NewGift = new CGift();
                 _NewGift.giftType       = eGiftType.Dummy_ArenaDaily;
-                _NewGift.wIndex         = ( ushort )_ItemData.wIdx;
+                _NewGift.wIndex         = _ItemData.wIdx;
                 _NewGift.rewardtype     = ( int )_BArenaGiftData.RewardType;
                 _NewGift.nCount         = _BArenaGiftData.nValue;
                 _NewGift.Serial         = 0;

@@ -1922,7 +1922,7 @@ public class Store
 		else
 		{
 			Protocol.MILEAGE_GIFT_REQ_C_TO_S packet = new Protocol.MILEAGE_GIFT_REQ_C_TO_S(true);
-			Net.Send(LINE.GAME, Protocol.MSGT.USER, (byte)Protocol.USER_MSG.MILEAGE_GIFT_REQ, packet);
+			Net.Send(LINE.GAME, Protocol.MSGT.USER, Protocol.USER_MSG.MILEAGE_GIFT_REQ, packet);
 		}
 	}
 
