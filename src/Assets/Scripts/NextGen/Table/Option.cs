@@ -484,22 +484,22 @@ public class Option
 
     public static int GetFrameRate()
     {
-        int eFrameVal = 60;
+        int nFrameRate = Def.FRAME_HIGH;
         int nFrameType = Get_OptionValue((int) eOptionType.OPT_FRAME);
         switch (nFrameType)
         {
-            case 0:
-                eFrameVal = 60;
+            case (int)eOption.HIGH:
+                nFrameRate = Def.FRAME_HIGH;
                 break;
-            case 1:
-                eFrameVal = 40;
+            case (int)eOption.MID:
+                nFrameRate = Def.FRAME_MID;
                 break;
-            case 2:
-                eFrameVal = 20;
+            case (int)eOption.LOW:
+                nFrameRate = Def.FRAME_LOW;
                 break;
         }
 
-        return eFrameVal;
+        return nFrameRate;
     }
 
     public static bool GetSpecialSkill()
