@@ -1122,29 +1122,7 @@ public class UnitEvolution
 
             case CpUI_InvenUnitPopUp.eUIState.PromotionEnableUnit:
                 {
-                    switch (CpUI_UnitEvolution.UIState)
-                    {
-                        case CpUI_UnitEvolution.eState.Awaken_BaseUnit:
-                        case CpUI_UnitEvolution.eState.Awaken_Material:
-                        case CpUI_UnitEvolution.eState.Awaken_Result:
-                        case CpUI_UnitEvolution.eState.Awaken_Default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Awaken_BaseUnit;
-                            } break;
-
-                        case CpUI_UnitEvolution.eState.Change_BaseUnit:
-                        case CpUI_UnitEvolution.eState.Change_Material:
-                        case CpUI_UnitEvolution.eState.Change_Result:
-                        case CpUI_UnitEvolution.eState.Change_Default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Change_BaseUnit;
-                            } break;
-
-                        default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Evolution_BaseUnit;
-                            } break;
-                    }
+                    SetBaseUnitState();
 
                     m_lBaseUnit = CpUI_InvenUnitPopUp.m_aInven[nDataIdx].data.Serial;
 
@@ -1176,6 +1154,34 @@ public class UnitEvolution
         }
     }
 
+    // 현재 모드(진화/각성/변경)의 기본 유닛 선택 상태로
+    static void SetBaseUnitState()
+    {
+        switch (CpUI_UnitEvolution.UIState)
+        {
+            case CpUI_UnitEvolution.eState.Awaken_BaseUnit:
+            case CpUI_UnitEvolution.eState.Awaken_Material:
+            case CpUI_UnitEvolution.eState.Awaken_Result:
+            case CpUI_UnitEvolution.eState.Awaken_Default:
+                {
+                    CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Awaken_BaseUnit;
+                } break;
+
+            case CpUI_UnitEvolution.eState.Change_BaseUnit:
+            case CpUI_UnitEvolution.eState.Change_Material:
+            case CpUI_UnitEvolution.eState.Change_Result:
+            case CpUI_UnitEvolution.eState.Change_Default:
+                {
+                    CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Change_BaseUnit;
+                } break;
+
+            default:
+                {
+                    CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Evolution_BaseUnit;
+                } break;
+        }
+    }
+
     public static void OpenInvenUnitPopUp(int nUIState)
     {
         //선택된 슬롯에서 유닛인벤 팝업창이 열림.
@@ -1197,29 +1203,7 @@ public class UnitEvolution
             case CpUI_MaterialSlot.eClickState.Delete:
                 {
                     m_MaterialUnit = 0;
-                    switch (CpUI_UnitEvolution.UIState)
-                    {
-                        case CpUI_UnitEvolution.eState.Awaken_BaseUnit:
-                        case CpUI_UnitEvolution.eState.Awaken_Material:
-                        case CpUI_UnitEvolution.eState.Awaken_Result:
-                        case CpUI_UnitEvolution.eState.Awaken_Default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Awaken_BaseUnit;
-                            } break;
-
-                        case CpUI_UnitEvolution.eState.Change_BaseUnit:
-                        case CpUI_UnitEvolution.eState.Change_Material:
-                        case CpUI_UnitEvolution.eState.Change_Result:
-                        case CpUI_UnitEvolution.eState.Change_Default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Change_BaseUnit;
-                            } break;
-
-                        default:
-                            {
-                                CpUI_UnitEvolution.UIState = CpUI_UnitEvolution.eState.Evolution_BaseUnit;
-                            } break;
-                    }
+                    SetBaseUnitState();
                     if (m_CpUI_UnitEvolution != null)
                     {
                         m_CpUI_UnitEvolution.UpdateUI();
