@@ -100,5 +100,25 @@ namespace Tests
 			}
 			Assert.True(failures.Count == 0, string.Join("\n", failures));
 		}
+
+		// MSGT.cs's rule: within a group each id is used once, and a request's response is its id plus one.
+		[Fact]
+		public void EachResponseIdIsItsRequestsPlusOne()
+		{
+			List<string> failures = new List<string>();
+			foreach (Type g in typeof(MSGT).Assembly.GetTypes().Where(t => t.Namespace == "NETWORK.Protocol" && t.Name.EndsWith("_MSG")))
+			{
+				Dictionary<string, byte> ids = g.GetFields().Where(f => f.IsLiteral).ToDictionary(f => f.Name, f => (byte)f.GetRawConstantValue());
+				foreach (var same in ids.GroupBy(kv => kv.Value).Where(x => x.Count() > 1))
+					failures.Add(g.Name + ": " + string.Join(", ", same.Select(kv => kv.Key)) + " share " + same.Key);
+				foreach (var req in ids.Where(kv => kv.Key.EndsWith("_REQ")))
+				{
+					byte res;
+					if (ids.TryGetValue(req.Key.Substring(0, req.Key.Length - 4) + "_RES", out res) && res != req.Value + 1)
+						failures.Add(g.Name + ": " + req.Key + " " + req.Value + ", its response " + res);
+				}
+			}
+			Assert.True(failures.Count == 0, string.Join("\n", failures));
+		}
 	}
 }

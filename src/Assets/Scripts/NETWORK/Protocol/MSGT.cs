@@ -96,8 +96,8 @@ namespace NETWORK.Protocol
 		public const byte SP_UPDATE_RES = 51;
 		public const byte GP_UPDATE_RES = 53;
 		public const byte ADD_UNIT_RES = 55;
-		public const byte EDIT_PARTY_REQ = 46;
-		public const byte EDIT_PARTY_RES = 48;
+		public const byte EDIT_PARTY_REQ = 198;
+		public const byte EDIT_PARTY_RES = 199;
 		public const byte SELL_UNIT_REQ = 56;
 		public const byte SELL_UNIT_RES = 57;
 		public const byte EXTRACT_UNIT_REQ = 58;
