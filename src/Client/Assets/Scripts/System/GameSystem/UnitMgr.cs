@@ -25,9 +25,9 @@ public class UnitMgr
 		HeadInfo headInfo = HeadInfo.InitHeadInfo(unit);
 		if (headInfo == null)
 			return null;
-		while (m_lHeadInfo.Count < m_lUnit.Count - 1)
+		while (m_lHeadInfo.Count < m_lUnit.Count)
 			m_lHeadInfo.Add(null);
-		m_lHeadInfo.Insert(m_lUnit.IndexOf(unit), headInfo);
+		m_lHeadInfo[m_lUnit.IndexOf(unit)] = headInfo;
 		return headInfo;
 	}
 
