@@ -165,10 +165,10 @@ public class UIMgr
 	// 화면(UINormal, UIClipping 아래)을 모두 바로 지운다.
 	public static void DestroyAllUIImmediately()
 	{
-		foreach (Transform child in UINormal.transform)
-			Object.DestroyImmediate(child.gameObject);
-		foreach (Transform child in UIClipping.transform)
-			Object.DestroyImmediate(child.gameObject);
+		for (int i = UINormal.transform.childCount - 1; i >= 0; --i)
+			Object.DestroyImmediate(UINormal.transform.GetChild(i).gameObject);
+		for (int i = UIClipping.transform.childCount - 1; i >= 0; --i)
+			Object.DestroyImmediate(UIClipping.transform.GetChild(i).gameObject);
 
 		m_lstHistory.Clear();
 		m_CurUIState = eUI.CNT;
