@@ -15,6 +15,8 @@ public class CpTweenCmd : MonoBehaviour
 
 	List<Cmd> m_lstCmd = new List<Cmd>();
 
+	static GameObject m_goHost;	// root 없이 꺼진 target 을 켤 때 시간을 세는 곳 (꺼진 오브젝트의 Update 는 돌지 않는다)
+
 	static void Add(GameObject goHost, float fDelay, bool bIgnoreTimeScale, Action action)
 	{
 		if (goHost == null)
@@ -65,12 +67,18 @@ public class CpTweenCmd : MonoBehaviour
 			cmd.m_Action();
 	}
 
-	// root 에서 시간을 세어 target 을 켜거나 끈다.
+	// root 에서 시간을 세어 target 을 켜거나 끈다. root 가 없으면 target 에서 (꺼져 있으면 m_goHost 에서).
 	public static void Active(GameObject goRoot, GameObject goTarget, bool bActive, float fDelay = 0.0f, bool bIgnoreTimeScale = true)
 	{
 		if (goTarget == null)
 			return;
 
+		if (goRoot == null && goTarget.activeInHierarchy == false)
+		{
+			if (m_goHost == null)
+				m_goHost = new GameObject("CpTweenCmd");
+			goRoot = m_goHost;
+		}
 		Add(goRoot != null ? goRoot : goTarget, fDelay, bIgnoreTimeScale, () =>
 		{
 			if (goTarget != null)
