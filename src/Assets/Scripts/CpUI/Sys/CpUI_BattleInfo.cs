@@ -52,7 +52,7 @@ public class CpUI_BattleInfo : MonoBehaviour
 		UpdateUI_MyRaidRewardInfo();
 	}
 
-	// 내 레이드 보상 상태 (0: 친구 1: 전체)
+	// 내 레이드 보상 상태 (친구 순위 탭: User.aRaid[1], 그 밖: [0], AreaMap 의 보상 수령과 같다)
 	public static void UpdateUI_MyRaidRewardInfo()
 	{
 		if (m_This == null || User.aRaid == null)
