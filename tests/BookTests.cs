@@ -118,6 +118,7 @@ namespace Tests
 		public void AnItemsMakeInfoCloses()
 		{
 			Open("Item");
+			m_Game.WaitFor(s => s.Contains("Title \"Item\""), 10);
 			m_Game.Click(BOOK + "/List/1");
 			m_Game.WaitFor(s => s.Contains("Select \"Leather Armor\"") && s.Contains("MakeInfo"), 10);
 			m_Game.Click(BOOK + "/MakeInfo/BtnClose");
